@@ -1,0 +1,209 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ALNORA.Controls;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace ALNORA;
+
+public class FrmProperty : FrmModel
+{
+	/// <summary>
+	/// Cleared on close so the next getInstance builds a fresh form instead of returning a disposed
+	/// one.
+	/// </summary>
+	private static FrmProperty Instance;
+
+	private IContainer components;
+
+	public Timer timer1;
+
+	public PropertyGrid propertyGrid;
+
+	public ComboBox cbxControlsName;
+
+	public FrmProperty()
+	{
+		InitializeComponent();
+		// Runs after InitializeComponent, so this title replaces the one set there.
+		Text = "属性";
+	}
+
+	public static FrmProperty getInstance()
+	{
+		if (Instance == null)
+		{
+			Instance = new FrmProperty();
+		}
+		return Instance;
+	}
+
+	private void FrmProperty_FormClosed(object sender, FormClosedEventArgs e)
+	{
+		Instance = null;
+	}
+
+	private void FrmProperty_DockStateChanged(object sender, EventArgs e)
+	{
+	}
+
+	private void FrmProperty_Load(object sender, EventArgs e)
+	{
+	}
+
+	/// <summary>
+	/// Fires every 1 ms while focus is outside this panel, so values changed on the template show
+	/// up; refresh errors are ignored.
+	/// </summary>
+	private void timer1_Tick(object sender, EventArgs e)
+	{
+		try
+		{
+			propertyGrid.Refresh();
+		}
+		catch
+		{
+		}
+	}
+
+	/// <summary>
+	/// Refreshing stops while the panel has focus so an edit in the grid is not reset mid-typing.
+	/// </summary>
+	private void FrmProperty_Enter(object sender, EventArgs e)
+	{
+		timer1.Stop();
+	}
+
+	private void FrmProperty_Leave(object sender, EventArgs e)
+	{
+		timer1.Start();
+	}
+
+	private void cbxControlsName_SelectedIndexChanged(object sender, EventArgs e)
+	{
+		// Tag holds the template form the list was filled from; a choice made for any other form
+		// does nothing.
+		if ((base.TopLevelControl as Form).ActiveMdiChild as FrmContent == cbxControlsName.Tag as FrmContent)
+		{
+			foreach (Control control in ((base.TopLevelControl as Form).ActiveMdiChild as FrmContent).Controls)
+			{
+				// Type checks are exact, so subclasses are skipped.
+				if (!(control.GetType() == typeof(MyPanel)))
+				{
+					continue;
+				}
+				foreach (Control control2 in (control as MyPanel).Controls)
+				{
+					if (!(control2.Name == cbxControlsName.Text))
+					{
+						continue;
+					}
+					// Calling the click handler and then the MouseUp handler with null args
+					// selects the control as a user click would.
+					if (control2.GetType() == typeof(MyTextBox))
+					{
+						(control2 as MyTextBox).MyTextBox_MouseHover(control2 as MyTextBox, null);
+						(control2 as MyTextBox).bc.Control_MouseUp(control2 as MyTextBox, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyQRCode))
+					{
+						(control2 as MyQRCode).MyQRCode_Click(control2 as MyQRCode, null);
+						(control2 as MyQRCode).bc.Control_MouseUp(control2 as MyQRCode, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyPicture))
+					{
+						(control2 as MyPicture).MyPicture_Click(control2 as MyPicture, null);
+						(control2 as MyPicture).bc.Control_MouseUp(control2 as MyPicture, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyMonthCalendar))
+					{
+						(control2 as MyMonthCalendar).panel_Click(control2 as MyMonthCalendar, null);
+						(control2 as MyMonthCalendar).bc.Control_MouseUp(control2 as MyMonthCalendar, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyMoney))
+					{
+						(control2 as MyMoney).MyMoney_Click(control2 as MyMoney, null);
+						(control2 as MyMoney).bc.Control_MouseUp(control2 as MyMoney, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyLabel))
+					{
+						(control2 as MyLabel).MyLabel_Click(control2 as MyLabel, null);
+						(control2 as MyLabel).bc.Control_MouseUp(control2 as MyLabel, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyCheckBox))
+					{
+						(control2 as MyCheckBox).MyCheckBox_Click(control2 as MyCheckBox, null);
+						(control2 as MyCheckBox).bc.Control_MouseUp(control2 as MyCheckBox, null);
+						break;
+					}
+					else if (control2.GetType() == typeof(MyBarcodeControl))
+					{
+						(control2 as MyBarcodeControl).MyBarcodeControl_Click(control2 as MyBarcodeControl, null);
+						(control2 as MyBarcodeControl).bc.Control_MouseUp(control2 as MyBarcodeControl, null);
+						break;
+					}
+				}
+				// Only the first MyPanel is searched.
+				break;
+			}
+		}
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && components != null)
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+
+	private void InitializeComponent()
+	{
+		components = new Container();
+		timer1 = new Timer(components);
+		cbxControlsName = new ComboBox();
+		propertyGrid = new PropertyGrid();
+		SuspendLayout();
+		timer1.Enabled = true;
+		timer1.Interval = 1;
+		timer1.Tick += new EventHandler(timer1_Tick);
+		cbxControlsName.Dock = DockStyle.Top;
+		cbxControlsName.DropDownStyle = ComboBoxStyle.DropDownList;
+		cbxControlsName.ForeColor = Color.OrangeRed;
+		cbxControlsName.FormattingEnabled = true;
+		cbxControlsName.Location = new Point(0, 0);
+		cbxControlsName.Name = "cbxControlsName";
+		cbxControlsName.Size = new Size(242, 20);
+		cbxControlsName.TabIndex = 2;
+		cbxControlsName.SelectedIndexChanged += new EventHandler(cbxControlsName_SelectedIndexChanged);
+		propertyGrid.Dock = DockStyle.Fill;
+		propertyGrid.Location = new Point(0, 20);
+		propertyGrid.Name = "propertyGrid";
+		propertyGrid.Size = new Size(242, 567);
+		propertyGrid.TabIndex = 0;
+		base.AutoScaleDimensions = new SizeF(6f, 12f);
+		base.AutoScaleMode = AutoScaleMode.Font;
+		base.ClientSize = new Size(242, 587);
+		base.CloseButton = false;
+		base.CloseButtonVisible = false;
+		base.Controls.Add(propertyGrid);
+		base.Controls.Add(cbxControlsName);
+		base.DockAreas = DockAreas.DockRight;
+		base.Name = "FrmProperty";
+		Text = "控件属性";
+		base.DockStateChanged += new EventHandler(FrmProperty_DockStateChanged);
+		FormClosed += new FormClosedEventHandler(FrmProperty_FormClosed);
+		Load += new EventHandler(FrmProperty_Load);
+		Enter += new EventHandler(FrmProperty_Enter);
+		Leave += new EventHandler(FrmProperty_Leave);
+		ResumeLayout(false);
+	}
+}

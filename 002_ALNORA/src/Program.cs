@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace ALNORA
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            SplashScreen.ShowSplashScreen(); 
+            dllConfigure.WindowsFormsApplicationBaseSetting();
+
+            Login pLogin = new Login();
+
+            // No Application.Run: the process ends as soon as this login dialog closes.
+            pLogin.ShowDialog();
+            
+
+            
+        }
+
+
+    }
+}
