@@ -17,8 +17,10 @@ namespace ALNORA
 
             Login pLogin = new Login();
 
-            // No Application.Run: the process ends as soon as this login dialog closes.
-            pLogin.ShowDialog();
+            if (pLogin.ShowDialog() == DialogResult.OK)
+            {
+                Application.Run(new BrivavioProject());
+            }
             
 
             
