@@ -100,5 +100,24 @@ namespace ALNORA.Tests
                 Assert.Equal("转账支票 No.8812", result?.Text);
             }
         }
+    
+
+        [Fact]
+        public void PurseNameMayNotRepeatUnderTheSameParent() => Ui.Run(() =>
+        {
+            var sql = new SqlHelper();
+            int Add(string name, int parent)
+            {
+                sql.executeNonQuery("insert into NotePurse(purseName,parentId,noteTypeId) values('" + name + "'," + parent + ",1)", "insert");
+                return Convert.ToInt32(sql.executeNonQuery("select max(purseId) from NotePurse").Rows[0][0]);
+            }
+            int parent = Add("同名测试", 0), a = Add("甲", parent), b = Add("乙", parent), other = Add("丙", Add("别处", 0));
+            var bll = new PurseBLL();
+            Assert.True(bll.isSameName(b, "甲"));
+            Assert.False(bll.isSameName(a, "甲"));
+            Assert.False(bll.isSameName(other, "甲"));
+            bll.updatePurseName(b, "丁");
+            Assert.Equal("丁", sql.executeNonQuery("select purseName from NotePurse where purseId=" + b).Rows[0][0]);
+        });
     }
 }
