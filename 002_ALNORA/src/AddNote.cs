@@ -5,8 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using FuncLibrary;
-using NotePrintLibrary;
 
 namespace ALNORA
 {

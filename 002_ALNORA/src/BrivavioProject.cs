@@ -18,6 +18,10 @@ namespace ALNORA
         /// 登录用户的权限（ERights 各位相或）
         /// </summary>
         public static long userRight;
+        /// <summary>
+        /// 所有模板共用的控件属性窗体
+        /// </summary>
+        public static FrmProperty fp;
 
         public DockPanel dockPanel;
         private MenuStrip menuStrip;

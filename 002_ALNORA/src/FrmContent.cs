@@ -17,7 +17,6 @@ using ALNORA.ControlPropery;
 using System.Drawing.Drawing2D;
 using ALNORA.Rights;
 using Microsoft.Win32;
-using NickLee.Common;
 
 namespace ALNORA
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using FuncLibrary;
 using System.Data;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,17 +5,13 @@ using System.Drawing;
 using System.Drawing.Design;
 using ALNORA;
 using ALNORA.ControlPropery;
-using ALNORA.ResizablePictureBox;
 using ALNORA.Controls;
 using ALNORATools;
-using ALNORA.ConnectionStringSet;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Data;
 using System.Data.OleDb;
-using JMTools;
 using ALNORA.Rights;
-using ALNORA.TipForm;
 using DrawAllGraphics = ALNORA.DrawAllGraphics;
 namespace ALNORATools
 {

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using ALNORA.Controls;
 using System.Windows.Forms;
-using ALNORA.CommonFunctions;
 using System.Data;
 
 

@@ -6,7 +6,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Cobainsoft.Windows.Forms;
-using NickLee.Common.DAL;
 
 namespace ALNORA.Controls
 {
