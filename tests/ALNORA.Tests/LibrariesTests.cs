@@ -63,7 +63,7 @@ namespace ALNORA.Tests
         public void BarcodeImageReadsBackAsItsData()
         {
             // As MyBarcodeControl makes it: Code128a, text under the bars, saved as JPEG and loaded.
-            BarcodeControl barcodeControl = new BarcodeControl();
+            var barcodeControl = new Cobainsoft.Windows.Forms.BarcodeControl();
             barcodeControl.BackColor = Color.White;
             barcodeControl.ForeColor = Color.Black;
             barcodeControl.Data = "NO20240315";
