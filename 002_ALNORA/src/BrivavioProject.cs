@@ -139,7 +139,6 @@ namespace ALNORA
             panel.Name = "Panel";
             panel.BackgroundImage = new Bitmap(tbImage.Text);
             panel.Size = panel.BackgroundImage.Size;
-            panel.Location = new Point(10, fc.toolStripVisible.Height + 10);
             fc.Controls.Add(panel);
             RulerControl rulerControl = new RulerControl(panel.Width, panel.Height);
             rulerControl.Name = "Ruler";
@@ -149,6 +148,8 @@ namespace ALNORA
             panel.BringToFront();
             fc.Show(dockPanel, DockState.Document);
             fc.ControlVisible();
+            panel.Location = new Point(Math.Max(10, (fc.Width - panel.Width) / 2), Math.Max(fc.toolStripVisible.Height + 10, (fc.Height - panel.Height) / 2));
+            rulerControl.Location = panel.Location;
             fc.frmControlVisibleForRight();
             fcActive = fc;
             printDocument = fc.printDocument;

@@ -1,6 +1,6 @@
 // Stand-in for the docking library WeifenLuo.WinFormsUI.Docking on this Linux build: the served
 // DockPanelSuite holds no theme and draws nothing under Mono. Only the members the program calls:
-// a document becomes an MDI child of the main window, a side pane is docked inside that window.
+// a document becomes an MDI child of the main window, side panes are tabs docked inside that window.
 using System;
 using System.Windows.Forms;
 
@@ -12,13 +12,38 @@ namespace WeifenLuo.WinFormsUI.Docking
     public enum DockAreas { Float = 1, DockLeft = 2, DockRight = 4, DockTop = 8, DockBottom = 16, Document = 32 }
 
     /// <summary>
-    /// 停靠面板：放在主窗体上，主窗体是 MDI 容器
+    /// 停靠面板：放在主窗体上，主窗体是 MDI 容器；停靠在一边的窗体按边各成一组选项卡
     /// </summary>
     public class DockPanel : Panel
     {
+        private readonly System.Collections.Generic.Dictionary<DockStyle, TabControl> areas = new System.Collections.Generic.Dictionary<DockStyle, TabControl>();
+
         public DockPanel()
         {
             Size = new System.Drawing.Size(0, 0);
+        }
+
+        internal void Dock(DockContent content, DockStyle side)
+        {
+            if (!areas.TryGetValue(side, out TabControl area))
+            {
+                area = new TabControl { Dock = side, Width = 260, Height = 200, Visible = false };
+                FindForm().Controls.Add(area);
+                areas[side] = area;
+            }
+            TabPage page = new TabPage(content.Text);
+            content.TopLevel = false;
+            content.FormBorderStyle = FormBorderStyle.None;
+            content.Dock = DockStyle.Fill;
+            page.Controls.Add(content);
+            area.TabPages.Add(page);
+            content.ShownChanged = delegate
+            {
+                bool shown = false;
+                foreach (TabPage p in area.TabPages)
+                    shown |= ((DockContent)p.Controls[0]).isShown;
+                area.Visible = shown;
+            };
         }
     }
 
@@ -45,21 +70,30 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         public event EventHandler DockStateChanged;
 
+        /// <summary>
+        /// 停靠在一边时：窗体自己是否显示（选项卡区域隐藏时 Visible 总是 false）
+        /// </summary>
+        internal bool isShown;
+        internal Action ShownChanged;
+
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            isShown = value;
+            ShownChanged?.Invoke();
+        }
+
         public void Show(DockPanel dockPanel, DockState state)
         {
-            Form main = dockPanel.FindForm();
             if (state == DockState.Document)
             {
-                MdiParent = main;
+                MdiParent = dockPanel.FindForm();
                 WindowState = FormWindowState.Maximized;
             }
             else
             {
-                TopLevel = false;
-                FormBorderStyle = FormBorderStyle.None;
-                Dock = state == DockState.DockLeft ? DockStyle.Left : state == DockState.DockTop ? DockStyle.Top
-                    : state == DockState.DockBottom ? DockStyle.Bottom : DockStyle.Right;
-                main.Controls.Add(this);
+                dockPanel.Dock(this, state == DockState.DockLeft ? DockStyle.Left : state == DockState.DockTop ? DockStyle.Top
+                    : state == DockState.DockBottom ? DockStyle.Bottom : DockStyle.Right);
             }
             DockState = state;
             Show();

@@ -28,7 +28,7 @@ namespace ALNORA.DrawAllGraphics
         /// <summary>
         /// 画板上的图形
         /// </summary>
-        public GraphicsList GraphicsList { get; set; }
+        public GraphicsList GraphicsList { get; set; } = new GraphicsList();
 
         /// <summary>
         /// 正在拖画的图形
