@@ -50,8 +50,7 @@ namespace ALNORA.Tests
         {
             Ui.Run(() =>
             {
-                var main = new BrivavioProject();
-                main.Show();
+                var main = Ui.Main;
                 string name = "旅行" + System.DateTime.Now.Ticks;
                 var shown = Ui.Modal(() => main.ClickOn("tsmiAddCategory"),
                     dialog =>
@@ -68,7 +67,6 @@ namespace ALNORA.Tests
                 DataTable kind = Query("select * from NoteType where noteTypeName='" + name + "'");
                 Assert.NotEqual(System.DBNull.Value, kind.Rows[0]["noteImg"]);
                 Assert.Equal(1, Query("select * from NotePurse where purseName='YKP-" + name + "' and noteTypeId=" + kind.Rows[0]["ID"]).Rows.Count);
-                main.Close();
             });
         }
 
@@ -77,8 +75,7 @@ namespace ALNORA.Tests
         {
             Ui.Run(() =>
             {
-                var main = new BrivavioProject();
-                main.Show();
+                var main = Ui.Main;
                 string name = "港币" + System.DateTime.Now.Ticks;
                 void Add(string expected) => Ui.Modal(() => main.ClickOn("tsmiAddCurrency"),
                     dialog =>
@@ -100,7 +97,6 @@ namespace ALNORA.Tests
                         .Invoke(about, new object[] { System.EventArgs.Empty });
                 });
                 Assert.True(closed);
-                main.Close();
             });
         }
     }

@@ -29,6 +29,28 @@ namespace ALNORA.Tests
             thread.Start();
         }
 
+        private static BrivavioProject main;
+
+        /// <summary>
+        /// The one main window, shown as after a login (call inside Run).
+        /// </summary>
+        public static BrivavioProject Main
+        {
+            get
+            {
+                if (main == null)
+                {
+                    var login = new Login();
+                    login.tbUserName.Text = "admin";
+                    login.tbPassWord.Text = "admin";
+                    login.btnLogin.PerformClick();
+                    main = new BrivavioProject();
+                    main.Show();
+                }
+                return main;
+            }
+        }
+
         public static void Run(Action action)
         {
             Exception error = null;
@@ -49,6 +71,7 @@ namespace ALNORA.Tests
         {
             var seen = new List<string>();
             var handled = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Exception failure = null;
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate
             {
@@ -59,15 +82,26 @@ namespace ALNORA.Tests
                     handled.Add(f);
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     seen.Add(f.Text + ":" + (text != null ? text.GetValue(f) : ""));
-                    if (seen.Count <= answers.Length)
-                        answers[seen.Count - 1](f);
-                    else
+                    if (Environment.GetEnvironmentVariable("UI_TRACE") != null) Console.Error.WriteLine("modal " + seen[seen.Count - 1]);
+                    try
+                    {
+                        if (seen.Count <= answers.Length)
+                            answers[seen.Count - 1](f);
+                        else
+                            f.Close();
+                    }
+                    catch (Exception e)
+                    {
+                        failure = failure ?? e;
                         f.Close();
+                    }
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); }
+            if (failure != null)
+                throw new TargetInvocationException(failure.Message, failure);
             return seen;
         }
     }
@@ -87,6 +121,12 @@ namespace ALNORA.Tests
                     return (T)f.GetValue(o);
             }
             throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        /// <summary>Raises a protected On... handler of a control, as a user's mouse would.</summary>
+        public static void Raise(this Control c, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
         /// <summary>Clicks a menu item or button the way a user does.</summary>

@@ -64,9 +64,9 @@ namespace ALNORA.Controls
             barcodeControl.BarcodeType = BarcodeType.Code128a;
             // The barcode is rendered to img.jpg in the start-up folder and read back. Every
             // instance and every Refreshbarcode call overwrite the same file.
-            barcodeControl.SaveImage(System.Drawing.Imaging.ImageFormat.Jpeg, 1, 50, true, false, null, Application.StartupPath + "\\img.jpg");
+            barcodeControl.SaveImage(System.Drawing.Imaging.ImageFormat.Jpeg, 1, 50, true, false, null, Application.StartupPath + "/img.jpg");
 
-            Image img = Image.FromFile(Application.StartupPath + "\\img.jpg");
+            Image img = Image.FromFile(Application.StartupPath + "/img.jpg");
             // The image is copied into a Bitmap and the loaded one is disposed. This releases the
             // file lock that Image.FromFile holds, so the next SaveImage can overwrite img.jpg.
             Bitmap bmp = new Bitmap(img);
@@ -93,9 +93,9 @@ namespace ALNORA.Controls
         /// </summary>
         public void Refreshbarcode()
         {
-            barcodeControl.SaveImage(System.Drawing.Imaging.ImageFormat.Jpeg, 1, 50, true, false, null, Application.StartupPath + "\\img.jpg");
+            barcodeControl.SaveImage(System.Drawing.Imaging.ImageFormat.Jpeg, 1, 50, true, false, null, Application.StartupPath + "/img.jpg");
 
-            Image img = Image.FromFile(Application.StartupPath + "\\img.jpg");
+            Image img = Image.FromFile(Application.StartupPath + "/img.jpg");
             Bitmap bmp = new Bitmap(img,img.Width,img.Height);
             img.Dispose();
 

@@ -39,6 +39,8 @@ namespace ALNORA.DrawAllGraphics
         {
             SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
             BackColor = Color.Transparent;
+            // 保存模板时按名称在面板中找到画板
+            Name = "drawArea";
         }
 
         /// <summary>

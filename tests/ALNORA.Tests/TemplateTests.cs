@@ -1,0 +1,189 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ALNORA.Controls;
+using ALNORA.DrawAllGraphics;
+using Xunit;
+
+namespace ALNORA.Tests
+{
+    public class TemplateTests
+    {
+        private static DataTable Query(string sql) => new SqlHelper().executeNonQuery(sql);
+
+        /// <summary>新建模板 with a bill image of its own; returns the template window.</summary>
+        public static FrmContent NewTemplate(string name)
+        {
+            string image = Path.Combine(Path.GetTempPath(), name + ".png");
+            using (var bmp = new Bitmap(500, 250))
+            {
+                using (var g = Graphics.FromImage(bmp)) g.Clear(Color.LightYellow);
+                bmp.Save(image);
+            }
+            Ui.Modal(() => Ui.Main.ClickOn("tsmiNewModel"), dialog =>
+            {
+                var boxes = dialog.Controls.OfType<TextBox>().ToList();
+                boxes[0].Text = name;
+                boxes[1].Text = image;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+            });
+            return Ui.Main.fcActive;
+        }
+
+        /// <summary>A field tool button, answering the name dialog.</summary>
+        public static void AddField(FrmContent fc, string tool, string name) =>
+            Ui.Modal(() => fc.ClickOn(tool), d => { d.Get<TextBox>("tbName").Text = name; d.Get<Button>("btnOK").PerformClick(); });
+
+        private static void Drag(Control c, Point from, Point to)
+        {
+            c.Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+            c.Raise("OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            c.Raise("OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
+        }
+
+        /// <summary>Confirms an edit; a new template is asked its kind first.</summary>
+        public static void Confirm(FrmContent fc, string kind)
+        {
+            var shown = Ui.Modal(() => fc.ClickOn("tsbConfirm"), d =>
+            {
+                if (d is SaveNoteSelectType)
+                {
+                    d.Get<ComboBox>("cmbType").SelectedIndex = d.Get<ComboBox>("cmbType").FindStringExact(kind);
+                    d.Get<Button>("btnOK").PerformClick();
+                }
+                else d.Close();
+            });
+            Assert.Contains("保存成功", string.Join("|", shown));
+        }
+
+        private static FrmContent Open(string name)
+        {
+            Ui.Modal(() => Ui.Main.ClickOn("tsmiOpenModel"), d =>
+            {
+                var models = d.Controls.OfType<ComboBox>().Single();
+                models.SelectedIndex = models.FindStringExact(name);
+                d.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+            });
+            return Ui.Main.fcActive;
+        }
+
+        private static PropertyDescriptor Property(Control c, string name)
+        {
+            c.GetType().GetMethod(c.GetType().Name + "_Click").Invoke(c, new object[] { c, EventArgs.Empty });
+            object model = BrivavioProject.fp.propertyGrid.SelectedObject;
+            return TypeDescriptor.GetProperties(model)[name];
+        }
+
+        [Fact]
+        public void MakeEditSaveReopenAndSaveAsATemplate()
+        {
+            Ui.Run(() =>
+            {
+                string kind = "报销单" + DateTime.Now.Ticks, name = "模板" + DateTime.Now.Ticks;
+                new AddCategory().InsertCategory(kind);
+                FrmContent fc = NewTemplate(name);
+                Assert.Equal("UserMadeModel", fc.Name);
+                Control panel = fc.Controls["Panel"];
+                Assert.Equal(new Size(500, 250), panel.Size);
+
+                Ui.Modal(() => fc.ClickOn("tsbTextBox"), d =>
+                {
+                    Assert.Contains("不能为空", Ui.Modal(() => d.Get<Button>("btnOK").PerformClick())[0]);
+                    d.Close();
+                });
+                AddField(fc, "tsbTextBox", "收款人");
+                AddField(fc, "tsbCombox", "用途");
+                AddField(fc, "tsbDateTimePicker", "日期");
+                AddField(fc, "tsbMoney", "金额一");
+                AddField(fc, "tsbMoney", "金额二");
+                AddField(fc, "tsbMoney", "合计");
+                AddField(fc, "tsbCheckBox", "加急");
+                AddField(fc, "tsbPic", "图片");
+                AddField(fc, "tsbBarcode", "条码");
+                AddField(fc, "tsbQRCode", "二维码");
+                AddField(fc, "tsbLabel", "标签");
+                var again = Ui.Modal(() => fc.ClickOn("tsbTextBox"), d =>
+                {
+                    d.Get<TextBox>("tbName").Text = "收款人";
+                    Assert.Contains("已经有", Ui.Modal(() => d.Get<Button>("btnOK").PerformClick())[0]);
+                    d.Close();
+                });
+                Assert.Single(again);
+
+                fc.ClickOn("HandSelect");
+                var drawArea = panel.Controls.OfType<DrawArea>().Single();
+                fc.ClickOn("Line");
+                Drag(drawArea, new Point(10, 200), new Point(200, 200));
+                fc.ClickOn("Rectangle");
+                Drag(drawArea, new Point(300, 150), new Point(380, 220));
+
+                var total = (MyMoney)panel.Controls["合计"];
+                Property(total, "表达式").SetValue(BrivavioProject.fp.propertyGrid.SelectedObject, "[金额一]+[金额二]");
+                Property(total, "坐标").SetValue(BrivavioProject.fp.propertyGrid.SelectedObject, new Point(320, 40));
+                panel.Controls["收款人"].Location = new Point(60, 30);
+
+                Confirm(fc, kind);
+                var columns = Query("select * from [" + name + "]").Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList();
+                Assert.Subset(columns.ToHashSet(), new[] { "收款人", "用途", "日期", "金额一", "合计", "加急" }.ToHashSet());
+
+                // a second edit deletes a field and its column
+                fc.ClickOn("tsbEdit");
+                var menu = fc.Get<ContextMenuStrip>("cmsDeleteControl");
+                var urgent = panel.Controls["加急"];
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(urgent, new object[] { Message.Create(urgent.Handle, 0x007B, urgent.Handle, (IntPtr)0x00050005) });
+                Ui.Modal(() => menu.Items[0].PerformClick(), m => m.DialogResult = DialogResult.OK);
+                menu.Close();
+                Confirm(fc, kind);
+                Assert.DoesNotContain("加急", Query("select * from [" + name + "]").Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                fc.Close();
+
+                fc = Open(name);
+                panel = fc.Controls["Panel"];
+                Assert.Null(panel.Controls["加急"]);
+                foreach (string field in new[] { "收款人", "用途", "日期", "金额一", "金额二", "合计", "图片", "条码", "二维码", "标签" })
+                    Assert.NotNull(panel.Controls[field]);
+                Assert.Equal(kind, fc.categoryName);
+                Assert.Equal(new Point(60, 30), panel.Controls["收款人"].Location);
+                Assert.Equal(new Point(320, 40), panel.Controls["合计"].Location);
+                Assert.Equal(2, panel.Controls.OfType<DrawArea>().Single().GraphicsList.Count);
+                ((MyMoney)panel.Controls["金额一"]).tbWriteMoney.Text = "100";
+                ((MyMoney)panel.Controls["金额二"]).tbWriteMoney.Text = "23.5";
+                panel.Controls["合计"].Refresh();
+                panel.Controls["合计"].Refresh();
+                Assert.Equal("123.5", ((MyMoney)panel.Controls["合计"]).tbWriteMoney.Text);
+
+                // an edit that is cancelled leaves the saved template
+                fc.ClickOn("tsbEdit");
+                AddField(fc, "tsbTextBox", "临时");
+                Ui.Modal(() => fc.ClickOn("tsbCancel"));
+                panel = fc.Controls["Panel"];
+                Assert.Null(panel.Controls["临时"]);
+                Assert.NotNull(panel.Controls["收款人"]);
+
+                // zoom to 50% and back
+                fc.ClickOn("tsmiFive");
+                Assert.Equal(250, panel.Width);
+                fc.ClickOn("tsmi实际大小");
+                Assert.Equal(500, panel.Width);
+
+                // save under another name, then open that one
+                var saved = Ui.Modal(() => Ui.Main.ClickOn("tsmiSaveAs"), d =>
+                {
+                    d.Controls.OfType<TextBox>().Single().Text = name + "副本";
+                    d.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                });
+                Assert.Contains("保存成功", saved.Last());
+                fc.Close();
+                fc = Open(name + "副本");
+                Assert.NotNull(fc.Controls["Panel"].Controls["合计"]);
+                Assert.Equal(kind, Query("select ModelCategory from ModelIndex where ModelName='" + name + "副本'").Rows[0][0]);
+                fc.Close();
+            });
+        }
+    }
+}
