@@ -401,6 +401,7 @@ namespace ALNORA
                     try
                     {
                         printDocument.Print();
+                        printBackUpdateInfo(noteIdAsFrmcontent, categoryName);
                     }
                     catch (Exception ex)
                     {
@@ -3038,7 +3039,16 @@ namespace ALNORA
         /// <param name="e"></param>
         private void tsbYKP_Click(object sender, EventArgs e)
         {
-            
+            // 选择预开票的票夹；没有选择票夹时不登记
+            purseIdAsFrmcontent = -1;
+            new PreBillSelectPurse(this).ShowDialog();
+            if (purseIdAsFrmcontent == -1)
+            {
+                return;
+            }
+            // 只登记票据（IsPrint 为 0），不打印
+            isPreBill = true;
+            printBackUpdateInfo(noteIdAsFrmcontent, categoryName);
         }
         #endregion
 

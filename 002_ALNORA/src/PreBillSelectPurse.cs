@@ -8,7 +8,7 @@ namespace ALNORA
 {
     /// <summary>
     /// Dialog that lists cheque folders as a tree. It writes the chosen folder's id into
-    /// fcContent.purseId and closes.
+    /// fcContent.purseIdAsFrmcontent and closes.
     /// </summary>
     public class PreBillSelectPurse : Form
     {
@@ -139,7 +139,7 @@ namespace ALNORA
             {
                 return;
             }
-            this.fcContent.purseId = Convert.ToInt32(this.tvSelectPurse.SelectedNode.Tag);
+            this.fcContent.purseIdAsFrmcontent = Convert.ToInt32(this.tvSelectPurse.SelectedNode.Tag);
             this.Close();
         }
 

@@ -60,7 +60,7 @@ namespace ALNORA.Tests
             Assert.Contains("保存成功", string.Join("|", shown));
         }
 
-        private static FrmContent Open(string name)
+        public static FrmContent Open(string name)
         {
             Ui.Modal(() => Ui.Main.ClickOn("tsmiOpenModel"), d =>
             {
@@ -71,9 +71,10 @@ namespace ALNORA.Tests
             return Ui.Main.fcActive;
         }
 
-        private static PropertyDescriptor Property(Control c, string name)
+        /// <summary>Clicks a field in edit mode and finds a row of its property window.</summary>
+        public static PropertyDescriptor Property(Control c, string name)
         {
-            c.GetType().GetMethod(c.GetType().Name + "_Click").Invoke(c, new object[] { c, EventArgs.Empty });
+            c.Raise("OnClick", EventArgs.Empty);
             object model = BrivavioProject.fp.propertyGrid.SelectedObject;
             return TypeDescriptor.GetProperties(model)[name];
         }

@@ -41,9 +41,11 @@ namespace ALNORA.Tests
                 if (main == null)
                 {
                     var login = new Login();
+                    login.Show();
                     login.tbUserName.Text = "admin";
                     login.tbPassWord.Text = "admin";
                     login.btnLogin.PerformClick();
+                    login.Close();
                     main = new BrivavioProject();
                     main.Show();
                 }
@@ -126,7 +128,7 @@ namespace ALNORA.Tests
         /// <summary>Raises a protected On... handler of a control, as a user's mouse would.</summary>
         public static void Raise(this Control c, string handler, EventArgs e)
         {
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+            c.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
         }
 
         /// <summary>Clicks a menu item or button the way a user does.</summary>
