@@ -95,7 +95,9 @@ namespace ALNORA.Tests
                 Ui.Modal(() => fc.ClickOn("tsbTestPrint"));
                 NextPdfText(before);
 
-                // 预开票: into the chosen folder, or nothing without one
+                // 预开票 (enabled at actual size): into the chosen folder, or nothing without one
+                fc.ClickOn("tsmi实际大小");
+                Assert.True(fc.tsbYKP.Enabled);
                 int folder = Convert.ToInt32(Query("select purseId from NotePurse where purseName='YKP-支票'").Rows[0][0]);
                 Ui.Modal(() => fc.ClickOn("tsbYKP"), dialog =>
                 {
