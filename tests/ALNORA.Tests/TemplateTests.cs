@@ -186,5 +186,52 @@ namespace ALNORA.Tests
                 fc.Close();
             });
         }
+    
+
+        [Fact]
+        public void QuickFieldsOfferTheFieldsHistoryAndTheContactList()
+        {
+            Ui.Run(() =>
+            {
+                string kind = "收据" + DateTime.Now.Ticks, name = "收据模板" + DateTime.Now.Ticks, company = "往来" + DateTime.Now.Ticks;
+                new AddCategory().InsertCategory(kind);
+                new SqlHelper().executeNonQuery("insert into [brivavio_往来单位列表]([1|单位名称*],[2|账号]) values('" + company + "','6222')", "insert");
+                FrmContent fc = NewTemplate(name);
+                AddField(fc, "tsbCombox", "经手人");
+                AddField(fc, "tsbCombox", "单位");
+                Control panel = fc.Controls["Panel"];
+                panel.Controls["单位"].Location = new Point(10, 60);
+                Property(panel.Controls["单位"], "关联表").SetValue(BrivavioProject.fp.propertyGrid.SelectedObject, "往来单位列表");
+                Property(panel.Controls["单位"], "关联列").SetValue(BrivavioProject.fp.propertyGrid.SelectedObject, "单位名称");
+                Confirm(fc, kind);
+                fc.Close();
+
+                // a printed bill of a user-made kind is recorded in the template's own table
+                fc = Open(name);
+                var clerk = (MyTextBox)fc.Controls["Panel"].Controls["经手人"];
+                clerk.Text = "李四";
+                Ui.Modal(() => fc.ClickOn("tsbPrint"), d => d.DialogResult = DialogResult.OK);
+                Assert.Equal("李四", Query("select [经手人] from [" + name + "]").Rows[0][0]);
+
+                clerk.Text = "";
+                Ui.Modal(() => clerk.Raise("OnDoubleClick", EventArgs.Empty), d =>
+                {
+                    var list = d.Get<ListBox>("lbHistory");
+                    list.SelectedIndex = list.Items.IndexOf("李四");
+                    list.Raise("OnDoubleClick", EventArgs.Empty);
+                });
+                Assert.Equal("李四", clerk.Text);
+
+                var unit = (MyTextBox)fc.Controls["Panel"].Controls["单位"];
+                Ui.Modal(() => unit.Raise("OnDoubleClick", EventArgs.Empty), d =>
+                {
+                    var grid = d.Get<DataGridView>("dgvCompanys");
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["1|单位名称*"].Value.ToString() == company).Cells["1|单位名称*"];
+                    d.Get<Button>("btnOK").PerformClick();
+                });
+                Assert.Equal(company, unit.Text);
+                fc.Close();
+            });
+        }
     }
 }
