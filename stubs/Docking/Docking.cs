@@ -31,6 +31,8 @@ namespace WeifenLuo.WinFormsUI.Docking
                 FindForm().Controls.Add(area);
                 areas[side] = area;
             }
+            // 主窗体关闭时，停靠在它里面的窗体也关闭
+            FindForm().FormClosed += delegate { content.Close(); };
             TabPage page = new TabPage(content.Text);
             content.TopLevel = false;
             content.FormBorderStyle = FormBorderStyle.None;
@@ -41,7 +43,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             {
                 bool shown = false;
                 foreach (TabPage p in area.TabPages)
-                    shown |= ((DockContent)p.Controls[0]).isShown;
+                    shown |= p.Controls.Count > 0 && ((DockContent)p.Controls[0]).isShown;
                 area.Visible = shown;
             };
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 using ALNORA.Rights;
@@ -98,6 +99,42 @@ namespace ALNORA.Tests
                 });
                 Assert.True(closed);
             });
+        }
+    
+
+        [Fact]
+        public void StartEndsOnACancelledLoginAndRunsTheMainWindowAfterAGoodOne()
+        {
+            var main = typeof(Login).Assembly.GetType("ALNORA.Program").GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            Exception error = null;
+            string ran = null;
+            var thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    Ui.Modal(() => main.Invoke(null, null), login => login.Get<Button>("btnCancel").PerformClick());
+                    var closer = new Timer { Interval = 200 };
+                    closer.Tick += delegate
+                    {
+                        foreach (Form f in Application.OpenForms)
+                            if (f is BrivavioProject && f.IsHandleCreated && !f.InvokeRequired) { ran = f.Text; f.Close(); break; }
+                    };
+                    closer.Start();
+                    Ui.Modal(() => main.Invoke(null, null), login =>
+                    {
+                        login.Get<TextBox>("tbUserName").Text = "admin";
+                        login.Get<TextBox>("tbPassWord").Text = "admin";
+                        login.Get<Button>("btnLogin").PerformClick();
+                    });
+                    closer.Stop();
+                }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.Null(error);
+            Assert.Equal("票据打印管理系统", ran);
         }
     }
 }
