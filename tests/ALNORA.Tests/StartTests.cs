@@ -106,6 +106,10 @@ namespace ALNORA.Tests
         public void StartEndsOnACancelledLoginAndRunsTheMainWindowAfterAGoodOne()
         {
             var main = typeof(Login).Assembly.GetType("ALNORA.Program").GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            // This start gets a property window of its own; the tests' main window keeps its one.
+            var instance = typeof(FrmProperty).GetField("Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var keep = new[] { BrivavioProject.fp, instance.GetValue(null) };
+            instance.SetValue(null, null);
             Exception error = null;
             string ran = null;
             var thread = new System.Threading.Thread(() =>
@@ -133,6 +137,8 @@ namespace ALNORA.Tests
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
             thread.Start();
             Assert.True(thread.Join(60000));
+            BrivavioProject.fp = (FrmProperty)keep[0];
+            instance.SetValue(null, keep[1]);
             Assert.Null(error);
             Assert.Equal("票据打印管理系统", ran);
         }

@@ -49,9 +49,6 @@ namespace ALNORA.Tests
                     main = new BrivavioProject();
                     main.Show();
                 }
-                // a main window started and closed by Program.Main took the shared property window
-                if (BrivavioProject.fp.IsDisposed)
-                    main.BrivavioProject_Load(main, EventArgs.Empty);
                 return main;
             }
         }
