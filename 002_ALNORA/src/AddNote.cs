@@ -457,12 +457,9 @@ namespace ALNORA
         /// </summary>
         public void BindPrintModel()
         {
-            // Every file in the Model folder is offered as a template. GetFiles throws if the
-            // folder does not exist.
-            DirectoryInfo di = new DirectoryInfo(Application.StartupPath + "/Model/");
-            FileInfo[] fiInfo=di.GetFiles();
-
-            this.cmbPrintModel.DataSource = fiInfo;
+            // Every saved template is offered by name.
+            this.cmbPrintModel.DataSource = this.sqlHelper.executeNonQuery("select ModelName from ModelIndex");
+            this.cmbPrintModel.DisplayMember = "ModelName";
         }
 
         /// <summary>

@@ -46,6 +46,7 @@ namespace ALNORA
         private ToolStripMenuItem tsmiOpenModel;
         private ToolStripMenuItem tsmiNewModel;
         private ToolStripMenuItem tsmiSaveAs;
+        private ToolStripMenuItem tsmiPurseManage;
         private ToolStripMenuItem tsmiHelp;
         private ToolStripMenuItem tsmiAbout;
 
@@ -213,6 +214,17 @@ namespace ALNORA
             return frm.ShowDialog(this) == DialogResult.OK;
         }
 
+        /// <summary>
+        /// 票据管理：票夹和票据作为文档打开，打开后加载所有票夹
+        /// </summary>
+        private void tsmiPurseManage_Click(object sender, EventArgs e)
+        {
+            PurseManage pm = new PurseManage();
+            pm.Show(dockPanel, DockState.Document);
+            pm.ControlVisible();
+            pm.ThreadProcedure();
+        }
+
         private void tsmiAddCategory_Click(object sender, EventArgs e)
         {
             new AddCategory().ShowDialog();
@@ -239,11 +251,12 @@ namespace ALNORA
             tsmiOpenModel = new ToolStripMenuItem();
             tsmiNewModel = new ToolStripMenuItem();
             tsmiSaveAs = new ToolStripMenuItem();
+            tsmiPurseManage = new ToolStripMenuItem();
             tsmiHelp = new ToolStripMenuItem();
             tsmiAbout = new ToolStripMenuItem();
             menuStrip.SuspendLayout();
             SuspendLayout();
-            menuStrip.Items.AddRange(new ToolStripItem[] { tsmiModel, tsmiSetting, tsmiHelp });
+            menuStrip.Items.AddRange(new ToolStripItem[] { tsmiModel, tsmiPurseManage, tsmiSetting, tsmiHelp });
             tsmiModel.DropDownItems.AddRange(new ToolStripItem[] { tsmiOpenModel, tsmiNewModel, tsmiSaveAs });
             tsmiModel.Text = "模板(&M)";
             tsmiOpenModel.Name = "tsmiOpenModel";
@@ -255,6 +268,9 @@ namespace ALNORA
             tsmiSaveAs.Name = "tsmiSaveAs";
             tsmiSaveAs.Text = "另存为";
             tsmiSaveAs.Click += new EventHandler(tsmiSaveAs_Click);
+            tsmiPurseManage.Name = "tsmiPurseManage";
+            tsmiPurseManage.Text = "票据管理(&N)";
+            tsmiPurseManage.Click += new EventHandler(tsmiPurseManage_Click);
             tsmiSetting.DropDownItems.AddRange(new ToolStripItem[] { tsmiAddCategory, tsmiAddCurrency });
             tsmiSetting.Text = "系统设置(&S)";
             tsmiAddCategory.Name = "tsmiAddCategory";

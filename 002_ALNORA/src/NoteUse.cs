@@ -37,16 +37,11 @@ namespace ALNORA
             sqlHelper.getConnection("票据管理");
             cbxPeriod.Checked = false;
             dtpNoteDate.Value = DateTime.Now;
-            // The combo lists every file in the Model folder. The chosen name is later joined to
-            // that folder path to open the template.
+            // The combo lists the saved templates by name. The chosen name is later joined to
+            // the Model folder path, whose last part names the template to open.
             this.cmbPrintModel.DataSource = null;
-
-             // 取得模板存放目录   
-            DirectoryInfo TheFolder = new DirectoryInfo(Application.StartupPath + "/Model/");   
-             
-             // 遍历目标文件夹  
-            FileInfo[] NextFile = TheFolder.GetFiles();
-            this.cmbPrintModel.DataSource = NextFile;
+            this.cmbPrintModel.DataSource = sqlHelper.executeNonQuery("select ModelName from ModelIndex");
+            this.cmbPrintModel.DisplayMember = "ModelName";
 
             string strNoteNO = "select * from NoteManageList where StateID=0 And purseID="+purseId;
 
@@ -429,7 +424,7 @@ namespace ALNORA
                     brivavioProject.SelectShowFrm(Application.StartupPath + @"\Model\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
                     // This runs after alreayUse because InitNoteData reads the note back from the
                     // database by ID.
-                    InitNoteData((FrmContent)brivavioProject.MdiChildren[1], Convert.ToInt32(cmbNoteNo.SelectedValue));
+                    InitNoteData(brivavioProject.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
 
                     PrintDialog pdlg = new PrintDialog();
                     // 将参数里的printDocument实例赋给printDialog实例

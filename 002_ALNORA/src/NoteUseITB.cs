@@ -40,11 +40,9 @@ namespace ALNORA
             cmbPrintModel.DataSource = null;
 
             //动态加载打印模板
-            DirectoryInfo dy = new DirectoryInfo(Application.StartupPath + "/Model/");
-            // Every file in the Model folder is offered as a template. If the folder is missing,
-            // loading the form throws.
-            FileInfo[] files = dy.GetFiles();
-            cmbPrintModel.DataSource = files;
+            // Every saved template is offered by name.
+            cmbPrintModel.DataSource = sqlHelper.executeNonQuery("select ModelName from ModelIndex");
+            cmbPrintModel.DisplayMember = "ModelName";
 
             //加载票据
             string sql = @"select * from NoteManageList where StateID=0 And purseID=" + purseId;
@@ -378,7 +376,7 @@ namespace ALNORA
                     // cmbPrintModel.Text is appended to the Model folder, so it must be a file
                     // name in that folder.
                     tp.SelectShowFrm(Application.StartupPath + "\\Model\\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
-                    InitNoteData(tp.MdiChildren[1] as FrmContent, Convert.ToInt32(cmbNoteNo.SelectedValue));
+                    InitNoteData(tp.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
                     System.Windows.Forms.PrintDialog printDialog1 = new System.Windows.Forms.PrintDialog();
                     printDialog1.Document = tp.printDocument;
                     if (printDialog1.ShowDialog() == DialogResult.OK)

@@ -183,6 +183,7 @@ namespace ALNORA
             this.tsmiUseNote.Name = "tsmiUseNote";
             this.tsmiUseNote.Size = new System.Drawing.Size(152, 22);
             this.tsmiUseNote.Text = "领用票据";
+            this.tsmiUseNote.Click += new System.EventHandler(this.tsmiUseNote_Click);
             // 
             // tsmiWriteOffNote
             // 
@@ -195,6 +196,7 @@ namespace ALNORA
             this.tsmiVerifyNote.Name = "tsmiVerifyNote";
             this.tsmiVerifyNote.Size = new System.Drawing.Size(152, 22);
             this.tsmiVerifyNote.Text = "核销票据";
+            this.tsmiVerifyNote.Click += new System.EventHandler(this.tsmiVerifyNote_Click);
             // 
             // tsmiDeleteNote
             // 
@@ -293,6 +295,7 @@ namespace ALNORA
             this.toolStripButton4.Size = new System.Drawing.Size(60, 69);
             this.toolStripButton4.Text = "添加票据";
             this.toolStripButton4.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolStripButton4.Click += new System.EventHandler(this.toolStripButton4_Click);
             // 
             // toolStripSeparator4
             // 
@@ -308,6 +311,7 @@ namespace ALNORA
             this.toolStripButton5.Size = new System.Drawing.Size(60, 69);
             this.toolStripButton5.Text = "领用票据";
             this.toolStripButton5.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolStripButton5.Click += new System.EventHandler(this.tsmiUseNote_Click);
             // 
             // toolStripSeparator5
             // 
@@ -323,6 +327,7 @@ namespace ALNORA
             this.toolStripButton8.Size = new System.Drawing.Size(60, 69);
             this.toolStripButton8.Text = "核销票据";
             this.toolStripButton8.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.toolStripButton8.Click += new System.EventHandler(this.tsmiVerifyNote_Click);
             // 
             // toolStripSeparator6
             // 

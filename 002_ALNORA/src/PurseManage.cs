@@ -359,9 +359,36 @@ namespace ALNORA
 
         private void tsmiAddNote_Click(object sender, EventArgs e)
         {
-            AddNote frm = new AddNote(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag),2);
+            AddNote frm = new AddNote(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag),BrivavioProject.userIdForMain);
             // The form is docked as a document, so the top-level control must be a BrivavioProject.
             frm.Show((this.TopLevelControl as BrivavioProject).dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
+        }
+
+        /// <summary>
+        /// 领用票据：进账单的票夹用NoteUseITB，其他票夹用NoteUse
+        /// </summary>
+        private void tsmiUseNote_Click(object sender, EventArgs e)
+        {
+            int purseId = Convert.ToInt32(tlvPurse.SelectedItems[0].Tag);
+            FrmContent frm = tlvPurse.SelectedItems[0].SubItems[1].Text == "进账单" ? (FrmContent)new NoteUseITB(purseId) : new NoteUse(purseId);
+            frm.Show((this.TopLevelControl as BrivavioProject).dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
+        }
+
+        /// <summary>
+        /// 核销票据：选中的是票据时核销它，否则从第一张已报销的票据开始
+        /// </summary>
+        private void tsmiVerifyNote_Click(object sender, EventArgs e)
+        {
+            new NoteVerify(tlvPurse.SelectedItems.Count > 0 && !(tlvPurse.SelectedItems[0].Tag is string) ? Convert.ToInt32(tlvPurse.SelectedItems[0].Tag) : 0).ShowDialog();
+        }
+
+        /// <summary>
+        /// 添加票据：打开选中票夹的空白票据登记簿
+        /// </summary>
+        private void toolStripButton4_Click(object sender, EventArgs e)
+        {
+            new NoteManage(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag), BrivavioProject.userIdForMain).ShowDialog();
+            BindAllPurse(0, null);
         }
     }
 }

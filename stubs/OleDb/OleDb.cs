@@ -125,6 +125,8 @@ namespace System.Data.OleDb
                     if (Array.FindAll(names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)).Length > 1)
                         name = schema.Rows[i]["BaseTableName"] + "." + name;
                     Type type = reader.GetFieldType(i);
+                    // Access 的长整型（自动编号）读出来是 Int32
+                    if (type == typeof(long)) type = typeof(int);
                     table.Columns.Add(name, type == typeof(DBNull) || type == null ? typeof(object) : type);
                 }
                 var values = new object[names.Length];

@@ -41,9 +41,11 @@ namespace ALNORA.Tests
                 if (main == null)
                 {
                     var login = new Login();
+                    login.Show();
                     login.tbUserName.Text = "admin";
                     login.tbPassWord.Text = "admin";
                     login.btnLogin.PerformClick();
+                    login.Close();
                     main = new BrivavioProject();
                     main.Show();
                 }
