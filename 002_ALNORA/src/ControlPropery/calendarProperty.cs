@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Data.OleDb;
 using System.Drawing;
 using ALNORA.Controls;
 
@@ -24,53 +23,6 @@ namespace ALNORA.ControlPropery
         public string 名称
         {
             get { return mmc.Name; }
-        }
-
-        [Category("名称")]
-        [Description("该日期框的显示名，用来查看列表时列头显示的名称")]
-        public string 显示名
-        {
-            get
-            {
-                //4种票据
-                string categoryName = (mmc.Parent.Parent as FrmContent).categoryName;
-                if (categoryName == "支票" || categoryName == "电汇凭证" || categoryName == "进账单" || categoryName == "贷记凭证")
-                    return "";
-                else
-                    return mmc.DisplayName;
-            }
-            set
-            {
-                mmc.DisplayName = value;
-                UpdateControlRelationDisplay((mmc.Parent.Parent as FrmContent).Text, mmc.Name, value);
-            }
-        }
-
-        /// <summary>
-        /// 更新对应关系的显示数据
-        /// </summary>
-        /// <param name="noteName">票据名</param>
-        /// <param name="controlName">控件名</param>
-        /// <param name="displayName">显示名</param>
-        public void UpdateControlRelationDisplay(string noteName, string controlName, string displayName)
-        {
-            SqlHelper sqlHelp = new SqlHelper();
-            sqlHelp.cmd.Parameters.Clear();
-            sqlHelp.cmd.Parameters.Add("@displayName", OleDbType.VarChar).Value = displayName;
-            sqlHelp.cmd.Parameters.Add("@noteName", OleDbType.VarChar).Value = noteName;
-            sqlHelp.cmd.Parameters.Add("@controlName", OleDbType.VarChar).Value = controlName;
-            try
-            {
-                sqlHelp.executeNonQuery("update CNameRelationDName set [DisplayName]=@displayName Where [NoteName]=@noteName And [ControlName]=@controlName", "update");
-            }
-            catch (Exception)
-            {
-                throw new Exception("更新显示名失败!");
-            }
-            finally
-            {
-                sqlHelp.cmd.Parameters.Clear();
-            }
         }
         #endregion
 
