@@ -373,8 +373,8 @@ namespace ALNORA
                 {
                     BrivavioProject tp = new BrivavioProject();
                     tp.BrivavioProject_Load(tp, new EventArgs());
-                    // cmbPrintModel.Text is appended to the Model folder, so it must be a file
-                    // name in that folder.
+                    // cmbPrintModel.Text is appended to the Model folder; the last part of the
+                    // path names the saved template.
                     tp.SelectShowFrm(Application.StartupPath + "\\Model\\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
                     InitNoteData(tp.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
                     System.Windows.Forms.PrintDialog printDialog1 = new System.Windows.Forms.PrintDialog();
