@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using ALNORATools;
+using ALNORA.ControlPropery;
 using ALNORA.Controls;
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -136,6 +137,12 @@ namespace ALNORA
             fc.frmProperty = fp;
             fc.frmPrintProperty = fpp;
             fc.frmPanelProperty = fpPanel;
+            // 属性窗体中的下拉列表和公式编辑器列出这个模板的控件
+            TextBoxFileNameConverter.fc = fc;
+            CalendarFileNameConverter.fc = fc;
+            CheckBoxFileNameConverter.fc = fc;
+            MoneyFileNameConverter.fc = fc;
+            FormCaculate.fc = fc;
             MyPanel panel = new MyPanel(fpPanel.propertyGrid1);
             panel.Name = "Panel";
             panel.BackgroundImage = new Bitmap(tbImage.Text);

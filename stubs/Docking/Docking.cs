@@ -28,6 +28,10 @@ namespace WeifenLuo.WinFormsUI.Docking
             if (!areas.TryGetValue(side, out TabControl area))
             {
                 area = new TabControl { Dock = side, Width = 260, Height = 200, Visible = false };
+                // 焦点进出停靠区时，当前选项卡上的窗体得到 Enter/Leave（Mono 不给嵌套的窗体这两个事件）
+                TabControl tabs = area;
+                area.Enter += delegate { (tabs.SelectedTab?.Controls[0] as DockContent)?.Activate(true); };
+                area.Leave += delegate { (tabs.SelectedTab?.Controls[0] as DockContent)?.Activate(false); };
                 FindForm().Controls.Add(area);
                 areas[side] = area;
             }
@@ -77,6 +81,12 @@ namespace WeifenLuo.WinFormsUI.Docking
         /// </summary>
         internal bool isShown;
         internal Action ShownChanged;
+
+        internal void Activate(bool entered)
+        {
+            if (entered) OnEnter(EventArgs.Empty);
+            else OnLeave(EventArgs.Empty);
+        }
 
         protected override void SetVisibleCore(bool value)
         {
