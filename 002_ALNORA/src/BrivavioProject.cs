@@ -191,7 +191,7 @@ namespace ALNORA
             frm.FormBorderStyle = FormBorderStyle.FixedDialog;
             frm.MaximizeBox = false;
             frm.MinimizeBox = false;
-            frm.StartPosition = FormStartPosition.CenterParent;
+            frm.StartPosition = FormStartPosition.CenterScreen;
             Label lbl = new Label();
             lbl.Text = caption;
             lbl.Location = new Point(15, 18);
@@ -218,7 +218,7 @@ namespace ALNORA
             frm.AcceptButton = btnOK;
             frm.CancelButton = btnCancel;
             frm.ClientSize = new Size(340, top + 45);
-            return frm.ShowDialog(this) == DialogResult.OK;
+            return frm.ShowDialog() == DialogResult.OK;
         }
 
         /// <summary>

@@ -82,6 +82,9 @@ namespace ALNORA.Tests
                     if (!f.Modal || !f.Visible || handled.Contains(f))
                         continue;
                     handled.Add(f);
+                    // The program never disposes its dialogs, and Mono's finalizer of a dialog
+                    // whose owner is already finalized crashes the ending test run.
+                    GC.SuppressFinalize(f);
                     var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     seen.Add(f.Text + ":" + (text != null ? text.GetValue(f) : ""));
                     if (Environment.GetEnvironmentVariable("UI_TRACE") != null) Console.Error.WriteLine("modal " + seen[seen.Count - 1]);
