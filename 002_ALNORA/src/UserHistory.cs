@@ -51,7 +51,7 @@ namespace ALNORA
             ClientSize = new Size(260, 220);
             Controls.Add(lbHistory);
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             ResumeLayout(false);
         }
     }
