@@ -183,6 +183,10 @@ namespace ALNORA.Tests
                 fc = Open(name + "副本");
                 Assert.NotNull(fc.Controls["Panel"].Controls["合计"]);
                 Assert.Equal(kind, Query("select ModelCategory from ModelIndex where ModelName='" + name + "副本'").Rows[0][0]);
+                // the copy of a user-made kind records its printed bills in its own table
+                fc.Controls["Panel"].Controls["收款人"].Text = "王五";
+                Assert.Single(Ui.Modal(() => fc.ClickOn("tsbPrint"), d => d.DialogResult = DialogResult.OK));
+                Assert.Equal("王五", Query("select [收款人] from [" + name + "副本]").Rows[0][0]);
                 fc.Close();
             });
         }

@@ -223,6 +223,7 @@ namespace ALNORATools
                 SqlHelper sh = new SqlHelper();
                 if (frmContent.isSaveAs)
                 {
+                    SaveNoteSelectType.CreateNoteTable(frmContent, frmContent.categoryName, frmContent.saveAsName);
                     string sql = "Insert into ModelIndex(ModelCategory,ModelName,ModelImage,Model) Values(@ModelCategory,@ModelName,@ModelImage,@Model)";
                     sh.cmd.Parameters.Add("@ModelCategory", OleDbType.VarChar);
                     sh.cmd.Parameters.Add("@ModelName", OleDbType.VarChar);
