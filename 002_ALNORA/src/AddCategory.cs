@@ -137,6 +137,7 @@ namespace ALNORA
 			{
 				Image image = Resources.slogo.ToBitmap();
 				image.Save(ms, ImageFormat.Bmp);
+				image.Dispose();
 				// Save leaves the position at the end of the stream, so without this rewind Read
 				// would return nothing and img would stay all zeros.
 				ms.Position = 0;

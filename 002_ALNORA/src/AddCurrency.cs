@@ -57,11 +57,11 @@ namespace ALNORA
 			{
 				if(cmbMoney!=null)
 				{
-					// The binding is removed first because a data-bound combo box does not allow
-					// Items.Clear. Index 0 exists after the reload because the row just inserted
-					// is in the table.
-					cmbMoney.DataSource=null;
+					// The binding is removed after the insert, so a failed insert leaves it, and
+					// before Items.Clear, which a data-bound combo box does not allow. Index 0
+					// exists after the reload because the row just inserted is in the table.
 					sqlHelper.executeNonQuery(sql2,"insert");
+					cmbMoney.DataSource=null;
 					cmbMoney.Items.Clear();
 					cmbMoney.DataSource=sqlHelper.executeNonQuery("select * from [Currency]");
                     cmbMoney.DisplayMember="MoneyName";

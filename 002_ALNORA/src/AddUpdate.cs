@@ -86,6 +86,7 @@ namespace ALNORA
                 }
             }
             max = (int)maxLength;
+            g.Dispose();
             #endregion
             #region 动态生成的创建
             // xuhao is an int column, so '10|…' sorts after '9|…' rather than after '1|…'. Id

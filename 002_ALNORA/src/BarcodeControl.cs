@@ -87,11 +87,11 @@ namespace ALNORA
             {
                 this._MControl.Location = new Point(this._MControl.Location.X, this._MControl.Location.Y + 1);
             }
-            MoveHandles();
             // ControlLocality hides the control while snapping it back inside the parent, and the
-            // next line shows it again.
+            // next line shows it again; the handles are then placed around where it ends up.
             ControlLocality();
             this._MControl.Visible = true;
+            MoveHandles();
         }
 
         /// <summary>
@@ -184,6 +184,11 @@ namespace ALNORA
         /// <param name="e">鼠标按键</param>
         public void Control_MouseUp(object sender, MouseEventArgs e)
         {
+            // A drag past the parent's edge is snapped back inside it, as the arrow keys are.
+            if (this._IsMouseDown)
+            {
+                ControlLocality();
+            }
             this._IsMouseDown = false;
             //刷新8个方框位置
             MoveHandles();
@@ -256,19 +261,19 @@ namespace ALNORA
                         // MIN_SIZE. With _startl 100 and _startw 50, left never exceeds 140.
                         left = Math.Min(_startl + _startw - MIN_SIZE, _startl + e.X);
                         top = Math.Min(_startt + _starth - MIN_SIZE, _startt + e.Y);
-                        width = _startl + _startw - _MControl.Left;
-                        height = _startt + _starth - _MControl.Top;
+                        width = _startl + _startw - left;
+                        height = _startt + _starth - top;
                         break;
                     case 1:
                         top = Math.Min(_startt + _starth - MIN_SIZE, _startt + e.Y);
-                        height = _startt + _starth - _MControl.Top;
+                        height = _startt + _starth - top;
                         break;
                     case 2:
                         // Right and bottom handles grow from the press-time size. Dragging 20 px
                         // right from width 50 gives 70, and the result never drops below MIN_SIZE.
                         width = Math.Max(_startw + e.X, MIN_SIZE);
                         top = Math.Min(_startt + _starth - MIN_SIZE, _startt + e.Y);
-                        height = _startt + _starth - _MControl.Top;
+                        height = _startt + _starth - top;
                         break;
                     case 3:
                         width = Math.Max(_startw + e.X, MIN_SIZE);
@@ -282,12 +287,12 @@ namespace ALNORA
                         break;
                     case 6:
                         left = Math.Min(_startl + e.X, _startl + _startw - MIN_SIZE);
-                        width = _startl + _startw - _MControl.Left;
+                        width = _startl + _startw - left;
                         height = Math.Max(_starth + e.Y, MIN_SIZE);
                         break;
                     case 7:
                         left = Math.Min(_startl + e.X, _startl + _startw - MIN_SIZE);
-                        width = _startl + _startw - _MControl.Left;
+                        width = _startl + _startw - left;
                         break;
                 }
                 // Only the top-left corner is held inside the parent here; the right and bottom

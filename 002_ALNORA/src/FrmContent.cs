@@ -522,7 +522,8 @@ namespace ALNORA
                                 }
                             }
                         }
-                        lastControl.Add(last);
+                        // Entry i is child i, so every child is printed once.
+                        lastControl.Add(c.Controls[i]);
                     }                   
 
                     foreach (Control xx in lastControl)
@@ -552,7 +553,8 @@ namespace ALNORA
                                 for (int i = 0; i < myTextBox.moneyControlValue.Length; i++)
                                 {
                                     string c1 = myTextBox.moneyControlValue[myTextBox.moneyControlValue.Length - i - 1].ToString();
-                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(c1, myTextBox.Font).Width);
+                                    // The page is in millimetres, so the width is turned into pixels like the cells.
+                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(c1, myTextBox.Font).Width) * (decimal)MConvertP.px / DPI;
                                     decimal pointX = myTextBox.Location.X + (11 - i - 1) * textDivide + (textDivide - nCharWidth) / 2;//函式必要
                                     decimal pointY = myTextBox.Location.Y;
                                     // X and Y are converted separately, X with MConvertP.px and Y
@@ -851,6 +853,7 @@ namespace ALNORA
                         else if (xx.GetType() == typeof(MyLabel))
                         {
                             MyLabel myLabel = (MyLabel)xx;
+                            strFormat.Alignment = StringAlignment.Near;
                             g.DrawString(myLabel.Text, myLabel.Font, new SolidBrush(myLabel.ForeColor), myLabel.lpLocation.X + (float)printProperty.XOffset, myLabel.lpLocation.Y + (float)printProperty.YOffset, strFormat);
                         }
                         #endregion
@@ -2913,14 +2916,14 @@ namespace ALNORA
                             default:
                                 break;
                         }
-                        // These lines sit inside the property loop and run once per saved key.
-                        barcodeControl.Name = tr.controlNames[i];
-                        barcodeControl.Size = tr.controlSizes[i];
-                        barcodeControl.Location = tr.controlPoints[i];
-                        panelMain.Controls.Add(barcodeControl);
-                        barcodeControl.Refreshbarcode();
-                        barcodeControl.BringToFront();
                     }
+                    // The barcode is placed and drawn once, after all its saved properties are set.
+                    barcodeControl.Name = tr.controlNames[i];
+                    barcodeControl.Size = tr.controlSizes[i];
+                    barcodeControl.Location = tr.controlPoints[i];
+                    panelMain.Controls.Add(barcodeControl);
+                    barcodeControl.Refreshbarcode();
+                    barcodeControl.BringToFront();
                 }
                 else if (tr.controlTypes[i] == "MyLabel")
                 {
@@ -3764,11 +3767,11 @@ namespace ALNORA
                         if (cc.GetType() != typeof(DrawArea) && cc.GetType() != typeof(Label))
                         {
                             // (0, 0) means not set yet. The first control seeds both ends from its
-                            // position only.
+                            // position and size.
                             if (leftTopX == 0 && rightBottomX == 0)
                             {
                                 leftTopX = cc.Location.X;
-                                rightBottomX = cc.Location.X;
+                                rightBottomX = cc.Location.X + cc.Width;
                             }
                             else
                             {
@@ -3785,7 +3788,7 @@ namespace ALNORA
                             if (leftTopY == 0 && rightBottomY == 0)
                             {
                                 leftTopY = cc.Location.Y;
-                                rightBottomY = cc.Location.Y;
+                                rightBottomY = cc.Location.Y + cc.Height;
                             }
                             else
                             {

@@ -231,8 +231,10 @@ namespace ALNORA
         private void cbxPeriod_CheckedChanged(object sender, EventArgs e)
         {
             // This is the same unused-note query as InitData. When the box is checked, expired
-            // notes are dropped before binding.
+            // notes are dropped before binding. As in InitData, the note handler is detached while
+            // the list is rebound and called once afterwards when rows remain.
             string strNoteNO = "select * from NoteManageList where StateID=0 And purseID=" + purseId;
+            cmbNoteNo.SelectedValueChanged -= new EventHandler(cmbNoteNo_SelectedValueChanged);
 
             DataTable NoteNODataTable = sqlHelper.executeNonQuery(strNoteNO);
             if (cbxPeriod.Checked)
@@ -258,6 +260,11 @@ namespace ALNORA
                 this.cmbNoteNo.DataSource = NoteNODataTable;
                 this.cmbNoteNo.DisplayMember = "NoteNumber";
                 this.cmbNoteNo.ValueMember = "ID";
+            }
+            cmbNoteNo.SelectedValueChanged += new EventHandler(cmbNoteNo_SelectedValueChanged);
+            if (NoteNODataTable.Rows.Count > 0)
+            {
+                cmbNoteNo_SelectedValueChanged(null, null);
             }
         }
 
@@ -378,25 +385,25 @@ namespace ALNORA
             return value == null ? value : value.Replace("'", "''");
         }
 
-        public void alreayUse(){
+        public bool alreayUse(){
             // The placeholders run out of column order ({15} is department, {16} and {17} are the
             // banks). The argument list below must follow the index numbers, not the column order.
             string strUpdateSql = "UPDATE NoteManageList SET [RemitDate]='{0}',[Payee]='{1}',[PayeeAcct]='{2}',[Payer]='{3}',[PayerAcct]='{4}',[Purpose]='{5}',[RemindDate]={6},[Money]={7},[Limitation]='{8}',[PayPW]='{9}',[UseUser]='{10}',[UseDepartment]='{15}',[Remark]='{11}',[NoteModel]='{12}',[UseDate]='{13}',[PayeeBank]='{16}',[PayerBank]='{17}',[StateID]=2 where [ID]={14}";
 
-            // An empty amount makes Convert.ToDecimal throw before the try block. btnConfirm_Click
-            // then shows the exception message, and nothing is written.
-            string strSql = String.Format(strUpdateSql, this.dtpNoteDate.Value, EscapeSql(this.tbPayee.Text.Trim()), EscapeSql(this.tbPayeeAcct.Text.Trim()), EscapeSql(this.tbPayer.Text.Trim()), EscapeSql(this.tbPayerAcct.Text.Trim()), EscapeSql(this.tbNotePurse.Text.Trim()), this.tbRemind.Value, Convert.ToDecimal(this.tbRMB.Text.Trim()), EscapeSql(this.cmbLimite.Text), EscapeSql(this.tbPayPw.Text.Trim()), EscapeSql(this.cmbUseUser.Text), EscapeSql(this.tbRemark.Text.Trim()), EscapeSql(this.cmbPrintModel.Text), DateTime.Now, Convert.ToInt32(cmbNoteNo.SelectedValue),EscapeSql(this.cmbUseDepartment.Text),EscapeSql(this.tbPayeeBank.Text.Trim()),EscapeSql(this.tbPayerBank.Text.Trim()));
-            // A failed update is only reported here and not rethrown, so the caller still goes on
-            // to print, preview or reset.
+            // An empty amount, left so when a limit is chosen instead, is written as 0.
+            string strSql = String.Format(strUpdateSql, this.dtpNoteDate.Value, EscapeSql(this.tbPayee.Text.Trim()), EscapeSql(this.tbPayeeAcct.Text.Trim()), EscapeSql(this.tbPayer.Text.Trim()), EscapeSql(this.tbPayerAcct.Text.Trim()), EscapeSql(this.tbNotePurse.Text.Trim()), this.tbRemind.Value, this.tbRMB.Text.Trim() == "" ? 0 : Convert.ToDecimal(this.tbRMB.Text.Trim()), EscapeSql(this.cmbLimite.Text), EscapeSql(this.tbPayPw.Text.Trim()), EscapeSql(this.cmbUseUser.Text), EscapeSql(this.tbRemark.Text.Trim()), EscapeSql(this.cmbPrintModel.Text), DateTime.Now, Convert.ToInt32(cmbNoteNo.SelectedValue),EscapeSql(this.cmbUseDepartment.Text),EscapeSql(this.tbPayeeBank.Text.Trim()),EscapeSql(this.tbPayerBank.Text.Trim()));
+            // A failed update is reported here and returns false, so the caller neither prints,
+            // previews nor resets.
             try
             {
                 sqlHelper.executeNonQuery(strSql,"update");
                 MessageBox.Show("领用票据成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-
+                return true;
             }
             catch (Exception)
             {
                 MessageBox.Show("领用票据失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
         }
         /// <summary>
@@ -415,7 +422,10 @@ namespace ALNORA
 
             try
             {
-                alreayUse();
+                if (!alreayUse())
+                {
+                    return;
+                }
 
                 if (cbxPrint.Checked)
                 {

@@ -433,6 +433,7 @@ namespace ALNORA
             this.cbxPeriod.TabIndex = 38;
             this.cbxPeriod.Text = "有效期内";
             this.cbxPeriod.UseVisualStyleBackColor = true;
+            this.cbxPeriod.CheckedChanged += new System.EventHandler(this.cbxPeriod_CheckedChanged);
             // 
             // cmbNoteNo
             // 

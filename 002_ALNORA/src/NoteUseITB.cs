@@ -178,9 +178,11 @@ namespace ALNORA
         private void cbxPeriod_CheckedChanged(object sender, EventArgs e)
         {
             // The list is queried fresh on each toggle, so unchecking brings back the expired
-            // slips.
+            // slips. The slip handler is detached while the list is rebound and called once
+            // afterwards when slips remain, as in InitData.
             string sql = @"select * from NoteManageList where StateID=0 And purseID=" + purseId;
             DataTable dt = sqlHelper.executeNonQuery(sql);
+            cmbNoteNo.SelectedValueChanged -= new EventHandler(cmbNoteNo_SelectedValueChanged);
             if (cbxPeriod.Checked == true)//有效期内
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -210,6 +212,11 @@ namespace ALNORA
                 cmbNoteNo.DataSource = dt;
                 cmbNoteNo.DisplayMember = "NoteNumber";
                 cmbNoteNo.ValueMember = "ID";
+            }
+            cmbNoteNo.SelectedValueChanged += new EventHandler(cmbNoteNo_SelectedValueChanged);
+            if (dt.Rows.Count > 0)
+            {
+                cmbNoteNo_SelectedValueChanged(null, null);
             }
         }
 
@@ -324,7 +331,7 @@ namespace ALNORA
         }
 
         //领用已领用
-        public void alreayUse()
+        public bool alreayUse()
         {
             // Setting StateID to 2 takes the slip out of every StateID=0 query on this form.
             string sql = @"UPDATE NoteManageList SET [RemitDate]='{0}',[Payee]='{1}',[PayeeAcct]='{2}',[Payer]='{3}',"
@@ -333,23 +340,26 @@ namespace ALNORA
                      + "[UseDate]='{13}',[StateID]=2,[NCount]='{16}',[NNumber]='{17}',[PayeeBank]='{18}',[PayerBank]='{19}' where [ID]={14}";
             // The argument order follows the placeholder numbers, not the column order. {14} is
             // the row ID in the where clause and {15} is the department. Both dates are formatted
-            // with the current culture.
+            // with the current culture. An empty amount, left so when a limit is chosen instead,
+            // is written as 0.
             string sql1 = string.Format(sql, dtpNoteDate.Value, EscapeSql(tbPayee.Text.Trim()), EscapeSql(tbPayeeAcct.Text.Trim()),
-                        EscapeSql(tbPayer.Text.Trim()), EscapeSql(tbPayerAcct.Text.Trim()), EscapeSql(tbNCategory.Text.Trim()), tbRemind.Value, Convert.ToDecimal(tbRMB.Text.Trim()), EscapeSql(cmbLimite.Text),
+                        EscapeSql(tbPayer.Text.Trim()), EscapeSql(tbPayerAcct.Text.Trim()), EscapeSql(tbNCategory.Text.Trim()), tbRemind.Value, tbRMB.Text.Trim() == "" ? 0 : Convert.ToDecimal(tbRMB.Text.Trim()), EscapeSql(cmbLimite.Text),
                         EscapeSql(tbPayPw.Text.Trim()), EscapeSql(cmbUseUser.Text), EscapeSql(tbRemark.Text.Trim()), EscapeSql(cmbPrintModel.Text),
                         System.DateTime.Now, Convert.ToInt32(cmbNoteNo.SelectedValue), EscapeSql(cmbUseDepartment.Text), EscapeSql(tbNCount.Text.Trim()), EscapeSql(tbNNumber.Text.Trim()),
                         EscapeSql(tbPayeeBank.Text.Trim()), EscapeSql(tbPayerBank.Text.Trim()));
 
-            // Update errors are shown here and not rethrown, so btnConfirm_Click goes on to print
-            // or preview either way.
+            // Update errors are shown here and return false, so btnConfirm_Click neither prints
+            // nor previews a slip that was not claimed.
             try
             {
                 sqlHelper.executeNonQuery(sql1, "update");
                 MessageBox.Show("领用票据成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
             }
             catch (Exception)
             {
                 MessageBox.Show("领用票据失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
@@ -366,7 +376,10 @@ namespace ALNORA
             {
                 // The update must run first, because InitNoteData reads the slip back from the
                 // database by ID to fill the template.
-                alreayUse();
+                if (!alreayUse())
+                {
+                    return;
+                }
                 //先用已领用这个方法进行修改后再进入打印模式
                 #region 打印模式
                 if (cbxPrint.Checked)

@@ -64,6 +64,11 @@ namespace ALNORA
             // full range; 3 top folders with 2 subfolders each gives 9 rows and a maximum of 9.
             progressBar.Maximum = dt.Rows.Count;                                //加载多少条记录进度就是多少
             tlvPurse.Items.Clear();
+            // The bill images of the last bind go with its items; index 0, the folder icon, stays.
+            while (imageList.Images.Count > 1)
+            {
+                imageList.Images.RemoveAt(1);
+            }
             
             BindPurse(parentId, parentTreeListViewItem);
 
@@ -174,9 +179,10 @@ namespace ALNORA
         /// <param name="e"></param>
         private void 添加票夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (tlvPurse.SelectedItems.Count == 0)
+            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
             {
-                // With no selection the new folder goes under parent 0, the top level.
+                // With no folder selected (nothing, or a bill) the new folder goes under parent 0,
+                // the top level.
                 AddPurse addPurse = new AddPurse("insert",0,0);
                 addPurse.ShowDialog();
             }
@@ -198,7 +204,8 @@ namespace ALNORA
         /// <param name="e"></param>
         private void 编辑票夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (tlvPurse.SelectedItems.Count > 0)
+            // Only a folder is edited: a bill's tag is its own id, not a folder's.
+            if (tlvPurse.SelectedItems.Count > 0 && tlvPurse.SelectedItems[0].Tag is string)
             {
                 string str = "select * from NotePurse where purseId=" + Convert.ToInt32(tlvPurse.SelectedItems[0].Tag);
                 DataTable dt = sqlHelp.executeNonQuery(str);
@@ -220,9 +227,9 @@ namespace ALNORA
         //右键菜单的时候执行的动作
         private void cmsCategoryManage_Opening(object sender, CancelEventArgs e)
         {
-            // Only the edit, delete and rename entries depend on a selection; the other entries
-            // stay visible.
-            if (tlvPurse.SelectedItems.Count == 0)
+            // Only the edit, delete and rename entries depend on a selected folder; the other
+            // entries stay visible. A selected bill (whose tag is not a string) hides them too.
+            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
             {
                 编辑票夹ToolStripMenuItem.Visible = false;
                 删除票夹ToolStripMenuItem.Visible = false;
@@ -245,6 +252,11 @@ namespace ALNORA
         /// <param name="e"></param>
         private void 删除票夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // A selected bill is no folder, and its id must not be taken for one.
+            if (tlvPurse.SelectedItems.Count > 0 && !(tlvPurse.SelectedItems[0].Tag is string))
+            {
+                return;
+            }
             if (MessageBox.Show("删除该票夹会把包含在其中的票夹以及票据全部删除，确定要删除吗？", "提示",MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
             {
                 return;
@@ -333,7 +345,8 @@ namespace ALNORA
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                
+                // The name was not saved, so the tree keeps the old one.
+                e.Cancel = true;
             }
         }
         /// <summary>
@@ -359,6 +372,11 @@ namespace ALNORA
 
         private void tsmiAddNote_Click(object sender, EventArgs e)
         {
+            // Bills are added to a selected folder only.
+            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            {
+                return;
+            }
             AddNote frm = new AddNote(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag),BrivavioProject.userIdForMain);
             // The form is docked as a document, so the top-level control must be a BrivavioProject.
             frm.Show((this.TopLevelControl as BrivavioProject).dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
@@ -369,6 +387,10 @@ namespace ALNORA
         /// </summary>
         private void tsmiUseNote_Click(object sender, EventArgs e)
         {
+            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            {
+                return;
+            }
             int purseId = Convert.ToInt32(tlvPurse.SelectedItems[0].Tag);
             FrmContent frm = tlvPurse.SelectedItems[0].SubItems[1].Text == "进账单" ? (FrmContent)new NoteUseITB(purseId) : new NoteUse(purseId);
             frm.Show((this.TopLevelControl as BrivavioProject).dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
@@ -387,6 +409,10 @@ namespace ALNORA
         /// </summary>
         private void toolStripButton4_Click(object sender, EventArgs e)
         {
+            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            {
+                return;
+            }
             new NoteManage(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag), BrivavioProject.userIdForMain).ShowDialog();
             BindAllPurse(0, null);
         }

@@ -189,6 +189,8 @@ namespace ALNORA.Tests
                 Assert.Equal(123.45m, Convert.ToDecimal(used["Money"]));
 
                 Choose(use, folder + "2", name);
+                use.Get<TextBox>("tbRMB").Text = "";
+                use.Get<ComboBox>("cmbLimite").SelectedIndex = 4;
                 use.Get<CheckBox>("cbxPrint").Checked = false;
                 use.Get<CheckBox>("cbxPreview").Checked = true;
                 Assert.Contains("领用票据成功", Ui.Modal(() => use.ClickOn("btnConfirm")).Single());
@@ -200,6 +202,7 @@ namespace ALNORA.Tests
                 pm.Close();
             });
             Assert.Equal(2, Scalar("select StateID from NoteManageList where ID=" + ids[1]));
+            Assert.Equal("万", Scalar("select Limitation from NoteManageList where ID=" + ids[1]));
             // cups-pdf names every job alike, so the new PDF is told by its time and its text
             bool printed = false;
             for (int i = 0; i < 100 && !printed; i++, Thread.Sleep(200))
@@ -232,6 +235,52 @@ namespace ALNORA.Tests
                 Assert.Equal("admin", verified["VerifyUser"]);
                 Assert.Equal("核对无误", verified["VerifyRemark"]);
                 Assert.Equal(3, Scalar("select StateID from NoteManageList where ID=" + ids[0]));
+                pm.Close();
+            });
+        }
+        [Fact]
+        public void ABillIsNoFolderToEditOrDelete()
+        {
+            Ui.Run(() =>
+            {
+                string folder = "票据夹" + DateTime.Now.Ticks;
+                Bills(folder, 0, folder + "1");
+                PurseManage pm = OpenPurses();
+                var images = pm.Get<ImageList>("imageList");
+                int shown = images.Images.Count;
+                pm.BindAllPurse(0, null);
+                Assert.Equal(shown, images.Images.Count);
+
+                Select(pm, folder + "1");
+                Assert.Empty(Ui.Modal(() => pm.ClickOn("tsbUpdatePurse")));
+                Assert.Empty(Ui.Modal(() => pm.ClickOn("tsbDeletePurse")));
+                Assert.Equal(1, Query("select * from NotePurse where purseName='" + folder + "'").Rows.Count);
+                Select(pm, null);
+                pm.ClickOn("tsmiAddNote");
+                pm.Close();
+            });
+        }
+
+        [Fact]
+        public void ADepositSlipIsClaimedWithALimitInsteadOfAnAmount()
+        {
+            Ui.Run(() =>
+            {
+                string folder = "进账夹" + DateTime.Now.Ticks;
+                int[] ids = Bills(folder, 0, folder + "1");
+                new SqlHelper().executeNonQuery("update NotePurse set noteTypeId=3 where purseName='" + folder + "'", "update");
+                PurseManage pm = OpenPurses();
+                Select(pm, folder);
+                pm.ClickOn("toolStripButton5");
+                var use = (NoteUseITB)Ui.Main.ActiveMdiChild;
+                Assert.Equal(ids[0], Convert.ToInt32(use.Get<ComboBox>("cmbNoteNo").SelectedValue));
+                use.Get<TextBox>("tbRMB").Text = "";
+                use.Get<ComboBox>("cmbLimite").SelectedIndex = 4;
+                Assert.Contains("领用票据成功", Ui.Modal(() => use.ClickOn("btnConfirm")).Single());
+                DataRow used = Query("select * from NoteManageList where ID=" + ids[0]).Rows[0];
+                Assert.Equal(2, used["StateID"]);
+                Assert.Equal("万", used["Limitation"]);
+                use.Close();
                 pm.Close();
             });
         }

@@ -2,8 +2,10 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ALNORA.Controls;
 using Xunit;
@@ -55,9 +57,16 @@ namespace ALNORA.Tests
                 string name = "支票模板" + DateTime.Now.Ticks;
                 FrmContent fc = TemplateTests.NewTemplate(name);
                 TemplateTests.AddField(fc, "tsbTextBox", "收款人");
+                TemplateTests.AddField(fc, "tsbLabel", "抬头");
                 TemplateTests.AddField(fc, "tsbTextBox", "大写金额");
                 TemplateTests.AddField(fc, "tsbDateTimePicker", "出票日期");
+                TemplateTests.AddField(fc, "tsbLabel", "附注");
                 Control panel = fc.Controls["Panel"];
+                ((MyTextBox)panel.Controls["收款人"]).TextAlign = HorizontalAlignment.Right;
+                panel.Controls["抬头"].Text = "转账支票";
+                panel.Controls["抬头"].Location = new Point(200, 2);
+                panel.Controls["附注"].Text = "仅限转账";
+                panel.Controls["附注"].Location = new Point(40, 200);
                 panel.Controls["收款人"].Location = new Point(40, 40);
                 panel.Controls["大写金额"].SetBounds(40, 120, 300, 24);
                 panel.Controls["出票日期"].Location = new Point(300, 40);
@@ -85,6 +94,10 @@ namespace ALNORA.Tests
                 Assert.Contains(">贰零贰陆<", text);
                 Assert.Contains(">零叁<", text);
                 Assert.Contains(">壹拾伍<", text);
+                // a label printed after a right-aligned text box still starts at its place: the
+                // header (x 200) right of the note (x 40)
+                double X(string word) => double.Parse(Regex.Match(text, "xMin=\"([0-9.]+)\"[^>]*>" + word + "<").Groups[1].Value, CultureInfo.InvariantCulture);
+                Assert.True(X("转账支票") > X("仅限转账"));
                 DataTable printed = Query("select * from NoteManageList where NoteModel='" + name + "'");
                 Assert.Equal(bills + 1, printed.Rows.Count);
                 Assert.Equal("张三贸易公司", printed.Rows[printed.Rows.Count - 1]["Payee"]);

@@ -237,5 +237,118 @@ namespace ALNORA.Tests
                 fc.Close();
             });
         }
+        [Fact]
+        public void AResizeHandleKeepsTheOppositeEdges()
+        {
+            Ui.Run(() =>
+            {
+                FrmContent fc = NewTemplate("缩放" + DateTime.Now.Ticks);
+                AddField(fc, "tsbTextBox", "收款人");
+                var field = (MyTextBox)fc.Controls["Panel"].Controls["收款人"];
+                field.SetBounds(100, 100, 120, 30);
+                Property(field, "名称");
+                var handles = field.bc.Get<Label[]>("_lbl");
+                // top-left, top-right and bottom-left corners, each dragged 20 out and 10 up or down
+                foreach (var drag in new[] { new { handle = 0, x = -20, y = -10 }, new { handle = 2, x = 20, y = -10 }, new { handle = 6, x = -20, y = 10 } })
+                {
+                    Rectangle was = field.Bounds;
+                    handles[drag.handle].Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    handles[drag.handle].Raise("OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, drag.x, drag.y, 0));
+                    handles[drag.handle].Raise("OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, drag.x, drag.y, 0));
+                    Assert.Equal(was.Width + 20, field.Width);
+                    Assert.Equal(was.Height + 10, field.Height);
+                    Assert.Equal(drag.x < 0 ? was.Right : was.Left, drag.x < 0 ? field.Right : field.Left);
+                    Assert.Equal(drag.y < 0 ? was.Bottom : was.Top, drag.y < 0 ? field.Bottom : field.Top);
+                }
+                Ui.Modal(() => fc.Close(), m => m.DialogResult = DialogResult.No);
+            });
+        }
+
+        [Fact]
+        public void FilledFieldsFollowTheirLinks()
+        {
+            Ui.Run(() =>
+            {
+                string name = "联动" + DateTime.Now.Ticks;
+                FrmContent fc = NewTemplate(name);
+                foreach (string field in new[] { "大写", "小写", "格子" })
+                    AddField(fc, "tsbTextBox", field);
+                AddField(fc, "tsbDateTimePicker", "日期");
+                AddField(fc, "tsbCheckBox", "加急");
+                AddField(fc, "tsbMoney", "金额");
+                AddField(fc, "tsbMoney", "备注码");
+                AddField(fc, "tsbMoney", "合计");
+                Confirm(fc, "支票");
+                fc.Close();
+                fc = Open(name);
+                Control panel = fc.Controls["Panel"];
+
+                // the date field's calendar closes when another field is clicked, and a deleted
+                // linked date field is passed over
+                var date = (MyMonthCalendar)panel.Controls["日期"];
+                date.tbYear.Raise("OnClick", EventArgs.Empty);
+                Assert.True(date.monthCanlendar.Visible);
+                date.tbYear.Raise("OnLostFocus", EventArgs.Empty);
+                Assert.False(date.monthCanlendar.Visible);
+                date.relationCalendarControl = "旧日期";
+                var day = new DateTime(2026, 3, 15);
+                date.monthCanlendar.Raise("OnDateSelected", new DateRangeEventArgs(day, day));
+                Assert.Equal("贰零贰陆", date.tbYear.Text);
+
+                // a check box linked to a deleted one still ticks
+                var urgent = (MyCheckBox)panel.Controls["加急"];
+                urgent.listRelationNames.Add(new ALNORA.ControlPropery.CheckBoxRelationProperty { 名称 = "旧复选框" });
+                urgent.Raise("OnClick", EventArgs.Empty);
+                Assert.NotNull(urgent.BackgroundImage);
+
+                // the capitals fill the lower-case box and the cells; a limit passes empty text to
+                // the conversion, and a deleted lower-case box leaves the cells filled
+                var upper = (MyTextBox)panel.Controls["大写"];
+                var lower = (MyTextBox)panel.Controls["小写"];
+                var cells = (MyTextBox)panel.Controls["格子"];
+                upper.isMoneyUpper = true;
+                upper.limitation = "万";
+                upper.relationLowerAmount = "小写";
+                cells.relationMoneyControl = true;
+                upper.isSelectDefaultSymbol = lower.isSelectDefaultSymbol = false;
+                upper.Text = "1234.5";
+                upper.MyTextBox_LostFocus(upper, EventArgs.Empty);
+                Assert.Equal("1234.50", lower.Text);
+                upper.Text = "";
+                upper.MyTextBox_LostFocus(upper, EventArgs.Empty);
+                Assert.Equal("0.00", lower.Text);
+                upper.relationLowerAmount = "旧小写";
+                upper.Text = "1234.5";
+                upper.MyTextBox_LostFocus(upper, EventArgs.Empty);
+                Assert.Equal("123450", cells.moneyControlValue);
+
+                // a cell box with links writes its lower-case box once, grouped, and an empty one
+                // writes nothing
+                cells.relationLowerAmount = "小写";
+                cells.listRelationNames.Add(new ALNORA.ControlPropery.TextBoxRelationProperty { 名称 = "空" });
+                cells.listRelationNames.Add(new ALNORA.ControlPropery.TextBoxRelationProperty { 名称 = "空" });
+                cells.Text = "x";
+                Assert.Equal("1,234.50", lower.Text);
+                Assert.Equal("123450", cells.moneyControlValue);
+                cells.moneyControlValue = "";
+                cells.Text = "y";
+                Assert.Equal("1,234.50", lower.Text);
+
+                // a sum over a field in text format counts its text as 0
+                var amount = (MyMoney)panel.Controls["金额"];
+                var code = (MyMoney)panel.Controls["备注码"];
+                var total = (MyMoney)panel.Controls["合计"];
+                code.FormatSplit = "自动平均分隔格式(文本)";
+                code.tbWriteMoney.Text = "AB-12";
+                amount.tbWriteMoney.Text = "100";
+                total.HuiZongSummary = "求和";
+                total.listRelationNames.Add(new ALNORA.ControlPropery.MoneyRelationProperty { 名称 = "金额" });
+                total.listRelationNames.Add(new ALNORA.ControlPropery.MoneyRelationProperty { 名称 = "备注码" });
+                total.Refresh();
+                total.Refresh();
+                Assert.Equal("100", total.tbWriteMoney.Text);
+                fc.Close();
+            });
+        }
     }
 }

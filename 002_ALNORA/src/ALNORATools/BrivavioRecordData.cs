@@ -234,7 +234,7 @@ namespace ALNORATools
                     sh.cmd.Parameters["@ModelName"].Value = frmContent.saveAsName;
                     MemoryStream stream = new MemoryStream();
                     BinaryFormatter bformatter = new BinaryFormatter();
-                    bformatter.Serialize(stream, new Bitmap(img, new Size(290, 160)));
+                    using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
                     byte[] arr = new byte[stream.Length];
                     stream.Position = 0;
                     stream.Read(arr, 0, arr.Length);
@@ -279,7 +279,7 @@ namespace ALNORATools
                         sh.cmd.Parameters["@ModelName"].Value = ((Form)frmContent).Text;
                         MemoryStream stream = new MemoryStream();
                         BinaryFormatter bformatter = new BinaryFormatter();
-                        bformatter.Serialize(stream, new Bitmap(img, new Size(290, 160)));
+                        using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
                         byte[] arr = new byte[stream.Length];
                         stream.Position = 0;
                         stream.Read(arr, 0, arr.Length);
@@ -310,7 +310,7 @@ namespace ALNORATools
                         sh.cmd.Parameters["@ModelName"].Value = ((Form)frmContent).Text;
                         MemoryStream stream = new MemoryStream();
                         BinaryFormatter bformatter = new BinaryFormatter();
-                        bformatter.Serialize(stream, new Bitmap(img, new Size(290, 160)));
+                        using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
                         byte[] arr = new byte[stream.Length];
                         stream.Position = 0;
                         stream.Read(arr, 0, arr.Length);
@@ -753,13 +753,14 @@ namespace ALNORATools
                                             myBarcode.SizeMode = (PictureBoxSizeMode)eachProperty.Value;
                                             break;
                                     }//switch
-                                    myBarcode.Name = data.controlNames[j];
-                                    myBarcode.Size = data.controlSizes[j];
-                                    myBarcode.Location = data.controlPoints[j];
-                                    panel.Controls.Add(myBarcode);
-                                    myBarcode.Refreshbarcode();
-                                    myBarcode.BringToFront();
                                 }//foreach
+                                // The barcode is placed and drawn once, after all its saved properties are set.
+                                myBarcode.Name = data.controlNames[j];
+                                myBarcode.Size = data.controlSizes[j];
+                                myBarcode.Location = data.controlPoints[j];
+                                panel.Controls.Add(myBarcode);
+                                myBarcode.Refreshbarcode();
+                                myBarcode.BringToFront();
                             }
                             else if (data.controlTypes[j] == "MyLabel")
                             {
@@ -850,6 +851,9 @@ namespace ALNORATools
 
             MemoryStream stream = new MemoryStream((byte[])dt.Rows[0]["Model"]);
             BinaryFormatter bformatter = new BinaryFormatter();
+            // A template is built only from the types a saved template holds; any other type in
+            // the stored blob makes Deserialize throw.
+            bformatter.Binder = new SystemSettingBinder("ALNORATools", "ALNORA.ControlPropery", "ALNORA.DrawAllGraphics");
             BrivavioRecordData data = (BrivavioRecordData)bformatter.Deserialize(stream);
 
             return data;

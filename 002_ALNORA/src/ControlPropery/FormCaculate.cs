@@ -89,18 +89,21 @@ namespace ALNORA.ControlPropery
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            Caculate f = new Caculate(getAllMoneyControlsNames(), getAllDateControlsNames());
-            // Expects a non-null value. A null expression would throw here.
-            f.CaculateString = value.ToString();
-            IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
-            // Without the editor service the dialog is never shown, and the original string is
-            // returned unchanged.
-            if (service != null)
+            // The dialog is disposed once its expression has been read back.
+            using (Caculate f = new Caculate(getAllMoneyControlsNames(), getAllDateControlsNames()))
             {
-                service.ShowDialog(f);
-            }
+                // Expects a non-null value. A null expression would throw here.
+                f.CaculateString = value.ToString();
+                IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
+                // Without the editor service the dialog is never shown, and the original string is
+                // returned unchanged.
+                if (service != null)
+                {
+                    service.ShowDialog(f);
+                }
 
-            return  f.CaculateString;
+                return  f.CaculateString;
+            }
         }
     }
 }

@@ -99,7 +99,13 @@ namespace ALNORA.Controls
             Bitmap bmp = new Bitmap(img,img.Width,img.Height);
             img.Dispose();
 
+            Image oldImage = this.Image;
             this.Image = bmp;       // 将位图赋值给图片框
+            // The previous barcode is released once the new one is shown.
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
             if (SizeMode != PictureBoxSizeMode.StretchImage)
             {
                 this.Width = bmp.Width;

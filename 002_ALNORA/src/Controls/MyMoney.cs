@@ -532,7 +532,7 @@ namespace ALNORA.Controls
                             decimal x = (splitCount - i - 1) * width;
                             decimal y = 0;
                             RectangleF rectf2 = new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width), Convert.ToSingle(this.Height));
-                            gs.DrawString(cstrTemp, this.Font, new SolidBrush(this.moneyColor), rectf2, fd);
+                            using (SolidBrush brush = new SolidBrush(this.moneyColor)) gs.DrawString(cstrTemp, this.Font, brush, rectf2, fd);
                         }
                     }
 
@@ -567,7 +567,7 @@ namespace ALNORA.Controls
                 decimal dHuiZong = 0;
                 // One slot per relation, in list order. A slot whose name is "空", is not found on
                 // the parent, or is not a MyMoney keeps the decimal default 0 and is still passed
-                // to the aggregate, as is an empty source field.
+                // to the aggregate, as is an empty source field or one whose text is no number.
                 decimal[] mtb = new decimal[this.listRelationNames.Count];
                 for (int i = 0; i < mtb.Length; i++)
                 {
@@ -578,7 +578,7 @@ namespace ALNORA.Controls
                         {
                             if ((this.Parent.Controls[mr.名称] as MyMoney).tbWriteMoney.Text != "")
                             {
-                                mtb[i] = Convert.ToDecimal((this.Parent.Controls[mr.名称] as MyMoney).tbWriteMoney.Text);
+                                decimal.TryParse((this.Parent.Controls[mr.名称] as MyMoney).tbWriteMoney.Text, out mtb[i]);
                             }
                             else
                             {
@@ -881,7 +881,7 @@ namespace ALNORA.Controls
                                 decimal x = (splitCount - i - 1) * width;
                                 decimal y = 0;
                                 RectangleF rectf2 = new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width), Convert.ToSingle(this.Height));
-                                gs.DrawString(cstrTemp, this.Font, new SolidBrush(this.moneyColor), rectf2, fd);
+                                using (SolidBrush brush = new SolidBrush(this.moneyColor)) gs.DrawString(cstrTemp, this.Font, brush, rectf2, fd);
                             } 
                         }
                        

@@ -65,9 +65,9 @@ namespace ALNORA.Controls
 
         /// <summary>
         /// The LostFocus handlers read this to choose between hiding the calendar and taking focus
-        /// back.
+        /// back. It is set only while the mouse is over the calendar.
         /// </summary>
-        private bool monthCalendarVisible = true;//当鼠标移出按钮时，月历按钮是否隐藏。用于解决日历按钮与文本框的文本冲突问题
+        private bool monthCalendarVisible = false;//当鼠标移出按钮时，月历按钮是否隐藏。用于解决日历按钮与文本框的文本冲突问题
 
         /// <summary>
         /// 生成文本框的构造函数
@@ -278,10 +278,10 @@ namespace ALNORA.Controls
                 if (this.selfFormat == false)
                 {
                     string c = "叁肆伍陆柒捌玖";
-                    if (this.relationCalendarControl != "空")
+                    // The linked name must belong to a MyMonthCalendar in the same parent; a
+                    // deleted or renamed one is passed over.
+                    if (this.relationCalendarControl != "空" && this.Parent.Controls[this.relationCalendarControl] is MyMonthCalendar)
                     {
-                        // The linked name must belong to a MyMonthCalendar in the same parent; any
-                        // other name leaves this null and the next line throws.
                         MyMonthCalendar relationCalendarControl = this.Parent.Controls[this.relationCalendarControl] as MyMonthCalendar;
                         if (relationCalendarControl.selfFormat == false)
                         {
@@ -360,7 +360,7 @@ namespace ALNORA.Controls
                 }
                 else //自定义时间格式
                 {
-                    if (this.relationCalendarControl != "空")
+                    if (this.relationCalendarControl != "空" && this.Parent.Controls[this.relationCalendarControl] is MyMonthCalendar)
                     {
                         MyMonthCalendar relationCalendarControl = this.Parent.Controls[this.relationCalendarControl] as MyMonthCalendar;
                         if (relationCalendarControl.selfFormat)

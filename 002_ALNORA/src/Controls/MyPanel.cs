@@ -291,14 +291,13 @@ namespace ALNORA.Controls
                 if (this.BackgroundImage == null)
                 {
                     // Before ticking, every other box in listRelationNames is cleared, so at most
-                    // one box of a linked group stays ticked. Each listed name must be a
-                    // MyCheckBox in the same parent, otherwise the cast gives null and this
-                    // throws.
+                    // one box of a linked group stays ticked. A listed name that is not a
+                    // MyCheckBox in the same parent (deleted or renamed) is passed over.
                     if (listRelationNames.Count != 0)
                     {
                         foreach (CheckBoxRelationProperty listItem in listRelationNames)
                         {
-                            if (listItem.名称 != this.Name)
+                            if (listItem.名称 != this.Name && this.Parent.Controls[listItem.名称] is MyCheckBox)
                             {
                                 (this.Parent.Controls[listItem.名称] as MyCheckBox).BackgroundImage = null;
                             }

@@ -65,7 +65,13 @@ namespace ALNORA.Controls
         public void RefreshQRCode()
         {
             System.Drawing.Image image = this.qrCodeEncoder.Encode(qrCodeInfo);
+            System.Drawing.Image oldImage = this.Image;
             this.Image = image;
+            // The previous code is released once the new one is shown.
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
             if (this.SizeMode != PictureBoxSizeMode.StretchImage)
             {
                 this.Width = image.Width;

@@ -392,11 +392,10 @@ namespace ALNORA.Controls
                             }
 
                             //同步关联的小写金额控件
-                            if (relationLowerAmount != "空")
+                            // A name that matches no sibling is passed over, so the digit boxes
+                            // below are still filled.
+                            if (relationLowerAmount != "空" && Parent.Controls[relationLowerAmount] is MyTextBox)
                             {
-                                // Parent.Controls returns null for a name that matches no sibling.
-                                // The resulting exception is swallowed by the outer catch, and
-                                // every later step is skipped.
                                 if (((MyTextBox)Parent.Controls[relationLowerAmount]).isMicrometerDisplay == true)
                                 {
                                     decimal num = Convert.ToDecimal(originalData);
@@ -514,7 +513,7 @@ namespace ALNORA.Controls
                                                 moneyControlValue = sumMoneyStr;
                                                 ((MyTextBox)control).moneyControlValue = sumMoneyStr;
 
-                                                if (((MyTextBox)control).relationMoneyControl == true && ((MyTextBox)control).relationLowerAmount!="空" && ((MyTextBox)control).relationLowerAmount != "空")
+                                                if (((MyTextBox)control).relationMoneyControl == true && ((MyTextBox)control).relationLowerAmount!="空" && Parent.Controls[((MyTextBox)control).relationLowerAmount] is MyTextBox)
                                                 {
 
                                                     // The sign is stripped only when present, because
@@ -528,7 +527,9 @@ namespace ALNORA.Controls
                                                     // "123456789" becomes "1234567.89", then
                                                     // "1234,567.89", then "1,234,567.89". Each length
                                                     // threshold counts the commas and point already
-                                                    // inserted.
+                                                    // inserted. Zero and a few cents ("", "5") are
+                                                    // first padded to "000" and "005".
+                                                    moneyControlValue = moneyControlValue.PadLeft(3, '0');
                                                     moneyControlValue = moneyControlValue.Substring(0, moneyControlValue.Length - 2)+"."+ moneyControlValue.Substring(moneyControlValue.Length - 2, 2);
                                                     if (moneyControlValue.Length > 6)
                                                     {
@@ -597,8 +598,13 @@ namespace ALNORA.Controls
         {
 
             // Limits are inclusive, so an amount equal to the bound is kept, and over-limit text
-            // is cleared after the message. Any listed limit parses Text, so empty or non-numeric
-            // text throws FormatException to the caller.
+            // is cleared after the message. Empty or non-numeric text is not checked here: the
+            // caller's conversion clears it.
+            decimal amount;
+            if (!decimal.TryParse(Text.Trim(), out amount))
+            {
+                return;
+            }
             if (limit == "十")
             {
                 if (Convert.ToDecimal(Text.Trim()) > 10)
@@ -685,7 +691,8 @@ namespace ALNORA.Controls
                         foreach (TextBoxRelationProperty item in listRelationNames)
                         {
                             //用于改变关联控件的属性
-                            if (item.名称 != "空")
+                            // A linked name that matches no sibling is passed over.
+                            if (item.名称 != "空" && Parent.Controls[item.名称] is MyTextBox)
                             {
                                 //如果不是大
                                 if (((MyTextBox)Parent.Controls[item.名称]).relationMoneyControl == false)
@@ -694,28 +701,32 @@ namespace ALNORA.Controls
                                 }
                             }
 
-                            if (relationMoneyControl == true && relationLowerAmount != "空" && relationLowerAmount != "")
+                            if (relationMoneyControl == true && relationLowerAmount != "空" && relationLowerAmount != "" && moneyControlValue != "")
                             {
-                                moneyControlValue = moneyControlValue.Substring(0, moneyControlValue.Length - 2) + "." + moneyControlValue.Substring(moneyControlValue.Length - 3, 2);
-                                if (moneyControlValue.Length > 6)
+                                // The grouped form is built on a copy, so moneyControlValue keeps
+                                // the digits its cells show and each pass gives the same text, as
+                                // in MyTextBox_LostFocus: "123456" becomes "1,234.56".
+                                string lowerAmount = moneyControlValue.PadLeft(3, '0');
+                                lowerAmount = lowerAmount.Substring(0, lowerAmount.Length - 2) + "." + lowerAmount.Substring(lowerAmount.Length - 2, 2);
+                                if (lowerAmount.Length > 6)
                                 {
 
-                                    moneyControlValue = moneyControlValue.Substring(0, moneyControlValue.Length - 6) + "," + moneyControlValue.Substring(moneyControlValue.Length - 7, 6);
+                                    lowerAmount = lowerAmount.Substring(0, lowerAmount.Length - 6) + "," + lowerAmount.Substring(lowerAmount.Length - 6, 6);
 
                                 }
-                                if (moneyControlValue.Length > 10)
+                                if (lowerAmount.Length > 10)
                                 {
 
-                                    moneyControlValue = moneyControlValue.Substring(0, moneyControlValue.Length - 10) + "," + moneyControlValue.Substring(moneyControlValue.Length - 11, 10);
+                                    lowerAmount = lowerAmount.Substring(0, lowerAmount.Length - 10) + "," + lowerAmount.Substring(lowerAmount.Length - 10, 10);
 
                                 }
-                                if (moneyControlValue.Length > 14)
+                                if (lowerAmount.Length > 14)
                                 {
 
-                                    moneyControlValue = moneyControlValue.Substring(0, moneyControlValue.Length - 14) + "," + moneyControlValue.Substring(moneyControlValue.Length - 15, 14);
+                                    lowerAmount = lowerAmount.Substring(0, lowerAmount.Length - 14) + "," + lowerAmount.Substring(lowerAmount.Length - 14, 14);
 
                                 }
-                                ((MyTextBox)Parent.Controls[relationLowerAmount]).Text = moneyControlValue;
+                                ((MyTextBox)Parent.Controls[relationLowerAmount]).Text = lowerAmount;
                             }
                         }
                     }
@@ -748,6 +759,7 @@ namespace ALNORA.Controls
 
                         }
                     }
+                    g.Dispose();
                 }
             }
         }
@@ -897,6 +909,8 @@ namespace ALNORA.Controls
             get { return listRelationNames; }
         }
 
+        private ToolTip tip;
+
         /// <summary>
         /// 是否使用双击输入模式
         /// </summary>
@@ -904,7 +918,6 @@ namespace ALNORA.Controls
         {
             set
             {
-                ToolTip tip = new ToolTip();
                 isUserComboBoxControl = value;
                 if (value == true)
                 {
@@ -914,8 +927,10 @@ namespace ALNORA.Controls
                     }
                     tip.SetToolTip(this, "通过双击弹出信息进行便捷操作！");
                 }
-                else
+                else if (tip != null)
                 {
+                    // Disposing the tip takes its hint off the box.
+                    tip.Dispose();
                     tip = null;
                 }
                 
@@ -1013,8 +1028,13 @@ namespace ALNORA.Controls
             // exceed 4, or the Bitmap constructor rejects the zero or negative size.
             btnCombox.Size = new Size(20, Height - 4);
             btnCombox.Location = new Point(Width - 22, 2);
-            imageCombox = new Bitmap(imageCombox, btnCombox.Width, btnCombox.Height);
-            btnCombox.Image = imageCombox;
+            // Each size is scaled from the original image, and the previous copy is released.
+            Image oldImage = btnCombox.Image;
+            btnCombox.Image = new Bitmap(imageCombox, btnCombox.Width, btnCombox.Height);
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
 
         private void btnCombox_Click(object sender, EventArgs e)
