@@ -292,8 +292,12 @@ namespace ALNORA.Tests
                 Assert.False(date.monthCanlendar.Visible);
                 date.relationCalendarControl = "旧日期";
                 var day = new DateTime(2026, 3, 15);
+                date.monthCanlendar.Raise("OnMouseEnter", EventArgs.Empty);
                 date.monthCanlendar.Raise("OnDateSelected", new DateRangeEventArgs(day, day));
                 Assert.Equal("贰零贰陆", date.tbYear.Text);
+                date.tbYear.Raise("OnClick", EventArgs.Empty);
+                date.tbYear.Raise("OnLostFocus", EventArgs.Empty);
+                Assert.False(date.monthCanlendar.Visible);
 
                 // a check box linked to a deleted one still ticks
                 var urgent = (MyCheckBox)panel.Controls["加急"];

@@ -469,6 +469,9 @@ namespace ALNORA.Controls
                 // container's coordinates and the calendar lines up only if it is hosted there.
                 // This at (10,20) with height 25 and a parent at (100,50) gives (110,95).
                 this.monthCanlendar.Location = new Point(this.Location.X + this.Parent.Location.X, this.Location.Y + this.Parent.Location.Y + this.Height);
+                // A calendar hidden under the mouse by the last pick got no MouseLeave, so the
+                // flag starts again from "mouse not over it".
+                monthCalendarVisible = false;
                 this.monthCanlendar.Visible = true;
                 this.monthCanlendar.BringToFront();
             }
