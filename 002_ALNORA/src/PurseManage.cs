@@ -29,6 +29,14 @@ namespace ALNORA
             BindAllPurse(0, null);
         }
 
+        /// <summary>
+        /// 选中的是票夹：票夹的 Tag 是字符串，票据的 Tag 是它自己的 ID
+        /// </summary>
+        private bool isPurseSelected
+        {
+            get { return tlvPurse.SelectedItems.Count > 0 && tlvPurse.SelectedItems[0].Tag is string; }
+        }
+
         public void InitData()
         {
             tlvPurse.ContextMenuStrip = cmsCategoryManage;                      //添加弹出菜单
@@ -179,7 +187,7 @@ namespace ALNORA
         /// <param name="e"></param>
         private void 添加票夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            if (!isPurseSelected)
             {
                 // With no folder selected (nothing, or a bill) the new folder goes under parent 0,
                 // the top level.
@@ -205,7 +213,7 @@ namespace ALNORA
         private void 编辑票夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Only a folder is edited: a bill's tag is its own id, not a folder's.
-            if (tlvPurse.SelectedItems.Count > 0 && tlvPurse.SelectedItems[0].Tag is string)
+            if (isPurseSelected)
             {
                 string str = "select * from NotePurse where purseId=" + Convert.ToInt32(tlvPurse.SelectedItems[0].Tag);
                 DataTable dt = sqlHelp.executeNonQuery(str);
@@ -228,8 +236,8 @@ namespace ALNORA
         private void cmsCategoryManage_Opening(object sender, CancelEventArgs e)
         {
             // Only the edit, delete and rename entries depend on a selected folder; the other
-            // entries stay visible. A selected bill (whose tag is not a string) hides them too.
-            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            // entries stay visible. A selected bill hides them too.
+            if (!isPurseSelected)
             {
                 编辑票夹ToolStripMenuItem.Visible = false;
                 删除票夹ToolStripMenuItem.Visible = false;
@@ -253,7 +261,7 @@ namespace ALNORA
         private void 删除票夹ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // A selected bill is no folder, and its id must not be taken for one.
-            if (tlvPurse.SelectedItems.Count > 0 && !(tlvPurse.SelectedItems[0].Tag is string))
+            if (tlvPurse.SelectedItems.Count > 0 && !isPurseSelected)
             {
                 return;
             }
@@ -373,7 +381,7 @@ namespace ALNORA
         private void tsmiAddNote_Click(object sender, EventArgs e)
         {
             // Bills are added to a selected folder only.
-            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            if (!isPurseSelected)
             {
                 return;
             }
@@ -387,7 +395,7 @@ namespace ALNORA
         /// </summary>
         private void tsmiUseNote_Click(object sender, EventArgs e)
         {
-            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            if (!isPurseSelected)
             {
                 return;
             }
@@ -401,7 +409,7 @@ namespace ALNORA
         /// </summary>
         private void tsmiVerifyNote_Click(object sender, EventArgs e)
         {
-            new NoteVerify(tlvPurse.SelectedItems.Count > 0 && !(tlvPurse.SelectedItems[0].Tag is string) ? Convert.ToInt32(tlvPurse.SelectedItems[0].Tag) : 0).ShowDialog();
+            new NoteVerify(tlvPurse.SelectedItems.Count > 0 && !isPurseSelected ? Convert.ToInt32(tlvPurse.SelectedItems[0].Tag) : 0).ShowDialog();
         }
 
         /// <summary>
@@ -409,7 +417,7 @@ namespace ALNORA
         /// </summary>
         private void toolStripButton4_Click(object sender, EventArgs e)
         {
-            if (tlvPurse.SelectedItems.Count == 0 || !(tlvPurse.SelectedItems[0].Tag is string))
+            if (!isPurseSelected)
             {
                 return;
             }

@@ -260,7 +260,7 @@ namespace ALNORA.Tests
                     Assert.Equal(drag.x < 0 ? was.Right : was.Left, drag.x < 0 ? field.Right : field.Left);
                     Assert.Equal(drag.y < 0 ? was.Bottom : was.Top, drag.y < 0 ? field.Bottom : field.Top);
                 }
-                Ui.Modal(() => fc.Close(), m => m.DialogResult = DialogResult.No);
+                fc.Close();
             });
         }
 
