@@ -50,11 +50,11 @@ namespace ALNORA
         Graphics gMeasureString;
 
         /// <summary>
-        /// Despite its name, this is millimetres per inch. Coordinate * DPI / MConvertP.px gives
-        /// the millimetre position used while the page unit is Millimeter. For example, with
+        /// Millimetres per inch. Coordinate * MillimetresPerInch / MConvertP.px gives the
+        /// millimetre position used while the page unit is Millimeter. For example, with
         /// MConvertP.px at 100, X = 200 prints at 200 * 25.4 / 100 = 50.8 mm.
         /// </summary>
-        private const decimal DPI = 25.4M;
+        private const decimal MillimetresPerInch = 25.4M;
         
         /// <summary>
         /// Chooses IsPrint 0 instead of -1 for inserted rows. It is set back to false at the end of
@@ -554,13 +554,13 @@ namespace ALNORA
                                 {
                                     string c1 = myTextBox.moneyControlValue[myTextBox.moneyControlValue.Length - i - 1].ToString();
                                     // The page is in millimetres, so the width is turned into pixels like the cells.
-                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(c1, myTextBox.Font).Width) * (decimal)MConvertP.px / DPI;
+                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(c1, myTextBox.Font).Width) * (decimal)MConvertP.px / MillimetresPerInch;
                                     decimal pointX = myTextBox.Location.X + (11 - i - 1) * textDivide + (textDivide - nCharWidth) / 2;//函式必要
                                     decimal pointY = myTextBox.Location.Y;
                                     // X and Y are converted separately, X with MConvertP.px and Y
                                     // with MConvertP.py.
-                                    decimal value1 = pointX * DPI / (decimal)MConvertP.px;
-                                    decimal value2 = pointY * DPI / (decimal)MConvertP.py;
+                                    decimal value1 = pointX * MillimetresPerInch / (decimal)MConvertP.px;
+                                    decimal value2 = pointY * MillimetresPerInch / (decimal)MConvertP.py;
                                     // Centres the text vertically in the field, using the height
                                     // measured above with tbFont at the field width.
                                     decimal tbPonitY = value2 + (myTextBox.tbHeight - (decimal)tbStringSize.Height) / 2;
@@ -612,10 +612,10 @@ namespace ALNORA
                             decimal pointX4 = myDateTimePicker.Location.X + myMonthCalendarTime.Location.X + ((decimal)myMonthCalendarTime.Width - nCharWidth4) / 2;
                             // Y is taken from mmcLocation without the conversion applied to X.
                             decimal pointY = (decimal)myDateTimePicker.mmcLocation.Y;
-                            decimal value1 = pointX1 * DPI / (decimal)MConvertP.px;
-                            decimal value2 = pointX2 * DPI / (decimal)MConvertP.px;
-                            decimal value3 = pointX3 * DPI / (decimal)MConvertP.px;
-                            decimal value4 = pointX4 * DPI / (decimal)MConvertP.px;                            
+                            decimal value1 = pointX1 * MillimetresPerInch / (decimal)MConvertP.px;
+                            decimal value2 = pointX2 * MillimetresPerInch / (decimal)MConvertP.px;
+                            decimal value3 = pointX3 * MillimetresPerInch / (decimal)MConvertP.px;
+                            decimal value4 = pointX4 * MillimetresPerInch / (decimal)MConvertP.px;                            
                             // A calendar with a custom format prints only the tbTime text.
                             // Otherwise year, month and day print in their own boxes and tbTime is
                             // skipped.
@@ -790,8 +790,8 @@ namespace ALNORA
                                         decimal nCharWidth = Convert.ToDecimal(gMeasureString.MeasureString(finalChar, myMoney.Font).Width);
                                         decimal pointX = myMoney.Location.X + (myMoney.splitCount - i - 1) * moneyDivide + (moneyDivide - nCharWidth) / 2;//函式必要
                                         decimal pointY = myMoney.Location.Y;
-                                        decimal value1 = pointX * DPI / (decimal)MConvertP.px;
-                                        decimal value2 = pointY * DPI / (decimal)MConvertP.py;
+                                        decimal value1 = pointX * MillimetresPerInch / (decimal)MConvertP.px;
+                                        decimal value2 = pointY * MillimetresPerInch / (decimal)MConvertP.py;
                                         decimal tbPonitY = value2 + (myMoney.moneyHeight - (decimal)tbStringSize.Height) / 2;
                                         g.DrawString(finalChar, myMoney.Font, new SolidBrush(myMoney.moneyColor), (float)(value1 + printProperty.XOffset), (float)(tbPonitY + printProperty.YOffset), strFormat);
                                     }
@@ -865,7 +865,7 @@ namespace ALNORA
             if (isPrint)
             {
                 Image img = Properties.Resources.slogo.ToBitmap();
-                g.DrawImage(img, new PointF((float)((e.MarginBounds.Width / 4) * DPI / (decimal)MConvertP.px), sumHeight));
+                g.DrawImage(img, new PointF((float)((e.MarginBounds.Width / 4) * MillimetresPerInch / (decimal)MConvertP.px), sumHeight));
             }
         }
 
