@@ -435,7 +435,7 @@ namespace ALNORA
                 // registered, GetTypeFromProgID returns null and CreateInstance throws. The catch
                 // below then lets printing go ahead without confirmation.
                 Type tp = Type.GetTypeFromProgID("SAPI.SpVoice");
-                Object obj = Activator.CreateInstance(tp);
+                Object voice = Activator.CreateInstance(tp);
                 // The read-out and the confirmation depend on a control named 大写金额 inside the
                 // Panel, and the cast assumes it is a MyTextBox. Without that control no prompt
                 // appears and printing proceeds. OK prints and Cancel stops.
@@ -443,12 +443,12 @@ namespace ALNORA
                 {
                     if (((MyTextBox)this.Controls["Panel"].Controls["大写金额"]).Text == "")
                     {
-                        dynamic engine = obj;
+                        dynamic engine = voice;
                         engine.Speak("您没有输入金额");
                     }
                     else
                     {
-                        dynamic engine = obj;
+                        dynamic engine = voice;
                         engine.Speak("您输入的金额是" + ((MyTextBox)Controls["Panel"].Controls["大写金额"]).Text);
                     }
                     if (DialogResult.OK == MessageBox.Show("如果核对的金额无误请点击确定以打印，如果有误则取消打印！", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1))
@@ -492,7 +492,7 @@ namespace ALNORA
             // fields that use the default symbol.
             SystemSetting ss = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
             string currentSymbol = ss.currentSymbol;
-            bool isPrint = false;
+            bool addLogo = false;
             float sumHeight = 0;
             
             foreach (Control c in Controls)
@@ -526,13 +526,13 @@ namespace ALNORA
                         lastControl.Add(c.Controls[i]);
                     }                   
 
-                    foreach (Control xx in lastControl)
+                    foreach (Control child in lastControl)
                     {
                         #region 打印文本框控件
-                        if (xx.GetType() == typeof(MyTextBox))
+                        if (child.GetType() == typeof(MyTextBox))
                         {
                             strFormat.Alignment = StringAlignment.Near;
-                            MyTextBox myTextBox = (MyTextBox)xx;
+                            MyTextBox myTextBox = (MyTextBox)child;
 
                             // The field is split into 11 equal cells, rounded to hundredths. A
                             // width of 220 gives cells of 20.
@@ -552,19 +552,19 @@ namespace ALNORA
                                 // of the control.
                                 for (int i = 0; i < myTextBox.moneyControlValue.Length; i++)
                                 {
-                                    string c1 = myTextBox.moneyControlValue[myTextBox.moneyControlValue.Length - i - 1].ToString();
+                                    string character = myTextBox.moneyControlValue[myTextBox.moneyControlValue.Length - i - 1].ToString();
                                     // The page is in millimetres, so the width is turned into pixels like the cells.
-                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(c1, myTextBox.Font).Width) * (decimal)MConvertP.px / MillimetresPerInch;
+                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(character, myTextBox.Font).Width) * (decimal)MConvertP.px / MillimetresPerInch;
                                     decimal pointX = myTextBox.Location.X + (11 - i - 1) * textDivide + (textDivide - nCharWidth) / 2;//函式必要
                                     decimal pointY = myTextBox.Location.Y;
                                     // X and Y are converted separately, X with MConvertP.px and Y
                                     // with MConvertP.py.
-                                    decimal value1 = pointX * MillimetresPerInch / (decimal)MConvertP.px;
-                                    decimal value2 = pointY * MillimetresPerInch / (decimal)MConvertP.py;
+                                    decimal millimetreX = pointX * MillimetresPerInch / (decimal)MConvertP.px;
+                                    decimal millimetreY = pointY * MillimetresPerInch / (decimal)MConvertP.py;
                                     // Centres the text vertically in the field, using the height
                                     // measured above with tbFont at the field width.
-                                    decimal tbPonitY = value2 + (myTextBox.tbHeight - (decimal)tbStringSize.Height) / 2;
-                                    g.DrawString(c1, myTextBox.Font, Brushes.Black, (float)(value1 + printProperty.XOffset), (float)(tbPonitY + printProperty.YOffset), strFormat);
+                                    decimal tbPonitY = millimetreY + (myTextBox.tbHeight - (decimal)tbStringSize.Height) / 2;
+                                    g.DrawString(character, myTextBox.Font, Brushes.Black, (float)(millimetreX + printProperty.XOffset), (float)(tbPonitY + printProperty.YOffset), strFormat);
                                 }
                             }
                             else
@@ -587,10 +587,10 @@ namespace ALNORA
                         #endregion
 
                         #region 打印rq日期框控件
-                        else if (xx.GetType() == typeof(MyMonthCalendar))
+                        else if (child.GetType() == typeof(MyMonthCalendar))
                         {
                             strFormat.Alignment = StringAlignment.Near;
-                            MyMonthCalendar myDateTimePicker = (MyMonthCalendar)xx;
+                            MyMonthCalendar myDateTimePicker = (MyMonthCalendar)child;
 
                             TextBox myMonthCalendarYear = myDateTimePicker.Controls["tbYear"] as TextBox;
                             TextBox myMonthCalendarMonth = myDateTimePicker.Controls["tbMonth"] as TextBox;
@@ -600,42 +600,42 @@ namespace ALNORA
                             // Widths are measured on the screen Graphics, not the printer one, so
                             // they share units with Width and Location. The centred X positions
                             // are converted to millimetres afterwards.
-                            decimal nCharWidth1 = (decimal)gMeasureString.MeasureString(myMonthCalendarYear.Text, myMonthCalendarYear.Font, myMonthCalendarYear.Width, StringFormat.GenericDefault).Width;
-                            decimal nCharWidth2 = (decimal)gMeasureString.MeasureString(myMonthCalendarMonth.Text, myMonthCalendarMonth.Font, myMonthCalendarMonth.Width, StringFormat.GenericDefault).Width;
-                            decimal nCharWidth3 = (decimal)gMeasureString.MeasureString(myMonthCalendarDay.Text, myMonthCalendarDay.Font, myMonthCalendarDay.Width, StringFormat.GenericDefault).Width;
-                            decimal nCharWidth4 = (decimal)gMeasureString.MeasureString(myMonthCalendarTime.Text, myMonthCalendarTime.Font, myMonthCalendarTime.Width, StringFormat.GenericDefault).Width;
+                            decimal yearTextWidth = (decimal)gMeasureString.MeasureString(myMonthCalendarYear.Text, myMonthCalendarYear.Font, myMonthCalendarYear.Width, StringFormat.GenericDefault).Width;
+                            decimal monthTextWidth = (decimal)gMeasureString.MeasureString(myMonthCalendarMonth.Text, myMonthCalendarMonth.Font, myMonthCalendarMonth.Width, StringFormat.GenericDefault).Width;
+                            decimal dayTextWidth = (decimal)gMeasureString.MeasureString(myMonthCalendarDay.Text, myMonthCalendarDay.Font, myMonthCalendarDay.Width, StringFormat.GenericDefault).Width;
+                            decimal timeTextWidth = (decimal)gMeasureString.MeasureString(myMonthCalendarTime.Text, myMonthCalendarTime.Font, myMonthCalendarTime.Width, StringFormat.GenericDefault).Width;
                             // Each part is centred in its own text box: picker X + part X + (part
                             // width - text width) / 2.
-                            decimal pointX1 = myDateTimePicker.Location.X + myMonthCalendarYear.Location.X + ((decimal)myMonthCalendarYear.Width - nCharWidth1) / 2;//函式必要
-                            decimal pointX2 = myDateTimePicker.Location.X + myMonthCalendarMonth.Location.X + ((decimal)myMonthCalendarMonth.Width - nCharWidth2) / 2;
-                            decimal pointX3 = myDateTimePicker.Location.X + myMonthCalendarDay.Location.X + ((decimal)myMonthCalendarDay.Width - nCharWidth3) / 2;
-                            decimal pointX4 = myDateTimePicker.Location.X + myMonthCalendarTime.Location.X + ((decimal)myMonthCalendarTime.Width - nCharWidth4) / 2;
+                            decimal yearPointX = myDateTimePicker.Location.X + myMonthCalendarYear.Location.X + ((decimal)myMonthCalendarYear.Width - yearTextWidth) / 2;//函式必要
+                            decimal monthPointX = myDateTimePicker.Location.X + myMonthCalendarMonth.Location.X + ((decimal)myMonthCalendarMonth.Width - monthTextWidth) / 2;
+                            decimal dayPointX = myDateTimePicker.Location.X + myMonthCalendarDay.Location.X + ((decimal)myMonthCalendarDay.Width - dayTextWidth) / 2;
+                            decimal timePointX = myDateTimePicker.Location.X + myMonthCalendarTime.Location.X + ((decimal)myMonthCalendarTime.Width - timeTextWidth) / 2;
                             // Y is taken from mmcLocation without the conversion applied to X.
                             decimal pointY = (decimal)myDateTimePicker.mmcLocation.Y;
-                            decimal value1 = pointX1 * MillimetresPerInch / (decimal)MConvertP.px;
-                            decimal value2 = pointX2 * MillimetresPerInch / (decimal)MConvertP.px;
-                            decimal value3 = pointX3 * MillimetresPerInch / (decimal)MConvertP.px;
-                            decimal value4 = pointX4 * MillimetresPerInch / (decimal)MConvertP.px;                            
+                            decimal yearMillimetreX = yearPointX * MillimetresPerInch / (decimal)MConvertP.px;
+                            decimal monthMillimetreX = monthPointX * MillimetresPerInch / (decimal)MConvertP.px;
+                            decimal dayMillimetreX = dayPointX * MillimetresPerInch / (decimal)MConvertP.px;
+                            decimal timeMillimetreX = timePointX * MillimetresPerInch / (decimal)MConvertP.px;                            
                             // A calendar with a custom format prints only the tbTime text.
                             // Otherwise year, month and day print in their own boxes and tbTime is
                             // skipped.
                             if (!myDateTimePicker.selfFormat)
                             {
-                                g.DrawString(myMonthCalendarYear.Text, myMonthCalendarYear.Font, new SolidBrush(myMonthCalendarYear.ForeColor), (float)(value1 + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
-                                g.DrawString(myMonthCalendarMonth.Text, myMonthCalendarMonth.Font, new SolidBrush(myMonthCalendarMonth.ForeColor), (float)(value2 + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
-                                g.DrawString(myMonthCalendarDay.Text, myMonthCalendarDay.Font, new SolidBrush(myMonthCalendarDay.ForeColor), (float)(value3 + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
+                                g.DrawString(myMonthCalendarYear.Text, myMonthCalendarYear.Font, new SolidBrush(myMonthCalendarYear.ForeColor), (float)(yearMillimetreX + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
+                                g.DrawString(myMonthCalendarMonth.Text, myMonthCalendarMonth.Font, new SolidBrush(myMonthCalendarMonth.ForeColor), (float)(monthMillimetreX + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
+                                g.DrawString(myMonthCalendarDay.Text, myMonthCalendarDay.Font, new SolidBrush(myMonthCalendarDay.ForeColor), (float)(dayMillimetreX + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
                             }
                             else
                             {
-                                g.DrawString(myMonthCalendarTime.Text, myMonthCalendarTime.Font, new SolidBrush(myMonthCalendarTime.ForeColor), (float)(value4 + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
+                                g.DrawString(myMonthCalendarTime.Text, myMonthCalendarTime.Font, new SolidBrush(myMonthCalendarTime.ForeColor), (float)(timeMillimetreX + printProperty.XOffset), (float)(pointY + printProperty.YOffset), strFormat);
                             }
                         }
                         #endregion
 
                         #region 打印复选框控件
-                        else if (xx.GetType() == typeof(MyCheckBox))
+                        else if (child.GetType() == typeof(MyCheckBox))
                         {
-                            MyCheckBox myCheckBox = (MyCheckBox)xx;
+                            MyCheckBox myCheckBox = (MyCheckBox)child;
                             // A check box counts as checked when it has a BackgroundImage. That
                             // image is printed as the mark, and an unchecked box prints nothing.
                             // The database code reads checked state the same way.
@@ -648,9 +648,9 @@ namespace ALNORA
                         #endregion
 
                         #region 打印大写控件
-                        else if (xx.GetType() == typeof(MyMoney))
+                        else if (child.GetType() == typeof(MyMoney))
                         {
-                            MyMoney myMoney = (MyMoney)xx;
+                            MyMoney myMoney = (MyMoney)child;
                             // The alignment follows the hidden input box. It applies to the three
                             // formatted layouts, and the grid layout resets it to Near.
                             if (myMoney.tbWriteMoney.TextAlign == HorizontalAlignment.Left)
@@ -790,10 +790,10 @@ namespace ALNORA
                                         decimal nCharWidth = Convert.ToDecimal(gMeasureString.MeasureString(finalChar, myMoney.Font).Width);
                                         decimal pointX = myMoney.Location.X + (myMoney.splitCount - i - 1) * moneyDivide + (moneyDivide - nCharWidth) / 2;//函式必要
                                         decimal pointY = myMoney.Location.Y;
-                                        decimal value1 = pointX * MillimetresPerInch / (decimal)MConvertP.px;
-                                        decimal value2 = pointY * MillimetresPerInch / (decimal)MConvertP.py;
-                                        decimal tbPonitY = value2 + (myMoney.moneyHeight - (decimal)tbStringSize.Height) / 2;
-                                        g.DrawString(finalChar, myMoney.Font, new SolidBrush(myMoney.moneyColor), (float)(value1 + printProperty.XOffset), (float)(tbPonitY + printProperty.YOffset), strFormat);
+                                        decimal millimetreX = pointX * MillimetresPerInch / (decimal)MConvertP.px;
+                                        decimal millimetreY = pointY * MillimetresPerInch / (decimal)MConvertP.py;
+                                        decimal tbPonitY = millimetreY + (myMoney.moneyHeight - (decimal)tbStringSize.Height) / 2;
+                                        g.DrawString(finalChar, myMoney.Font, new SolidBrush(myMoney.moneyColor), (float)(millimetreX + printProperty.XOffset), (float)(tbPonitY + printProperty.YOffset), strFormat);
                                     }
                                     #endregion
                                 }
@@ -805,10 +805,10 @@ namespace ALNORA
 
                         #region 打印PantureBox控件
                         #region 图片框与连线
-                        else if (xx.GetType() == typeof(MyPicture))
+                        else if (child.GetType() == typeof(MyPicture))
                         {
                             strFormat.Alignment = StringAlignment.Near;
-                            MyPicture myPantureBox = (MyPicture)xx;
+                            MyPicture myPantureBox = (MyPicture)child;
                             if (myPantureBox.Image != null)
                             {
                                 // The image is first rescaled to the control's size, then drawn at
@@ -817,18 +817,18 @@ namespace ALNORA
                                 g.DrawImage(imgLine, new PointF(myPantureBox.picLocation.X + (float)printProperty.XOffset, myPantureBox.picLocation.Y + (float)printProperty.YOffset));
                             }
                         }
-                        else if (xx.GetType() == typeof(DrawArea))
+                        else if (child.GetType() == typeof(DrawArea))
                         {
-                            DrawArea da = (DrawArea)xx;
+                            DrawArea da = (DrawArea)child;
                             // Shapes are drawn straight onto the millimetre Graphics, without the
                             // offsets.
                             da.GraphicsList.Draw(g);
                         }
                         #endregion
                         #region 二维码
-                        else if (xx.GetType() == typeof(MyQRCode))
+                        else if (child.GetType() == typeof(MyQRCode))
                         {
-                            MyQRCode myQRCode = (MyQRCode)xx;
+                            MyQRCode myQRCode = (MyQRCode)child;
                             if (myQRCode.Image != null)
                             {
                                 Image imgLine = new Bitmap(myQRCode.Image, myQRCode.Size);
@@ -837,9 +837,9 @@ namespace ALNORA
                         }
                         #endregion
                         #region 一维码
-                        else if (xx.GetType() == typeof(MyBarcodeControl))
+                        else if (child.GetType() == typeof(MyBarcodeControl))
                         {
-                            MyBarcodeControl BarcodeControl = (MyBarcodeControl)xx;
+                            MyBarcodeControl BarcodeControl = (MyBarcodeControl)child;
                             if (BarcodeControl.Image != null)
                             {
                                 Image imgLine = new Bitmap(BarcodeControl.Image, BarcodeControl.Size);
@@ -850,9 +850,9 @@ namespace ALNORA
                         #endregion
 
                         #region 打印标签控件
-                        else if (xx.GetType() == typeof(MyLabel))
+                        else if (child.GetType() == typeof(MyLabel))
                         {
-                            MyLabel myLabel = (MyLabel)xx;
+                            MyLabel myLabel = (MyLabel)child;
                             strFormat.Alignment = StringAlignment.Near;
                             g.DrawString(myLabel.Text, myLabel.Font, new SolidBrush(myLabel.ForeColor), myLabel.lpLocation.X + (float)printProperty.XOffset, myLabel.lpLocation.Y + (float)printProperty.YOffset, strFormat);
                         }
@@ -862,7 +862,7 @@ namespace ALNORA
                 #endregion
             }
             //是否增加logo
-            if (isPrint)
+            if (addLogo)
             {
                 Image img = Properties.Resources.slogo.ToBitmap();
                 g.DrawImage(img, new PointF((float)((e.MarginBounds.Width / 4) * MillimetresPerInch / (decimal)MConvertP.px), sumHeight));
