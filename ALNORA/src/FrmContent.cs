@@ -554,13 +554,13 @@ namespace ALNORA
                                 {
                                     string character = myTextBox.moneyControlValue[myTextBox.moneyControlValue.Length - i - 1].ToString();
                                     // The page is in millimetres, so the width is turned into pixels like the cells.
-                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(character, myTextBox.Font).Width) * (decimal)MConvertP.px / MillimetresPerInch;
+                                    decimal nCharWidth = Convert.ToDecimal(g.MeasureString(character, myTextBox.Font).Width) * MConvertP.px / MillimetresPerInch;
                                     decimal pointX = myTextBox.Location.X + (11 - i - 1) * textDivide + (textDivide - nCharWidth) / 2;//函式必要
                                     decimal pointY = myTextBox.Location.Y;
                                     // X and Y are converted separately, X with MConvertP.px and Y
                                     // with MConvertP.py.
-                                    decimal millimetreX = pointX * MillimetresPerInch / (decimal)MConvertP.px;
-                                    decimal millimetreY = pointY * MillimetresPerInch / (decimal)MConvertP.py;
+                                    decimal millimetreX = pointX * MillimetresPerInch / MConvertP.px;
+                                    decimal millimetreY = pointY * MillimetresPerInch / MConvertP.py;
                                     // Centres the text vertically in the field, using the height
                                     // measured above with tbFont at the field width.
                                     decimal tbPonitY = millimetreY + (myTextBox.tbHeight - (decimal)tbStringSize.Height) / 2;
@@ -606,16 +606,16 @@ namespace ALNORA
                             decimal timeTextWidth = (decimal)gMeasureString.MeasureString(myMonthCalendarTime.Text, myMonthCalendarTime.Font, myMonthCalendarTime.Width, StringFormat.GenericDefault).Width;
                             // Each part is centred in its own text box: picker X + part X + (part
                             // width - text width) / 2.
-                            decimal yearPointX = myDateTimePicker.Location.X + myMonthCalendarYear.Location.X + ((decimal)myMonthCalendarYear.Width - yearTextWidth) / 2;//函式必要
-                            decimal monthPointX = myDateTimePicker.Location.X + myMonthCalendarMonth.Location.X + ((decimal)myMonthCalendarMonth.Width - monthTextWidth) / 2;
-                            decimal dayPointX = myDateTimePicker.Location.X + myMonthCalendarDay.Location.X + ((decimal)myMonthCalendarDay.Width - dayTextWidth) / 2;
-                            decimal timePointX = myDateTimePicker.Location.X + myMonthCalendarTime.Location.X + ((decimal)myMonthCalendarTime.Width - timeTextWidth) / 2;
+                            decimal yearPointX = myDateTimePicker.Location.X + myMonthCalendarYear.Location.X + (myMonthCalendarYear.Width - yearTextWidth) / 2;//函式必要
+                            decimal monthPointX = myDateTimePicker.Location.X + myMonthCalendarMonth.Location.X + (myMonthCalendarMonth.Width - monthTextWidth) / 2;
+                            decimal dayPointX = myDateTimePicker.Location.X + myMonthCalendarDay.Location.X + (myMonthCalendarDay.Width - dayTextWidth) / 2;
+                            decimal timePointX = myDateTimePicker.Location.X + myMonthCalendarTime.Location.X + (myMonthCalendarTime.Width - timeTextWidth) / 2;
                             // Y is taken from mmcLocation without the conversion applied to X.
                             decimal pointY = (decimal)myDateTimePicker.mmcLocation.Y;
-                            decimal yearMillimetreX = yearPointX * MillimetresPerInch / (decimal)MConvertP.px;
-                            decimal monthMillimetreX = monthPointX * MillimetresPerInch / (decimal)MConvertP.px;
-                            decimal dayMillimetreX = dayPointX * MillimetresPerInch / (decimal)MConvertP.px;
-                            decimal timeMillimetreX = timePointX * MillimetresPerInch / (decimal)MConvertP.px;                            
+                            decimal yearMillimetreX = yearPointX * MillimetresPerInch / MConvertP.px;
+                            decimal monthMillimetreX = monthPointX * MillimetresPerInch / MConvertP.px;
+                            decimal dayMillimetreX = dayPointX * MillimetresPerInch / MConvertP.px;
+                            decimal timeMillimetreX = timePointX * MillimetresPerInch / MConvertP.px;                            
                             // A calendar with a custom format prints only the tbTime text.
                             // Otherwise year, month and day print in their own boxes and tbTime is
                             // skipped.
@@ -778,7 +778,7 @@ namespace ALNORA
                                     // Cell width is the control width over splitCount, rounded to
                                     // hundredths, so 230 over 10 gives 23. A splitCount of 0
                                     // throws DivideByZeroException.
-                                    decimal moneyDivide = Math.Round((decimal)myMoney.Width / Convert.ToDecimal(myMoney.splitCount), 2);//把位分割为 N 份 
+                                    decimal moneyDivide = Math.Round(myMoney.Width / Convert.ToDecimal(myMoney.splitCount), 2);//把位分割为 N 份 
 
                                     for (int i = 0; i < (myMoney.finallyText).Length; i++)
                                     {
@@ -790,8 +790,8 @@ namespace ALNORA
                                         decimal nCharWidth = Convert.ToDecimal(gMeasureString.MeasureString(finalChar, myMoney.Font).Width);
                                         decimal pointX = myMoney.Location.X + (myMoney.splitCount - i - 1) * moneyDivide + (moneyDivide - nCharWidth) / 2;//函式必要
                                         decimal pointY = myMoney.Location.Y;
-                                        decimal millimetreX = pointX * MillimetresPerInch / (decimal)MConvertP.px;
-                                        decimal millimetreY = pointY * MillimetresPerInch / (decimal)MConvertP.py;
+                                        decimal millimetreX = pointX * MillimetresPerInch / MConvertP.px;
+                                        decimal millimetreY = pointY * MillimetresPerInch / MConvertP.py;
                                         decimal tbPonitY = millimetreY + (myMoney.moneyHeight - (decimal)tbStringSize.Height) / 2;
                                         g.DrawString(finalChar, myMoney.Font, new SolidBrush(myMoney.moneyColor), (float)(millimetreX + printProperty.XOffset), (float)(tbPonitY + printProperty.YOffset), strFormat);
                                     }
@@ -865,7 +865,7 @@ namespace ALNORA
             if (addLogo)
             {
                 Image img = Properties.Resources.slogo.ToBitmap();
-                g.DrawImage(img, new PointF((float)((e.MarginBounds.Width / 4) * MillimetresPerInch / (decimal)MConvertP.px), sumHeight));
+                g.DrawImage(img, new PointF((float)((e.MarginBounds.Width / 4) * MillimetresPerInch / MConvertP.px), sumHeight));
             }
         }
 
