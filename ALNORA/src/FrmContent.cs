@@ -361,8 +361,7 @@ namespace ALNORA
                 formatterF.Binder = new PrintSettingsBinder();
                 Byte[] collecterF = (Byte[])dt.Rows[0]["PrintSettings"];
                 Stream streamF = new MemoryStream(collecterF);
-                PrinterSettings settings = (PrinterSettings)formatterF.Deserialize(streamF);
-                printDocument.PrinterSettings = settings;
+                printDocument.PrinterSettings = (PrinterSettings)formatterF.Deserialize(streamF);
                 try
                 {
                     bool hasPaper = false;
@@ -423,9 +422,8 @@ namespace ALNORA
         /// </summary>
         public bool Speeh()
         {
-            SystemSetting ss = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
             // With reading disabled in the settings, printing goes ahead without a prompt.
-            if (!ss.ReadBeforePrinting)
+            if (!SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio").ReadBeforePrinting)
             {
                 return true;
             }
@@ -434,8 +432,7 @@ namespace ALNORA
                 // The SAPI voice is created late-bound from its ProgID. If the ProgID is not
                 // registered, GetTypeFromProgID returns null and CreateInstance throws. The catch
                 // below then lets printing go ahead without confirmation.
-                Type tp = Type.GetTypeFromProgID("SAPI.SpVoice");
-                Object voice = Activator.CreateInstance(tp);
+                Object voice = Activator.CreateInstance(Type.GetTypeFromProgID("SAPI.SpVoice"));
                 // The read-out and the confirmation depend on a control named 大写金额 inside the
                 // Panel, and the cast assumes it is a MyTextBox. Without that control no prompt
                 // appears and printing proceeds. OK prints and Cancel stops.
@@ -490,8 +487,7 @@ namespace ALNORA
             strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
             // The settings file is read on every page. currentSymbol is the prefix for money
             // fields that use the default symbol.
-            SystemSetting ss = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
-            string currentSymbol = ss.currentSymbol;
+            string currentSymbol = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio").currentSymbol;
             bool addLogo = false;
             float sumHeight = 0;
             
@@ -744,8 +740,7 @@ namespace ALNORA
                                             // MoneyConvert.GetUpper and finalValue is not printed.
                                             if (myMoney.isCapital)
                                             {
-                                                MoneyConvert moneyConvert = new MoneyConvert();
-                                                g.DrawString(currentSymbol + moneyConvert.GetUpper(value), myMoney.Font, new SolidBrush(myMoney.moneyColor), moneyRectangle, strFormat);
+                                                g.DrawString(currentSymbol + new MoneyConvert().GetUpper(value), myMoney.Font, new SolidBrush(myMoney.moneyColor), moneyRectangle, strFormat);
                                             }
                                             else
                                             {
@@ -756,8 +751,7 @@ namespace ALNORA
                                         {
                                             if (myMoney.isCapital)
                                             {
-                                                MoneyConvert moneyConvert = new MoneyConvert();
-                                                g.DrawString(moneyConvert.GetUpper(value), myMoney.Font, new SolidBrush(myMoney.moneyColor), moneyRectangle, strFormat);
+                                                g.DrawString(new MoneyConvert().GetUpper(value), myMoney.Font, new SolidBrush(myMoney.moneyColor), moneyRectangle, strFormat);
                                             }
                                             else
                                             {
@@ -813,16 +807,14 @@ namespace ALNORA
                             {
                                 // The image is first rescaled to the control's size, then drawn at
                                 // picLocation plus the offsets.
-                                Image imgLine = new Bitmap(myPantureBox.Image, myPantureBox.Size);
-                                g.DrawImage(imgLine, new PointF(myPantureBox.picLocation.X + (float)printProperty.XOffset, myPantureBox.picLocation.Y + (float)printProperty.YOffset));
+                                g.DrawImage(new Bitmap(myPantureBox.Image, myPantureBox.Size), new PointF(myPantureBox.picLocation.X + (float)printProperty.XOffset, myPantureBox.picLocation.Y + (float)printProperty.YOffset));
                             }
                         }
                         else if (child.GetType() == typeof(DrawArea))
                         {
-                            DrawArea da = (DrawArea)child;
                             // Shapes are drawn straight onto the millimetre Graphics, without the
                             // offsets.
-                            da.GraphicsList.Draw(g);
+                            ((DrawArea)child).GraphicsList.Draw(g);
                         }
                         #endregion
                         #region 二维码
@@ -831,8 +823,7 @@ namespace ALNORA
                             MyQRCode myQRCode = (MyQRCode)child;
                             if (myQRCode.Image != null)
                             {
-                                Image imgLine = new Bitmap(myQRCode.Image, myQRCode.Size);
-                                g.DrawImage(imgLine, new PointF(myQRCode.picLocation.X + (float)printProperty.XOffset, myQRCode.picLocation.Y + (float)printProperty.YOffset));
+                                g.DrawImage(new Bitmap(myQRCode.Image, myQRCode.Size), new PointF(myQRCode.picLocation.X + (float)printProperty.XOffset, myQRCode.picLocation.Y + (float)printProperty.YOffset));
                             }
                         }
                         #endregion
@@ -842,8 +833,7 @@ namespace ALNORA
                             MyBarcodeControl BarcodeControl = (MyBarcodeControl)child;
                             if (BarcodeControl.Image != null)
                             {
-                                Image imgLine = new Bitmap(BarcodeControl.Image, BarcodeControl.Size);
-                                g.DrawImage(imgLine, new PointF(BarcodeControl.picLocation.X + (float)printProperty.XOffset, BarcodeControl.picLocation.Y + (float)printProperty.YOffset));
+                                g.DrawImage(new Bitmap(BarcodeControl.Image, BarcodeControl.Size), new PointF(BarcodeControl.picLocation.X + (float)printProperty.XOffset, BarcodeControl.picLocation.Y + (float)printProperty.YOffset));
                             }
                         }
                         #endregion
@@ -864,8 +854,7 @@ namespace ALNORA
             //是否增加logo
             if (addLogo)
             {
-                Image img = Properties.Resources.slogo.ToBitmap();
-                g.DrawImage(img, new PointF((float)((e.MarginBounds.Width / 4) * MillimetresPerInch / MConvertP.px), sumHeight));
+                g.DrawImage(Properties.Resources.slogo.ToBitmap(), new PointF((float)((e.MarginBounds.Width / 4) * MillimetresPerInch / MConvertP.px), sumHeight));
             }
         }
 
@@ -1922,8 +1911,7 @@ namespace ALNORA
                 formatterF.Binder = new PrintSettingsBinder();
                 Byte[] collecterF = (Byte[])dt.Rows[0]["PrintSettings"];
                 Stream streamF = new MemoryStream(collecterF);
-                PrinterSettings settings = (PrinterSettings)formatterF.Deserialize(streamF);
-                printDocument.PrinterSettings = settings;
+                printDocument.PrinterSettings = (PrinterSettings)formatterF.Deserialize(streamF);
 
                 try
                 {
