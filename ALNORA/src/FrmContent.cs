@@ -1982,13 +1982,13 @@ namespace ALNORA
                 {
                     if (c.Name == trdZoom.controlNames[i])
                     {
-                        double a1 = (double)trdZoom.controlSizes[i].Width / trdZoom.controlSizes[i].Height;
+                        double ratio = (double)trdZoom.controlSizes[i].Width / trdZoom.controlSizes[i].Height;
                         // Tag holds "X Y Width ratio " with a trailing space, which
                         // BrivavioProject_Resize needs to find the fourth number. ratio is width
                         // over height, so a 100 by 20 control stores 5. The number is written and
                         // read back in the same culture. Controls missing from the saved template
                         // keep whatever Tag they already had.
-                        c.Tag = trdZoom.controlPoints[i].X + " " + trdZoom.controlPoints[i].Y + " " + trdZoom.controlSizes[i].Width + " " + a1 + " ";
+                        c.Tag = trdZoom.controlPoints[i].X + " " + trdZoom.controlPoints[i].Y + " " + trdZoom.controlSizes[i].Width + " " + ratio + " ";
                         break;
                     }
                 }
