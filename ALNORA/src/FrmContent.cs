@@ -2022,34 +2022,34 @@ namespace ALNORA
             double wRatio, hRatio;
             long i;
             int p;
-            string str;
-            double[] xx = new double[4];
+            string tag;
+            double[] fields = new double[4];
 
             wRatio = ((System.Windows.Forms.Panel)sender).Width / panelOldWidth;
             hRatio = ((System.Windows.Forms.Panel)sender).Height / panelOldHeight;
             foreach (Control c in ((System.Windows.Forms.Panel)sender).Controls)
             {
                 // A child with a null Tag throws here.
-                str = c.Tag.ToString();
+                tag = c.Tag.ToString();
                 for (i = 0; i <= 3; i++)
                 {
-                    p = str.IndexOf(" ");
+                    p = tag.IndexOf(" ");
                     // Fields are split on spaces. An empty or missing field stops the parsing, and
                     // it and every later field are left at 0.
                     if (p > 0)
                     {
-                        xx[i] = Convert.ToDouble(str.Substring(0, p));
-                        str = str.Substring(p + 1);
+                        fields[i] = Convert.ToDouble(tag.Substring(0, p));
+                        tag = tag.Substring(p + 1);
                     }
                     else
                     {
-                        xx[i] = 0;
+                        fields[i] = 0;
                     }
                 }
-                c.Left = (int)(xx[0] * wRatio);
-                c.Top = (int)(xx[1] * hRatio);
-                c.Width = (int)(xx[2]*wRatio);
-                c.Height =(int)( c.Width/xx[3]);
+                c.Left = (int)(fields[0] * wRatio);
+                c.Top = (int)(fields[1] * hRatio);
+                c.Width = (int)(fields[2]*wRatio);
+                c.Height =(int)( c.Width/fields[3]);
             }
 
         }
