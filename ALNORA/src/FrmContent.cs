@@ -2286,16 +2286,16 @@ namespace ALNORA
             }
             // Reuses the panel's DrawArea if it has one; otherwise SetStateOfControls adds one.
             // drawArea must be set before ShowProperty below, which disables it.
-            bool flag = false;
+            bool hasDrawArea = false;
             foreach (Control c in panelMain.Controls)
             {
                 if (c.GetType() == typeof(DrawArea))
                 {
-                    flag = true;
+                    hasDrawArea = true;
                     drawArea = c as DrawArea;
                 }
             }
-            if (!flag)
+            if (!hasDrawArea)
             {
                 SetStateOfControls();
             }
