@@ -3798,10 +3798,10 @@ namespace ALNORA
             
             float mmPointLeftTopX = leftTopX * 25.4f / MConvertP.px;
             float mmPointLeftTopY = leftTopY * 25.4f / MConvertP.py;
-            // mmHeight holds the horizontal extent and mmWidth the vertical one. DrawRectangle
+            // mmWidth holds the horizontal extent and mmHeight the vertical one. DrawRectangle
             // below takes them in that order, as width and then height.
-            float mmHeight = (rightBottomX - leftTopX) * 25.4f / MConvertP.px;
-            float mmWidth = (rightBottomY - leftTopY) * 25.4f / MConvertP.py;
+            float mmWidth = (rightBottomX - leftTopX) * 25.4f / MConvertP.px;
+            float mmHeight = (rightBottomY - leftTopY) * 25.4f / MConvertP.py;
 
             Pen np = new Pen(Color.Black);
             // The pen is one MConvertP.px step wide in millimetres, so with MConvertP.px at 100 it
@@ -3827,7 +3827,7 @@ namespace ALNORA
             npp.DashStyle = DashStyle.Custom;
             npp.DashPattern = new float[] { 1, 1 };
             npp.Width = 25.4F / MConvertP.px;
-            g.DrawRectangle(npp, mmPointLeftTopX + (float)printProperty.XOffset, mmPointLeftTopY + (float)printProperty.YOffset, mmHeight, mmWidth);            
+            g.DrawRectangle(npp, mmPointLeftTopX + (float)printProperty.XOffset, mmPointLeftTopY + (float)printProperty.YOffset, mmWidth, mmHeight);            
         }
 
         private void tsbNewNote_Click(object sender, EventArgs e)
