@@ -3803,19 +3803,19 @@ namespace ALNORA
             float mmWidth = (rightBottomX - leftTopX) * 25.4f / MConvertP.px;
             float mmHeight = (rightBottomY - leftTopY) * 25.4f / MConvertP.py;
 
-            Pen np = new Pen(Color.Black);
+            Pen linePen = new Pen(Color.Black);
             // The pen is one MConvertP.px step wide in millimetres, so with MConvertP.px at 100 it
             // is 0.254 mm.
-            np.Width = 25.4f / MConvertP.px;
-            np.DashStyle = DashStyle.DashDot;
+            linePen.Width = 25.4f / MConvertP.px;
+            linePen.DashStyle = DashStyle.DashDot;
             // Dash lengths are multiples of the pen width.
-            np.DashPattern = new float[] {10f,10f};            
+            linePen.DashPattern = new float[] {10f,10f};            
             // The dashed line marks YOffset from the paper's top edge and the solid line marks
             // XOffset from its left edge. The texts below tell the user to measure those distances
             // and enter them as the offsets.
-            g.DrawLine(np, new PointF((float)printProperty.XOffset, (float)printProperty.YOffset), new PointF((float)printProperty.XOffset + (float)panelWidth, (float)printProperty.YOffset));//通过Y轴确定的虚线
-            np.DashStyle = DashStyle.Solid;
-            g.DrawLine(np, new PointF((float)printProperty.XOffset, (float)printProperty.YOffset), new PointF((float)printProperty.XOffset, (float)printProperty.YOffset + (float)panelHeight));//通过X轴确定的实线  
+            g.DrawLine(linePen, new PointF((float)printProperty.XOffset, (float)printProperty.YOffset), new PointF((float)printProperty.XOffset + (float)panelWidth, (float)printProperty.YOffset));//通过Y轴确定的虚线
+            linePen.DashStyle = DashStyle.Solid;
+            g.DrawLine(linePen, new PointF((float)printProperty.XOffset, (float)printProperty.YOffset), new PointF((float)printProperty.XOffset, (float)printProperty.YOffset + (float)panelHeight));//通过X轴确定的实线  
             // The text starts at a third of the panel width, 3, 6 and 9 mm below the panel's
             // bottom plus YOffset.
             g.DrawString("软件中的【上下偏移】应该填入上边的虚线到纸上边缘的距离。单位（毫米）", new Font("宋体", 8), Brushes.Black, new PointF((float)panelWidth / 3, (float)panelHeight + (float)printProperty.YOffset + 3));
@@ -3823,11 +3823,11 @@ namespace ALNORA
             g.DrawString("注:点状矩形为实际控件打印范围！如果该矩形没有完全显示则需要调整挡纸板！", new Font("宋体", 8), Brushes.Black, new PointF((float)panelWidth / 3, (float)panelHeight + (float)printProperty.YOffset + 9));
                         
             //绘制虚线框            
-            Pen npp = new Pen(Color.Black);
-            npp.DashStyle = DashStyle.Custom;
-            npp.DashPattern = new float[] { 1, 1 };
-            npp.Width = 25.4F / MConvertP.px;
-            g.DrawRectangle(npp, mmPointLeftTopX + (float)printProperty.XOffset, mmPointLeftTopY + (float)printProperty.YOffset, mmWidth, mmHeight);            
+            Pen boxPen = new Pen(Color.Black);
+            boxPen.DashStyle = DashStyle.Custom;
+            boxPen.DashPattern = new float[] { 1, 1 };
+            boxPen.Width = 25.4F / MConvertP.px;
+            g.DrawRectangle(boxPen, mmPointLeftTopX + (float)printProperty.XOffset, mmPointLeftTopY + (float)printProperty.YOffset, mmWidth, mmHeight);            
         }
 
         private void tsbNewNote_Click(object sender, EventArgs e)
