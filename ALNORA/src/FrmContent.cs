@@ -2192,7 +2192,7 @@ namespace ALNORA
             if (frmProperty != null)
             {
                 frmProperty.cbxControlsName.Items.Clear();//增加此语句，避免控制的显示名出现重复
-                frmProperty.cbxControlsName.Tag = (Object)this;
+                frmProperty.cbxControlsName.Tag = this;
             }
             tsbPrint.Enabled = false;
             tsbPreview.Enabled = false;
@@ -2960,9 +2960,9 @@ namespace ALNORA
                         {
                             ((MyTextBox)c).Text = oldContent[((MyTextBox)c).Name];
                             ((MyTextBox)c).originalData = oldContent[((MyTextBox)c).Name];
-                            ((MyTextBox)c).MyTextBox_MouseHover(((MyTextBox)c), null);
-                            ((MyTextBox)c).MyTextBox_GotFocus(((MyTextBox)c), null);
-                            ((MyTextBox)c).MyTextBox_LostFocus(((MyTextBox)c), null);
+                            ((MyTextBox)c).MyTextBox_MouseHover(c, null);
+                            ((MyTextBox)c).MyTextBox_GotFocus(c, null);
+                            ((MyTextBox)c).MyTextBox_LostFocus(c, null);
                         }
                     }
                     #endregion
@@ -2976,7 +2976,7 @@ namespace ALNORA
                         if (oldContent.Keys.Contains(((MyMonthCalendar)c).Name))
                         {
                             ((MyMonthCalendar)c).monthCanlendar.SelectionEnd = Convert.ToDateTime(oldContent[((MyMonthCalendar)c).Name]);
-                            ((MyMonthCalendar)c).monthCanlendar_DateSelected(((MyMonthCalendar)c), new DateRangeEventArgs(((MyMonthCalendar)c).monthCanlendar.SelectionEnd, ((MyMonthCalendar)c).monthCanlendar.SelectionEnd));
+                            ((MyMonthCalendar)c).monthCanlendar_DateSelected(c, new DateRangeEventArgs(((MyMonthCalendar)c).monthCanlendar.SelectionEnd, ((MyMonthCalendar)c).monthCanlendar.SelectionEnd));
                         }
                     }                  
                     #endregion
@@ -2990,7 +2990,7 @@ namespace ALNORA
                         if (oldContent.Keys.Contains(((MyMoney)c).Name))
                         {
                             ((MyMoney)c).tbWriteMoney.Text = oldContent[((MyMoney)c).Name];
-                            ((MyMoney)c).tbWriteMoney_LostFocus(((MyMoney)c), null);
+                            ((MyMoney)c).tbWriteMoney_LostFocus(c, null);
                         }
                     }
                     #endregion
