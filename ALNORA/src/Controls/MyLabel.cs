@@ -91,13 +91,13 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Width * dpi / (decimal)MConvertP.px;
+        return Width * dpi / MConvertP.px;
       }
       set
       {
         // The cast truncates, so values do not round-trip. With px = 96, setting 10 mm gives 37
         // pixels, which reads back as about 9.79 mm.
-        Width = (int)(value * (decimal)MConvertP.px / dpi);
+        Width = (int)(value * MConvertP.px / dpi);
       }
     }
 
@@ -105,11 +105,11 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Height * dpi / (decimal)MConvertP.py;
+        return Height * dpi / MConvertP.py;
       }
       set
       {
-        Height = (int)(value * (decimal)MConvertP.py / dpi);
+        Height = (int)(value * MConvertP.py / dpi);
       }
     }
 
@@ -117,7 +117,7 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Location.X * dpi / (decimal)MConvertP.px;
+        return Location.X * dpi / MConvertP.px;
       }
     }
 
@@ -125,7 +125,7 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Location.Y * dpi / (decimal)MConvertP.py;
+        return Location.Y * dpi / MConvertP.py;
       }
     }
 

@@ -1023,36 +1023,36 @@ namespace ALNORA.Controls
         {
             get
             {
-                return (this.Width * dpi / (decimal)MConvertP.px);
+                return (this.Width * dpi / MConvertP.px);
             }
             set
             {
-                this.Width = (int)(value * (decimal)MConvertP.px / dpi);
+                this.Width = (int)(value * MConvertP.px / dpi);
             }
         }
         public decimal moneyHeight
         {
             get
             {
-                return (this.Height * dpi / (decimal)MConvertP.py);
+                return (this.Height * dpi / MConvertP.py);
             }
             set
             {
-                this.Height = (int)(value * (decimal)MConvertP.py / dpi);
+                this.Height = (int)(value * MConvertP.py / dpi);
             }
         }
         private decimal moneyLocationX
         {
             get
             {
-                return (this.Location.X * dpi / (decimal)MConvertP.px);
+                return (this.Location.X * dpi / MConvertP.px);
             }
         }
         private decimal moneyLocationY
         {
             get
             {
-                return (this.Location.Y * dpi / (decimal)MConvertP.py);
+                return (this.Location.Y * dpi / MConvertP.py);
             }
         }
         public PointF moneyLocation

@@ -691,11 +691,11 @@ namespace ALNORA.Controls
         {
             get
             {
-                return (decimal)this.Width * dpi / (decimal)MConvertP.px;
+                return this.Width * dpi / MConvertP.px;
             }
             set
             {
-                this.Width = (int)(value * (decimal)MConvertP.px / dpi);
+                this.Width = (int)(value * MConvertP.px / dpi);
             }
         }
         /// <summary>
@@ -705,25 +705,25 @@ namespace ALNORA.Controls
         {
             get
             {
-                return (decimal)this.Height * dpi / (decimal)MConvertP.py;
+                return this.Height * dpi / MConvertP.py;
             }
             set
             {
-                this.Height = (int)(value * (decimal)MConvertP.py / dpi);
+                this.Height = (int)(value * MConvertP.py / dpi);
             }
         }
         private decimal mmcLocationX
         {
             get
             {
-                return (decimal)this.Location.X * dpi / (decimal)MConvertP.px;
+                return this.Location.X * dpi / MConvertP.px;
             }
         }
         private decimal mmcLocationY
         {
             get
             {
-                return (decimal)this.Location.Y * dpi / (decimal)MConvertP.py;
+                return this.Location.Y * dpi / MConvertP.py;
             }
         }
         /// <summary>

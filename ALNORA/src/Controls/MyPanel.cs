@@ -159,14 +159,14 @@ namespace ALNORA.Controls
         {
             // Unlike the picture and check box, the panel's position is cut to whole millimetres.
             // With MConvertP.px = 100, X = 130 gives 33.02, which is reported as 33.
-            get { return (int)((decimal)this.Location.X * dpi / MConvertP.px); }
+            get { return (int)(this.Location.X * dpi / MConvertP.px); }
         }
         /// <summary>
         /// 获取文本框Y坐标值
         /// </summary>
         private decimal mpLocationY
         {
-            get { return (int)((decimal)this.Location.Y * dpi / MConvertP.py); }
+            get { return (int)(this.Location.Y * dpi / MConvertP.py); }
         }
         /// <summary>
         /// 该属性可以将文本框的坐标值（以毫米为单位）转成坐标值（以像素为单位）

@@ -833,8 +833,8 @@ namespace ALNORA.Controls
         {
             // Converts millimetres to pixels, truncated. With px at 96, 50 mm gives (int)(50 × 96
             // / 25.4) = 188 pixels, which reads back as about 49.74 mm.
-            set { Width = (int)(value * (decimal)MConvertP.px / dpi); }
-            get { return Width * dpi / (decimal)MConvertP.px; }
+            set { Width = (int)(value * MConvertP.px / dpi); }
+            get { return Width * dpi / MConvertP.px; }
         }
 
         /// <summary>
@@ -842,8 +842,8 @@ namespace ALNORA.Controls
         /// </summary>
         public decimal tbHeight
         {
-            set { Height = (int)(value * (decimal)MConvertP.py / dpi); }
-            get { return Height * dpi / (decimal)MConvertP.py; }
+            set { Height = (int)(value * MConvertP.py / dpi); }
+            get { return Height * dpi / MConvertP.py; }
         }
 
         /// <summary>
@@ -851,7 +851,7 @@ namespace ALNORA.Controls
         /// </summary>
         private decimal tbLocationX
         {
-            get { return (Location.X) * dpi / (decimal)MConvertP.px; }
+            get { return (Location.X) * dpi / MConvertP.px; }
         }
 
         /// <summary>
@@ -859,7 +859,7 @@ namespace ALNORA.Controls
         /// </summary>
         private decimal tbLocationY
         {
-            get { return (Location.Y) * dpi / (decimal)MConvertP.py; }
+            get { return (Location.Y) * dpi / MConvertP.py; }
         }
 
         /// <summary>
