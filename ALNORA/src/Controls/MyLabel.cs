@@ -138,9 +138,8 @@ namespace ALNORA.Controls
       set
       {
         var x = value;
-        var p = new Point((int)(x.X * MConvertP.px / System.Convert.ToSingle(dpi)),
+        Location = new Point((int)(x.X * MConvertP.px / System.Convert.ToSingle(dpi)),
           (int)(x.Y * MConvertP.py / System.Convert.ToSingle(dpi)));
-        Location = p;
       }
     }
 

@@ -1066,8 +1066,7 @@ namespace ALNORA.Controls
                 PointF p = value;
                 // Uses float arithmetic and truncates each coordinate to whole pixels, so a
                 // location may read back slightly smaller than it was set.
-                Point po = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(p.Y * MConvertP.py / Convert.ToSingle(dpi)));
-                this.Location = po;
+                this.Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(p.Y * MConvertP.py / Convert.ToSingle(dpi)));
             }
         }
         public Font tbFont

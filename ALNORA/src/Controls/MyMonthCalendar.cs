@@ -739,9 +739,8 @@ namespace ALNORA.Controls
             set
             {
                 PointF pf = value;
-                Point p = new Point((int)(pf.X * MConvertP.px / Convert.ToSingle(dpi))
+                this.Location = new Point((int)(pf.X * MConvertP.px / Convert.ToSingle(dpi))
                     , (int)(pf.Y * MConvertP.py / Convert.ToSingle(dpi)));
-                this.Location = p;
             }
         }
 

@@ -177,8 +177,7 @@ namespace ALNORA.Controls
                 PointF plocation = value;
 
                 //获得picbox中的值
-                Point p = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(dpi)));
-                this.Location = p;
+                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(dpi)));
             }
         }
         #endregion

@@ -869,7 +869,7 @@ namespace ALNORA.Controls
         {
             // Uses the same millimetre-to-pixel conversion as tbWidth, truncated to whole pixels
             // on each axis.
-            set { var p = value; Point point = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(p.Y * MConvertP.py / Convert.ToSingle(dpi))); Location = point; }
+            set { var p = value; Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(p.Y * MConvertP.py / Convert.ToSingle(dpi))); }
             get { return new PointF(Convert.ToSingle(tbLocationX), Convert.ToSingle(tbLocationY)); }
         }
 
