@@ -11,7 +11,7 @@ namespace ALNORA.Controls
     /// Millimetres per inch. The lp* members convert pixels to millimetres as pixels * 25.4 /
     /// MConvertP.px (or py). For example, with px = 96, a width of 96 pixels reads as 25.4 mm.
     /// </summary>
-    private decimal dpi = 25.4M;
+    private decimal mmPerInch = 25.4M;
     public string displayName = "";
     public bool UserControlMove;
     private PropertyGrid pg;
@@ -91,13 +91,13 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Width * dpi / MConvertP.px;
+        return Width * mmPerInch / MConvertP.px;
       }
       set
       {
         // The cast truncates, so values do not round-trip. With px = 96, setting 10 mm gives 37
         // pixels, which reads back as about 9.79 mm.
-        Width = (int)(value * MConvertP.px / dpi);
+        Width = (int)(value * MConvertP.px / mmPerInch);
       }
     }
 
@@ -105,11 +105,11 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Height * dpi / MConvertP.py;
+        return Height * mmPerInch / MConvertP.py;
       }
       set
       {
-        Height = (int)(value * MConvertP.py / dpi);
+        Height = (int)(value * MConvertP.py / mmPerInch);
       }
     }
 
@@ -117,7 +117,7 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Location.X * dpi / MConvertP.px;
+        return Location.X * mmPerInch / MConvertP.px;
       }
     }
 
@@ -125,7 +125,7 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Location.Y * dpi / MConvertP.py;
+        return Location.Y * mmPerInch / MConvertP.py;
       }
     }
 
@@ -138,8 +138,8 @@ namespace ALNORA.Controls
       set
       {
         var x = value;
-        Location = new Point((int)(x.X * MConvertP.px / System.Convert.ToSingle(dpi)),
-          (int)(x.Y * MConvertP.py / System.Convert.ToSingle(dpi)));
+        Location = new Point((int)(x.X * MConvertP.px / System.Convert.ToSingle(mmPerInch)),
+          (int)(x.Y * MConvertP.py / System.Convert.ToSingle(mmPerInch)));
       }
     }
 

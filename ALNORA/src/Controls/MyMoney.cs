@@ -25,7 +25,7 @@ namespace ALNORA.Controls
         /// <summary>
         /// 货币控件
         /// </summary>
-        private const decimal dpi = 25.4m;
+        private const decimal mmPerInch = 25.4m;
 
         private IContainer components;
         private SyntaxAnalyse myAnalyse = new SyntaxAnalyse();
@@ -1023,36 +1023,36 @@ namespace ALNORA.Controls
         {
             get
             {
-                return (this.Width * dpi / MConvertP.px);
+                return (this.Width * mmPerInch / MConvertP.px);
             }
             set
             {
-                this.Width = (int)(value * MConvertP.px / dpi);
+                this.Width = (int)(value * MConvertP.px / mmPerInch);
             }
         }
         public decimal moneyHeight
         {
             get
             {
-                return (this.Height * dpi / MConvertP.py);
+                return (this.Height * mmPerInch / MConvertP.py);
             }
             set
             {
-                this.Height = (int)(value * MConvertP.py / dpi);
+                this.Height = (int)(value * MConvertP.py / mmPerInch);
             }
         }
         private decimal moneyLocationX
         {
             get
             {
-                return (this.Location.X * dpi / MConvertP.px);
+                return (this.Location.X * mmPerInch / MConvertP.px);
             }
         }
         private decimal moneyLocationY
         {
             get
             {
-                return (this.Location.Y * dpi / MConvertP.py);
+                return (this.Location.Y * mmPerInch / MConvertP.py);
             }
         }
         public PointF moneyLocation
@@ -1066,7 +1066,7 @@ namespace ALNORA.Controls
                 PointF p = value;
                 // Uses float arithmetic and truncates each coordinate to whole pixels, so a
                 // location may read back slightly smaller than it was set.
-                this.Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(dpi)), (int)(p.Y * MConvertP.py / Convert.ToSingle(dpi)));
+                this.Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(mmPerInch)), (int)(p.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
             }
         }
         public Font tbFont

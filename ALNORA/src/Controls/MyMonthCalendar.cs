@@ -39,7 +39,7 @@ namespace ALNORA.Controls
         /// These are millimetres per inch, used by the mmc* properties to convert between pixels
         /// and millimetres.
         /// </summary>
-        decimal dpi = 25.4m;
+        decimal mmPerInch = 25.4m;
 
         public TextBox tbYear = new TextBox();//年份
         public TextBox tbMonth = new TextBox();//月份
@@ -691,11 +691,11 @@ namespace ALNORA.Controls
         {
             get
             {
-                return this.Width * dpi / MConvertP.px;
+                return this.Width * mmPerInch / MConvertP.px;
             }
             set
             {
-                this.Width = (int)(value * MConvertP.px / dpi);
+                this.Width = (int)(value * MConvertP.px / mmPerInch);
             }
         }
         /// <summary>
@@ -705,25 +705,25 @@ namespace ALNORA.Controls
         {
             get
             {
-                return this.Height * dpi / MConvertP.py;
+                return this.Height * mmPerInch / MConvertP.py;
             }
             set
             {
-                this.Height = (int)(value * MConvertP.py / dpi);
+                this.Height = (int)(value * MConvertP.py / mmPerInch);
             }
         }
         private decimal mmcLocationX
         {
             get
             {
-                return this.Location.X * dpi / MConvertP.px;
+                return this.Location.X * mmPerInch / MConvertP.px;
             }
         }
         private decimal mmcLocationY
         {
             get
             {
-                return this.Location.Y * dpi / MConvertP.py;
+                return this.Location.Y * mmPerInch / MConvertP.py;
             }
         }
         /// <summary>
@@ -739,8 +739,8 @@ namespace ALNORA.Controls
             set
             {
                 PointF pf = value;
-                this.Location = new Point((int)(pf.X * MConvertP.px / Convert.ToSingle(dpi))
-                    , (int)(pf.Y * MConvertP.py / Convert.ToSingle(dpi)));
+                this.Location = new Point((int)(pf.X * MConvertP.px / Convert.ToSingle(mmPerInch))
+                    , (int)(pf.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
             }
         }
 
