@@ -173,7 +173,7 @@ namespace ALNORA.Controls
             // Double-click and the arrow button both open the picker, and only outside move mode.
             if (UserControlMove == false)
             {
-                MyTextBox_MouseEnter(sender, e);
+                OpenPicker(sender, e);
             }
         }
 
@@ -279,7 +279,7 @@ namespace ALNORA.Controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void MyTextBox_MouseEnter(object sender, EventArgs e)
+        private void OpenPicker(object sender, EventArgs e)
         {
             //需要判断该模式是否需要控制
             if (controlJiHuo)
@@ -304,8 +304,8 @@ namespace ALNORA.Controls
                             FrmContent fc = Parent.Parent as FrmContent;
                             if (fc.categoryName!="支票" && fc.categoryName!="电汇凭证" && fc.categoryName!="贷记凭证" && fc.categoryName!="进账单")
                             {
-                                UserHistory sh = new UserHistory(fc.Text, this, fc);
-                                sh.ShowDialog();
+                                UserHistory userHistory = new UserHistory(fc.Text, this, fc);
+                                userHistory.ShowDialog();
                             }
                             
                         }
@@ -364,11 +364,11 @@ namespace ALNORA.Controls
                             // is cleared before it is converted. For any limit value not listed in
                             // limitationJinE, nothing is parsed there.
                             limitationJinE(limitation);
-                            MoneyConvert money = new MoneyConvert();
+                            MoneyConvert moneyConvert = new MoneyConvert();
                             // originalData keeps the typed figures so that GotFocus can put them
                             // back in place of the capitals.
                             originalData = Text.Trim();
-                            string converMoneyInfo = money.GetUpper(Text.Trim());
+                            string converMoneyInfo = moneyConvert.GetUpper(Text.Trim());
                             //转换时不为空则给赋值
                             if (converMoneyInfo == "")
                             {
@@ -398,36 +398,36 @@ namespace ALNORA.Controls
                             {
                                 if (((MyTextBox)Parent.Controls[relationLowerAmount]).isMicrometerDisplay == true)
                                 {
-                                    decimal num = Convert.ToDecimal(originalData);
+                                    decimal amount = Convert.ToDecimal(originalData);
                                     // "N" uses the current culture's group separator and two
                                     // decimals. Under a Chinese or English culture, 1234.5 becomes
                                     // "1,234.50".
-                                    string langA = num.ToString("N");
+                                    string grouped = amount.ToString("N");
                                     if (((MyTextBox)Parent.Controls[relationLowerAmount]).isSelectDefaultSymbol)
                                     {
                                         // The currency symbol is read from the settings file under
                                         // the start-up folder on every sync.
-                                        SystemSetting ss2 = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
-                                        Parent.Controls[relationLowerAmount].Text = ss2.currentSymbol + langA;
+                                        SystemSetting setting = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
+                                        Parent.Controls[relationLowerAmount].Text = setting.currentSymbol + grouped;
                                     }
                                     else
                                     {
-                                        Parent.Controls[relationLowerAmount].Text = langA;
+                                        Parent.Controls[relationLowerAmount].Text = grouped;
                                     }
                                 }
                                 else
                                 {
-                                    decimal num = Convert.ToDecimal(originalData);
+                                    decimal amount = Convert.ToDecimal(originalData);
                                     if (((MyTextBox)Parent.Controls[relationLowerAmount]).isSelectDefaultSymbol)
                                     {
-                                        SystemSetting ss2 = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
-                                        Parent.Controls[relationLowerAmount].Text = ss2.currentSymbol + num.ToString("0.00");
+                                        SystemSetting setting = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
+                                        Parent.Controls[relationLowerAmount].Text = setting.currentSymbol + amount.ToString("0.00");
                                     }
                                     else
                                     {
                                         // The plain form always shows two decimals, so 1234.5
                                         // becomes "1234.50".
-                                        Parent.Controls[relationLowerAmount].Text = num.ToString("0.00");
+                                        Parent.Controls[relationLowerAmount].Text = amount.ToString("0.00");
                                     }
                                 }
 
@@ -457,8 +457,8 @@ namespace ALNORA.Controls
                                                 string smallMoneyStr = ((moneyNum*100) % 100).ToString("00");
                                                 if (isSelectDefaultSymbol)
                                                 {
-                                                    SystemSetting ss2 = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
-                                                    moneySign = ss2.currentSymbol;
+                                                    SystemSetting setting = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
+                                                    moneySign = setting.currentSymbol;
                                                 }
                                                 string sumMoneyStr = "";
                                                 // When the integer and cents together run past ten
@@ -550,8 +550,8 @@ namespace ALNORA.Controls
                                                     }
                                                     if (((MyTextBox)Parent.Controls[((MyTextBox)control).relationLowerAmount]).isSelectDefaultSymbol)
                                                     {
-                                                        SystemSetting ss2 = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
-                                                        Parent.Controls[((MyTextBox)control).relationLowerAmount].Text = ss2.currentSymbol+ moneyControlValue;
+                                                        SystemSetting setting = SystemSetting.ReadData(Application.StartupPath + "/Model/System/SystemSetting.brivavio");
+                                                        Parent.Controls[((MyTextBox)control).relationLowerAmount].Text = setting.currentSymbol+ moneyControlValue;
                                                     }
                                                     else
                                                     {
@@ -1214,23 +1214,23 @@ namespace ALNORA.Controls
                 // Millimetre i sits px × scaling / 25.4 pixels per millimetre from the origin,
                 // shifted back by offSetX. With px 96 and scaling 1, i = 10 falls at about 37.8
                 // pixels.
-                var tmpX = originLocation + (float)(MConvertP.px * i * scaling / 25.4) - offSetX;
+                var tickX = originLocation + (float)(MConvertP.px * i * scaling / 25.4) - offSetX;
                 // Ticks outside the span from the origin to imageWidth are skipped.
-                if (tmpX >= originLocation && tmpX <= imageWidth)
+                if (tickX >= originLocation && tickX <= imageWidth)
                 {
-                    var startpoint = new PointF(tmpX, originLocation + imageHeight);
-                    var endpoint = new PointF(tmpX, 3 + imageHeight);
+                    var startpoint = new PointF(tickX, originLocation + imageHeight);
+                    var endpoint = new PointF(tickX, 3 + imageHeight);
                     // Tick length marks the scale: 3 pixels every millimetre, 6 every fifth, and
                     // 12 plus a label every tenth except zero.
                     if (i % 5 == 0)
-                        endpoint = new PointF(tmpX, 6 + imageHeight);
+                        endpoint = new PointF(tickX, 6 + imageHeight);
                     if (i % 10 == 0 && i != 0)
                     {
-                        endpoint = new PointF(tmpX, 12 + imageHeight);
+                        endpoint = new PointF(tickX, 12 + imageHeight);
                         // The label shifts left by one millimetre per digit so it sits beside its
                         // tick.
                         g.DrawString(Convert.ToString(i), font, Brushes.White,
-                            new PointF(tmpX - (float)(MConvertP.px / 25.4 * Convert.ToString(i).Length * scaling), 12 + imageHeight));
+                            new PointF(tickX - (float)(MConvertP.px / 25.4 * Convert.ToString(i).Length * scaling), 12 + imageHeight));
                     }
                     g.DrawLine(Pens.White, startpoint, endpoint);
                 }
@@ -1242,17 +1242,17 @@ namespace ALNORA.Controls
             for (int i = 0; i <= Height * 25.4 / MConvertP.px; i++)
             {
                 g.MeasureString(Convert.ToString(i), font);
-                float tmpY = originLocation + (float)(MConvertP.px * i * scaling / 25.4) - offSetY;
-                if (tmpY >= originLocation && tmpY <= imageHeight)
+                float tickY = originLocation + (float)(MConvertP.px * i * scaling / 25.4) - offSetY;
+                if (tickY >= originLocation && tickY <= imageHeight)
                 {
-                    PointF startpoint = new PointF(originLocation + imageWidth, tmpY);
-                    PointF endpoint = new PointF(3 + imageWidth, tmpY);
+                    PointF startpoint = new PointF(originLocation + imageWidth, tickY);
+                    PointF endpoint = new PointF(3 + imageWidth, tickY);
                     if (i % 5 == 0)
-                        endpoint = new PointF(6 + imageWidth, tmpY);
+                        endpoint = new PointF(6 + imageWidth, tickY);
                     if (i % 10 == 0 && i != 0)
                     {
-                        endpoint = new PointF(12 + imageWidth, tmpY);
-                        g.DrawString(Convert.ToString(i), font, Brushes.White, new PointF(12 + imageWidth, tmpY - (float)(MConvertP.px / 25.4 * Convert.ToString(i).Length * scaling)));
+                        endpoint = new PointF(12 + imageWidth, tickY);
+                        g.DrawString(Convert.ToString(i), font, Brushes.White, new PointF(12 + imageWidth, tickY - (float)(MConvertP.px / 25.4 * Convert.ToString(i).Length * scaling)));
                     }
                     g.DrawLine(Pens.White, startpoint, endpoint);
                 }
