@@ -226,7 +226,7 @@ namespace ALNORA.Controls
                     {
                         if (control.GetType() == typeof(MyTextBox))
                         {
-                            if (((MyTextBox)control) != this)
+                            if (control != this)
                             {
                                 ((MyTextBox)control).btnCombox.Hide();
                             }
