@@ -163,7 +163,7 @@ namespace ALNORA.Controls
                         tbWriteMoney.Text = "";
                         finallyText = "";
                     }
-                    string tbContent = "";
+                    string signPrefix = "";
                     if (tbWriteMoney.Text != "")
                     {
                         try
@@ -179,7 +179,7 @@ namespace ALNORA.Controls
                             string strFen = ((decTBjine * 100 % 100).ToString("00"));
                             if (isSelectDefaultSymbol)
                             {
-                                tbContent = this.moneySignGloble;
+                                signPrefix = this.moneySignGloble;
                             }
                             string tbResult = "";
                             // When the digits alone fill every box (11 or more digits with
@@ -218,18 +218,18 @@ namespace ALNORA.Controls
                                     {
                                         if (strFen.Substring(1, 1) != "0")
                                         {
-                                            tbResult = tbContent + strFen.Substring(1, 1);
+                                            tbResult = signPrefix + strFen.Substring(1, 1);
                                         }
                                     }
                                     else
                                     {
-                                        tbResult = tbContent + strFen;
+                                        tbResult = signPrefix + strFen;
                                     }
 
                                 }
                                 else
                                 {
-                                    tbResult = tbContent + strYuan + strFen;
+                                    tbResult = signPrefix + strYuan + strFen;
                                 }
                             }
                             // Too many characters for the boxes clears the amount only when the
@@ -488,8 +488,8 @@ namespace ALNORA.Controls
 
                                 if (isCapital == true)
                                 {
-                                    MoneyConvert dm = new MoneyConvert();
-                                    gs.DrawString(this.moneySignGloble + dm.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf, sfm);
+                                    MoneyConvert moneyConvert = new MoneyConvert();
+                                    gs.DrawString(this.moneySignGloble + moneyConvert.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf, sfm);
 
                                 }
                                 else
@@ -503,8 +503,8 @@ namespace ALNORA.Controls
 
                                 if (isCapital == true)
                                 {
-                                    MoneyConvert dm = new MoneyConvert();
-                                    gs.DrawString(dm.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf, sfm);
+                                    MoneyConvert moneyConvert = new MoneyConvert();
+                                    gs.DrawString(moneyConvert.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf, sfm);
 
                                 }
                                 else
@@ -528,11 +528,11 @@ namespace ALNORA.Controls
                             // last character goes at x = 10 * 20 = 200, the one before it at 180,
                             // each centred in its box by fd.
                             char charTemp = finallyText[finallyText.Length - i - 1];//保证右对齐
-                            string cstrTemp = charTemp.ToString();
+                            string boxText = charTemp.ToString();
                             decimal x = (splitCount - i - 1) * width;
                             decimal y = 0;
                             RectangleF rectf2 = new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width), Convert.ToSingle(this.Height));
-                            using (SolidBrush brush = new SolidBrush(this.moneyColor)) gs.DrawString(cstrTemp, this.Font, brush, rectf2, fd);
+                            using (SolidBrush brush = new SolidBrush(this.moneyColor)) gs.DrawString(boxText, this.Font, brush, rectf2, fd);
                         }
                     }
 
@@ -613,7 +613,7 @@ namespace ALNORA.Controls
                         dHuiZong = FenLeiHuiZong.StandardDeviation(mtb);
                         break;
                 }
-                string strFinnal = "";
+                string signPrefix = "";
                 // With no formula and a zero aggregate nothing further runs. tbWriteMoney.Text and
                 // finallyText keep their previous values and nothing is drawn.
                 if (dHuiZong != 0 || caculateFormat != "")
@@ -651,7 +651,7 @@ namespace ALNORA.Controls
                     string strFen = ((ccal * 100 % 100).ToString("00"));
                     if (this.isSelectDefaultSymbol)
                     {
-                        strFinnal = this.moneySignGloble;
+                        signPrefix = this.moneySignGloble;
                     }
                     string tbResult = "";
                     if ((strYuan + strFen).Length > splitCount - 1)//减去小数点
@@ -683,18 +683,18 @@ namespace ALNORA.Controls
                             {
                                 if (strFen.Substring(1, 1) != "0")
                                 {
-                                    tbResult = strFinnal + strFen.Substring(1, 1);
+                                    tbResult = signPrefix + strFen.Substring(1, 1);
                                 }
                             }
                             else
                             {
-                                tbResult = strFinnal + strFen;
+                                tbResult = signPrefix + strFen;
                             }
 
                         }
                         else
                         {
-                            tbResult = strFinnal + strYuan + strFen;
+                            tbResult = signPrefix + strYuan + strFen;
                         }
                     }
                     // Same overflow rule as for typed input, but only finallyText is cleared;
@@ -845,8 +845,8 @@ namespace ALNORA.Controls
 
                                     if (isCapital == true)
                                     {
-                                        MoneyConvert dm = new MoneyConvert();
-                                        gs.DrawString(this.moneySignGloble + dm.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf1, sfm1);
+                                        MoneyConvert moneyConvert = new MoneyConvert();
+                                        gs.DrawString(this.moneySignGloble + moneyConvert.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf1, sfm1);
                                     }
                                     else
                                     {
@@ -859,8 +859,8 @@ namespace ALNORA.Controls
 
                                     if (isCapital == true)
                                     {
-                                        MoneyConvert dm = new MoneyConvert();
-                                        gs.DrawString(dm.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf1, sfm1);
+                                        MoneyConvert moneyConvert = new MoneyConvert();
+                                        gs.DrawString(moneyConvert.GetUpper(money), this.Font, new SolidBrush(this.moneyColor), rectf1, sfm1);
                                     }
                                     else
                                     {
@@ -877,11 +877,11 @@ namespace ALNORA.Controls
                             for (int i = 0; i < finallyText.Length; i++)
                             {
                                 char charTemp = finallyText[finallyText.Length - i - 1];//保证右对齐
-                                string cstrTemp = charTemp.ToString();
+                                string boxText = charTemp.ToString();
                                 decimal x = (splitCount - i - 1) * width;
                                 decimal y = 0;
                                 RectangleF rectf2 = new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width), Convert.ToSingle(this.Height));
-                                using (SolidBrush brush = new SolidBrush(this.moneyColor)) gs.DrawString(cstrTemp, this.Font, brush, rectf2, fd);
+                                using (SolidBrush brush = new SolidBrush(this.moneyColor)) gs.DrawString(boxText, this.Font, brush, rectf2, fd);
                             } 
                         }
                        
@@ -1141,9 +1141,9 @@ namespace ALNORA.Controls
                 {
                     // A MyMonthCalendar gives its selection end, shifted by the current time of
                     // day and back one day, wrapped in single quotes.
-                    string mao = "'";
+                    string quote = "'";
                     DateTime dt = (this.Parent.Controls[m.Groups[1].Value] as MyMonthCalendar).monthCanlendar.SelectionEnd;
-                    return mao + (dt.Add(DateTime.Now.TimeOfDay).AddDays(-1)).ToString() + "'";
+                    return quote + (dt.Add(DateTime.Now.TimeOfDay).AddDays(-1)).ToString() + "'";
                 }
                 else
                 {
