@@ -527,8 +527,7 @@ namespace ALNORA.Controls
                             // leftward, so the amount is right-aligned. In the example above the
                             // last character goes at x = 10 * 20 = 200, the one before it at 180,
                             // each centred in its box by fd.
-                            char charTemp = finallyText[finallyText.Length - i - 1];//保证右对齐
-                            string boxText = charTemp.ToString();
+                            string boxText = finallyText[finallyText.Length - i - 1].ToString();//保证右对齐
                             decimal x = (splitCount - i - 1) * width;
                             decimal y = 0;
                             RectangleF rectf2 = new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width), Convert.ToSingle(this.Height));
@@ -876,8 +875,7 @@ namespace ALNORA.Controls
                              decimal width = Math.Round(this.Width / Convert.ToDecimal(splitCount), 2);
                             for (int i = 0; i < finallyText.Length; i++)
                             {
-                                char charTemp = finallyText[finallyText.Length - i - 1];//保证右对齐
-                                string boxText = charTemp.ToString();
+                                string boxText = finallyText[finallyText.Length - i - 1].ToString();//保证右对齐
                                 decimal x = (splitCount - i - 1) * width;
                                 decimal y = 0;
                                 RectangleF rectf2 = new RectangleF(Convert.ToSingle(x), Convert.ToSingle(y), Convert.ToSingle(width), Convert.ToSingle(this.Height));
