@@ -67,7 +67,7 @@ namespace ALNORA.Controls
         /// The LostFocus handlers read this to choose between hiding the calendar and taking focus
         /// back. It is set only while the mouse is over the calendar.
         /// </summary>
-        private bool monthCalendarVisible = false;//当鼠标移出按钮时，月历按钮是否隐藏。用于解决日历按钮与文本框的文本冲突问题
+        private bool mouseOverCalendar = false;//当鼠标移出按钮时，月历按钮是否隐藏。用于解决日历按钮与文本框的文本冲突问题
 
         /// <summary>
         /// 生成文本框的构造函数
@@ -119,12 +119,12 @@ namespace ALNORA.Controls
 
         public void monthCanlendar_MouseLeave(object sender, EventArgs e)
         {
-            monthCalendarVisible = false;
+            mouseOverCalendar = false;
         }
 
         public void monthCanlendar_MouseEnter(object sender, EventArgs e)
         {
-            monthCalendarVisible = true;
+            mouseOverCalendar = true;
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace ALNORA.Controls
             // the calendar stays open while it is clicked.
             if (controlJiHuo && !UserControlMove)
             {
-                if (!monthCalendarVisible)
+                if (!mouseOverCalendar)
                 {
                     this.monthCanlendar.Visible = false;
                     return;
@@ -215,7 +215,7 @@ namespace ALNORA.Controls
             // stays open.
             if (controlJiHuo && !UserControlMove && !this.tbYear.Focused && !this.tbMonth.Focused)
             {
-                if (!monthCalendarVisible)
+                if (!mouseOverCalendar)
                 {
                     this.monthCanlendar.Visible = false;
                     return;
@@ -235,7 +235,7 @@ namespace ALNORA.Controls
             }
             if (controlJiHuo && !UserControlMove && !this.tbYear.Focused && !this.tbDay.Focused)
             {
-                if (!monthCalendarVisible)
+                if (!mouseOverCalendar)
                 {
                     this.monthCanlendar.Visible = false;
                     return;
@@ -255,7 +255,7 @@ namespace ALNORA.Controls
             }
             if (controlJiHuo && !UserControlMove && !this.tbMonth.Focused && !this.tbDay.Focused)
             {
-                if (!monthCalendarVisible)
+                if (!mouseOverCalendar)
                 {
                     this.monthCanlendar.Visible = false;
                     return;
@@ -277,51 +277,51 @@ namespace ALNORA.Controls
             {
                 if (this.selfFormat == false)
                 {
-                    string c = "叁肆伍陆柒捌玖";
+                    string digitsWithoutZero = "叁肆伍陆柒捌玖";
                     // The linked name must belong to a MyMonthCalendar in the same parent; a
                     // deleted or renamed one is passed over.
                     if (this.relationCalendarControl != "空" && this.Parent.Controls[this.relationCalendarControl] is MyMonthCalendar)
                     {
-                        MyMonthCalendar relationCalendarControl = this.Parent.Controls[this.relationCalendarControl] as MyMonthCalendar;
-                        if (relationCalendarControl.selfFormat == false)
+                        MyMonthCalendar linkedCalendar = this.Parent.Controls[this.relationCalendarControl] as MyMonthCalendar;
+                        if (linkedCalendar.selfFormat == false)
                         {
-                            if (relationCalendarControl.isCalendarUpper == true)//小写的文件是是否开启大小写替换的开关。如果开关开启，那么小写的文本框会被替换成大写的值
+                            if (linkedCalendar.isCalendarUpper == true)//小写的文件是是否开启大小写替换的开关。如果开关开启，那么小写的文本框会被替换成大写的值
                             {
                                 DateConvert dc = new DateConvert();
-                                ((relationCalendarControl.Controls["tbYear"] as TextBox)).Text = dc.numtoUpper(e.End.Year);
+                                ((linkedCalendar.Controls["tbYear"] as TextBox)).Text = dc.numtoUpper(e.End.Year);
 
                                 //判断月份是否需要添0
-                                if (!relationCalendarControl.isAddZeroByMonth)
+                                if (!linkedCalendar.isAddZeroByMonth)
                                 {
                                     // When isAddZeroByMonth is false and the second character of
-                                    // the month text is in c, the first character is dropped.
-                                    // Otherwise the month text is used whole.
-                                    if (c.Contains(dc.monthtoUpper(e.End.Month).Substring(1, 1)))//月份前添壹
+                                    // the month text is in digitsWithoutZero, the first character
+                                    // is dropped. Otherwise the month text is used whole.
+                                    if (digitsWithoutZero.Contains(dc.monthtoUpper(e.End.Month).Substring(1, 1)))//月份前添壹
                                     {
-                                        (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month).Substring(1);
+                                        (linkedCalendar.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month).Substring(1);
                                     }
                                     else
                                     {
-                                        (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
+                                        (linkedCalendar.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
                                     }
 
                                 }
                                 else
                                 {
-                                    (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
+                                    (linkedCalendar.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
                                 }
-                                (relationCalendarControl.Controls["tbDay"] as TextBox).Text = dc.daytoUpper(e.End.Day);
+                                (linkedCalendar.Controls["tbDay"] as TextBox).Text = dc.daytoUpper(e.End.Day);
                             }
                             else //如果开关关闭，那么小写插画为选择月历的数字
                             {
-                                (relationCalendarControl.Controls["tbYear"] as TextBox).Text = e.End.Year + "";
-                                (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = e.End.Month + "";
-                                (relationCalendarControl.Controls["tbDay"] as TextBox).Text = e.End.Day + "";
+                                (linkedCalendar.Controls["tbYear"] as TextBox).Text = e.End.Year + "";
+                                (linkedCalendar.Controls["tbMonth"] as TextBox).Text = e.End.Month + "";
+                                (linkedCalendar.Controls["tbDay"] as TextBox).Text = e.End.Day + "";
                             }
                         }
                         else
                         {
-                            (relationCalendarControl.Controls["tbTime"] as TextBox).Text = (e.End.Add(DateTime.Now.TimeOfDay).AddDays(-1)).ToString(relationCalendarControl.selfFormatString, DateTimeFormatInfo.InvariantInfo);
+                            (linkedCalendar.Controls["tbTime"] as TextBox).Text = (e.End.Add(DateTime.Now.TimeOfDay).AddDays(-1)).ToString(linkedCalendar.selfFormatString, DateTimeFormatInfo.InvariantInfo);
                         }
                     }
 
@@ -335,7 +335,7 @@ namespace ALNORA.Controls
                         //判断月份是否需要添0
                         if (!isAddZeroByMonth)
                         {
-                            if (c.Contains(dc.monthtoUpper(e.End.Month).Substring(1, 1)))//月份前添壹
+                            if (digitsWithoutZero.Contains(dc.monthtoUpper(e.End.Month).Substring(1, 1)))//月份前添壹
                             {
                                 tbMonth.Text = dc.monthtoUpper(e.End.Month).Substring(1);
                             }
@@ -362,43 +362,43 @@ namespace ALNORA.Controls
                 {
                     if (this.relationCalendarControl != "空" && this.Parent.Controls[this.relationCalendarControl] is MyMonthCalendar)
                     {
-                        MyMonthCalendar relationCalendarControl = this.Parent.Controls[this.relationCalendarControl] as MyMonthCalendar;
-                        if (relationCalendarControl.selfFormat)
+                        MyMonthCalendar linkedCalendar = this.Parent.Controls[this.relationCalendarControl] as MyMonthCalendar;
+                        if (linkedCalendar.selfFormat)
                         {
-                            (relationCalendarControl.Controls["tbTime"] as TextBox).Text = (e.End.Add(DateTime.Now.TimeOfDay).AddDays(-1)).ToString(relationCalendarControl.selfFormatString, DateTimeFormatInfo.InvariantInfo);
+                            (linkedCalendar.Controls["tbTime"] as TextBox).Text = (e.End.Add(DateTime.Now.TimeOfDay).AddDays(-1)).ToString(linkedCalendar.selfFormatString, DateTimeFormatInfo.InvariantInfo);
                         }
                         else
                         {
-                            string c = "叁肆伍陆柒捌玖";
-                            if (relationCalendarControl.isCalendarUpper == true)//小写的文件是是否开启大小写替换的开关。如果开关开启，那么小写的文本框会被替换成大写的值
+                            string digitsWithoutZero = "叁肆伍陆柒捌玖";
+                            if (linkedCalendar.isCalendarUpper == true)//小写的文件是是否开启大小写替换的开关。如果开关开启，那么小写的文本框会被替换成大写的值
                             {
                                 DateConvert dc = new DateConvert();
-                                ((relationCalendarControl.Controls["tbYear"] as TextBox)).Text = dc.numtoUpper(e.End.Year);
+                                ((linkedCalendar.Controls["tbYear"] as TextBox)).Text = dc.numtoUpper(e.End.Year);
 
                                 //判断月份是否需要添0
-                                if (!relationCalendarControl.isAddZeroByMonth)
+                                if (!linkedCalendar.isAddZeroByMonth)
                                 {
-                                    if (c.Contains(dc.monthtoUpper(e.End.Month).Substring(1, 1)))//月份前添壹
+                                    if (digitsWithoutZero.Contains(dc.monthtoUpper(e.End.Month).Substring(1, 1)))//月份前添壹
                                     {
-                                        (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month).Substring(1);
+                                        (linkedCalendar.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month).Substring(1);
                                     }
                                     else
                                     {
-                                        (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
+                                        (linkedCalendar.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
                                     }
 
                                 }
                                 else
                                 {
-                                    (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
+                                    (linkedCalendar.Controls["tbMonth"] as TextBox).Text = dc.monthtoUpper(e.End.Month);
                                 }
-                                (relationCalendarControl.Controls["tbDay"] as TextBox).Text = dc.daytoUpper(e.End.Day);
+                                (linkedCalendar.Controls["tbDay"] as TextBox).Text = dc.daytoUpper(e.End.Day);
                             }
                             else //如果开关关闭，那么小写插画为选择月历的数字
                             {
-                                (relationCalendarControl.Controls["tbYear"] as TextBox).Text = e.End.Year + "";
-                                (relationCalendarControl.Controls["tbMonth"] as TextBox).Text = e.End.Month + "";
-                                (relationCalendarControl.Controls["tbDay"] as TextBox).Text = e.End.Day + "";
+                                (linkedCalendar.Controls["tbYear"] as TextBox).Text = e.End.Year + "";
+                                (linkedCalendar.Controls["tbMonth"] as TextBox).Text = e.End.Month + "";
+                                (linkedCalendar.Controls["tbDay"] as TextBox).Text = e.End.Day + "";
                             }
                         }
                     }
@@ -471,7 +471,7 @@ namespace ALNORA.Controls
                 this.monthCanlendar.Location = new Point(this.Location.X + this.Parent.Location.X, this.Location.Y + this.Parent.Location.Y + this.Height);
                 // A calendar hidden under the mouse by the last pick got no MouseLeave, so the
                 // flag starts again from "mouse not over it".
-                monthCalendarVisible = false;
+                mouseOverCalendar = false;
                 this.monthCanlendar.Visible = true;
                 this.monthCanlendar.BringToFront();
             }
