@@ -137,9 +137,9 @@ namespace ALNORA.Controls
       }
       set
       {
-        var x = value;
-        Location = new Point((int)(x.X * MConvertP.px / System.Convert.ToSingle(mmPerInch)),
-          (int)(x.Y * MConvertP.py / System.Convert.ToSingle(mmPerInch)));
+        var location = value;
+        Location = new Point((int)(location.X * MConvertP.px / System.Convert.ToSingle(mmPerInch)),
+          (int)(location.Y * MConvertP.py / System.Convert.ToSingle(mmPerInch)));
       }
     }
 
