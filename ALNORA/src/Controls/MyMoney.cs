@@ -1132,8 +1132,7 @@ namespace ALNORA.Controls
             {
                 if (this.Parent.Controls[m.Groups[1].Value].GetType() == typeof(MyMoney))
                 {
-                    string content = (this.Parent.Controls[m.Groups[1].Value] as MyMoney).tbWriteMoney.Text == "" ? "0" : (this.Parent.Controls[m.Groups[1].Value] as MyMoney).tbWriteMoney.Text;
-                    return content;
+                    return (this.Parent.Controls[m.Groups[1].Value] as MyMoney).tbWriteMoney.Text == "" ? "0" : (this.Parent.Controls[m.Groups[1].Value] as MyMoney).tbWriteMoney.Text;
                 }
                 else if (this.Parent.Controls[m.Groups[1].Value].GetType() == typeof(MyMonthCalendar))
                 {
