@@ -442,68 +442,68 @@ namespace ALNORA
             DataTable dt1 = sqlHelper.executeNonQuery(sql1);
 
             //大写金额
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] is MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["大写金额"] is MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] as MyTextBox).limitation = dt1.Rows[0]["Limitation"].ToString();
-                ((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] as MyTextBox).Text = dt1.Rows[0]["Money"].ToString();
-                ((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_MouseHover((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
-                ((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_LostFocus((fcNote as FrmContent).Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).limitation = dt1.Rows[0]["Limitation"].ToString();
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).Text = dt1.Rows[0]["Money"].ToString();
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_MouseHover(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_LostFocus(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
             }
             //日期
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["日期"] is MyMonthCalendar)
+            if (fcNote.Controls["Panel"].Controls["日期"] is MyMonthCalendar)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["日期"] as MyMonthCalendar).monthCanlendar_DateSelected((fcNote as FrmContent).Controls["Panel"].Controls["日期"],
+                (fcNote.Controls["Panel"].Controls["日期"] as MyMonthCalendar).monthCanlendar_DateSelected(fcNote.Controls["Panel"].Controls["日期"],
                        new DateRangeEventArgs(new DateTime(), Convert.ToDateTime(dt1.Rows[0]["RemitDate"].ToString())));
             }
             //出票人全称
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["出票人全称"] is  ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["出票人全称"] is  ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["出票人全称"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Payer"].ToString();
+                (fcNote.Controls["Panel"].Controls["出票人全称"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Payer"].ToString();
             }
             //出票人账号
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["出票人账号"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["出票人账号"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["出票人账号"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayerAcct"].ToString();
+                (fcNote.Controls["Panel"].Controls["出票人账号"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayerAcct"].ToString();
             }
             // 出票人开户银行
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["出票人开户银行"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["出票人开户银行"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["出票人开户银行"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayerBank"].ToString();
+                (fcNote.Controls["Panel"].Controls["出票人开户银行"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayerBank"].ToString();
             }
             //收款人全称
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["收款人全称"] is MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["收款人全称"] is MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["收款人全称"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Payee"].ToString();
+                (fcNote.Controls["Panel"].Controls["收款人全称"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Payee"].ToString();
             }
             //收款人账号
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["收款人账号"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["收款人账号"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["收款人账号"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayeeAcct"].ToString();
+                (fcNote.Controls["Panel"].Controls["收款人账号"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayeeAcct"].ToString();
             }
             //收款人开户银行
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["收款人开户银行"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["收款人开户银行"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["收款人开户银行"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayeeBank"].ToString();
+                (fcNote.Controls["Panel"].Controls["收款人开户银行"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayeeBank"].ToString();
             }
             //票据种类
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["票据种类"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["票据种类"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["票据种类"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NCategory"].ToString();
+                (fcNote.Controls["Panel"].Controls["票据种类"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NCategory"].ToString();
             }
             //票据张数
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["票据张数"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["票据张数"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["票据张数"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NCount"].ToString();
+                (fcNote.Controls["Panel"].Controls["票据张数"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NCount"].ToString();
             }
             //票据号码
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["票据号码"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["票据号码"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["票据号码"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NNumber"].ToString();
+                (fcNote.Controls["Panel"].Controls["票据号码"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NNumber"].ToString();
             }
             //备注
-            if ((fcNote as FrmContent).Controls["Panel"].Controls["备注"] is ALNORA.Controls.MyTextBox)
+            if (fcNote.Controls["Panel"].Controls["备注"] is ALNORA.Controls.MyTextBox)
             {
-                ((fcNote as FrmContent).Controls["Panel"].Controls["备注"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Remark"].ToString();
+                (fcNote.Controls["Panel"].Controls["备注"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Remark"].ToString();
             }
         }
 
