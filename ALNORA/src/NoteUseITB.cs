@@ -117,9 +117,9 @@ namespace ALNORA
             cmbUseDepartment.DataSource = null;
             cmbUseDepartment.Items.Clear();
             //加载领用部门
-            string sql1 = "select * from NoteDepartment";
-            DataTable dt1 = sqlHelper.executeNonQuery(sql1);
-            cmbUseDepartment.DataSource = dt1;
+            string sqlDepartment = "select * from NoteDepartment";
+            DataTable dtDepartment = sqlHelper.executeNonQuery(sqlDepartment);
+            cmbUseDepartment.DataSource = dtDepartment;
             cmbUseDepartment.DisplayMember = "department";
             cmbUseDepartment.ValueMember = "Id";
             cmbUseDepartment.SelectedValueChanged += new System.EventHandler(this.cmbUseDepartment_SelectedValueChanged);
@@ -142,11 +142,11 @@ namespace ALNORA
         //自动加载用户
         private void cmbUseDepartment_SelectedValueChanged(object sender, EventArgs e)
         {
-            string sql1 = @"select * from NoteUser where departmentId=" + Convert.ToInt32(cmbUseDepartment.SelectedValue);
+            string sqlUser = @"select * from NoteUser where departmentId=" + Convert.ToInt32(cmbUseDepartment.SelectedValue);
             cmbUseUser.DataSource = null;
             cmbUseUser.Items.Clear();
-            DataTable dt1 = sqlHelper.executeNonQuery(sql1);
-            cmbUseUser.DataSource = dt1;
+            DataTable dtUser = sqlHelper.executeNonQuery(sqlUser);
+            cmbUseUser.DataSource = dtUser;
             cmbUseUser.DisplayMember = "userName";
             cmbUseUser.ValueMember = "Id";
         }
@@ -250,9 +250,9 @@ namespace ALNORA
                 return;
             }
             Regex onlynum = new Regex(@"^[0-9.]*$");              /*只输入数字*/
-            Regex regex0 = new Regex("^[0-9]+(.[0-9]{0,1})?$");
+            Regex amountRegex = new Regex("^[0-9]+(.[0-9]{0,1})?$");
             //正则表达式限制输入框内输入的内容
-            if (regex0.IsMatch(tbRMB.Text.Trim()) || regex0.IsMatch(tbRMB.Text.Trim() + e.KeyChar.ToString()) || tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
+            if (amountRegex.IsMatch(tbRMB.Text.Trim()) || amountRegex.IsMatch(tbRMB.Text.Trim() + e.KeyChar.ToString()) || tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
             {
                 if ((Regex.Matches(tbRMB.Text.Trim() + e.KeyChar.ToString(), @"\.").Count) == 2)
                 {
@@ -342,7 +342,7 @@ namespace ALNORA
             // the row ID in the where clause and {15} is the department. Both dates are formatted
             // with the current culture. An empty amount, left so when a limit is chosen instead,
             // is written as 0.
-            string sql1 = string.Format(sql, dtpNoteDate.Value, EscapeSql(tbPayee.Text.Trim()), EscapeSql(tbPayeeAcct.Text.Trim()),
+            string sqlUpdate = string.Format(sql, dtpNoteDate.Value, EscapeSql(tbPayee.Text.Trim()), EscapeSql(tbPayeeAcct.Text.Trim()),
                         EscapeSql(tbPayer.Text.Trim()), EscapeSql(tbPayerAcct.Text.Trim()), EscapeSql(tbNCategory.Text.Trim()), tbRemind.Value, tbRMB.Text.Trim() == "" ? 0 : Convert.ToDecimal(tbRMB.Text.Trim()), EscapeSql(cmbLimite.Text),
                         EscapeSql(tbPayPw.Text.Trim()), EscapeSql(cmbUseUser.Text), EscapeSql(tbRemark.Text.Trim()), EscapeSql(cmbPrintModel.Text),
                         System.DateTime.Now, Convert.ToInt32(cmbNoteNo.SelectedValue), EscapeSql(cmbUseDepartment.Text), EscapeSql(tbNCount.Text.Trim()), EscapeSql(tbNNumber.Text.Trim()),
@@ -352,7 +352,7 @@ namespace ALNORA
             // nor previews a slip that was not claimed.
             try
             {
-                sqlHelper.executeNonQuery(sql1, "update");
+                sqlHelper.executeNonQuery(sqlUpdate, "update");
                 MessageBox.Show("领用票据成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return true;
             }
@@ -384,26 +384,26 @@ namespace ALNORA
                 #region 打印模式
                 if (cbxPrint.Checked)
                 {
-                    BrivavioProject tp = new BrivavioProject();
-                    tp.BrivavioProject_Load(tp, new EventArgs());
+                    BrivavioProject brivavioProject = new BrivavioProject();
+                    brivavioProject.BrivavioProject_Load(brivavioProject, new EventArgs());
                     // cmbPrintModel.Text is appended to the Model folder; the last part of the
                     // path names the saved template.
-                    tp.SelectShowFrm(Application.StartupPath + "\\Model\\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
-                    InitNoteData(tp.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
-                    System.Windows.Forms.PrintDialog printDialog1 = new System.Windows.Forms.PrintDialog();
-                    printDialog1.Document = tp.printDocument;
-                    if (printDialog1.ShowDialog() == DialogResult.OK)
+                    brivavioProject.SelectShowFrm(Application.StartupPath + "\\Model\\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
+                    InitNoteData(brivavioProject.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
+                    System.Windows.Forms.PrintDialog printDialog = new System.Windows.Forms.PrintDialog();
+                    printDialog.Document = brivavioProject.printDocument;
+                    if (printDialog.ShowDialog() == DialogResult.OK)
                     {
                         try
                         {
-                            tp.printDocument.Print();
+                            brivavioProject.printDocument.Print();
                             MessageBox.Show("打印成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message, "打印出错 ", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             //发送 EndPrint 事件
-                            tp.printDocument.PrintController.OnEndPrint(tp.printDocument, new PrintEventArgs());
+                            brivavioProject.printDocument.PrintController.OnEndPrint(brivavioProject.printDocument, new PrintEventArgs());
                         }
                     }
                 }
@@ -411,10 +411,10 @@ namespace ALNORA
                 #region 打印预览
                 if (cbxPreview.Checked)
                 {
-                    BrivavioProject tp = new BrivavioProject();
-                    tp.Show();
-                    tp.SelectShowFrm(Application.StartupPath + "\\Model\\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
-                    InitNoteData(tp.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
+                    BrivavioProject brivavioProject = new BrivavioProject();
+                    brivavioProject.Show();
+                    brivavioProject.SelectShowFrm(Application.StartupPath + "\\Model\\" + cmbPrintModel.Text, Convert.ToInt32(cmbNoteNo.SelectedValue));
+                    InitNoteData(brivavioProject.fcActive, Convert.ToInt32(cmbNoteNo.SelectedValue));
                 }
 
                 #endregion
@@ -438,14 +438,14 @@ namespace ALNORA
         {
             // Each template field is filled only when the template's "Panel" holds a control with
             // that name and type. Controls with other names are left as they are.
-            string sql1 = "select * from NoteManageList where ID=" + noteId;
-            DataTable dt1 = sqlHelper.executeNonQuery(sql1);
+            string sqlNote = "select * from NoteManageList where ID=" + noteId;
+            DataTable dtNote = sqlHelper.executeNonQuery(sqlNote);
 
             //大写金额
             if (fcNote.Controls["Panel"].Controls["大写金额"] is MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).limitation = dt1.Rows[0]["Limitation"].ToString();
-                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).Text = dt1.Rows[0]["Money"].ToString();
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).limitation = dtNote.Rows[0]["Limitation"].ToString();
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).Text = dtNote.Rows[0]["Money"].ToString();
                 (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_MouseHover(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
                 (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_LostFocus(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
             }
@@ -453,57 +453,57 @@ namespace ALNORA
             if (fcNote.Controls["Panel"].Controls["日期"] is MyMonthCalendar)
             {
                 (fcNote.Controls["Panel"].Controls["日期"] as MyMonthCalendar).monthCanlendar_DateSelected(fcNote.Controls["Panel"].Controls["日期"],
-                       new DateRangeEventArgs(new DateTime(), Convert.ToDateTime(dt1.Rows[0]["RemitDate"].ToString())));
+                       new DateRangeEventArgs(new DateTime(), Convert.ToDateTime(dtNote.Rows[0]["RemitDate"].ToString())));
             }
             //出票人全称
             if (fcNote.Controls["Panel"].Controls["出票人全称"] is  ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["出票人全称"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Payer"].ToString();
+                (fcNote.Controls["Panel"].Controls["出票人全称"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["Payer"].ToString();
             }
             //出票人账号
             if (fcNote.Controls["Panel"].Controls["出票人账号"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["出票人账号"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayerAcct"].ToString();
+                (fcNote.Controls["Panel"].Controls["出票人账号"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["PayerAcct"].ToString();
             }
             // 出票人开户银行
             if (fcNote.Controls["Panel"].Controls["出票人开户银行"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["出票人开户银行"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayerBank"].ToString();
+                (fcNote.Controls["Panel"].Controls["出票人开户银行"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["PayerBank"].ToString();
             }
             //收款人全称
             if (fcNote.Controls["Panel"].Controls["收款人全称"] is MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["收款人全称"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Payee"].ToString();
+                (fcNote.Controls["Panel"].Controls["收款人全称"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["Payee"].ToString();
             }
             //收款人账号
             if (fcNote.Controls["Panel"].Controls["收款人账号"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["收款人账号"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayeeAcct"].ToString();
+                (fcNote.Controls["Panel"].Controls["收款人账号"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["PayeeAcct"].ToString();
             }
             //收款人开户银行
             if (fcNote.Controls["Panel"].Controls["收款人开户银行"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["收款人开户银行"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["PayeeBank"].ToString();
+                (fcNote.Controls["Panel"].Controls["收款人开户银行"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["PayeeBank"].ToString();
             }
             //票据种类
             if (fcNote.Controls["Panel"].Controls["票据种类"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["票据种类"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NCategory"].ToString();
+                (fcNote.Controls["Panel"].Controls["票据种类"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["NCategory"].ToString();
             }
             //票据张数
             if (fcNote.Controls["Panel"].Controls["票据张数"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["票据张数"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NCount"].ToString();
+                (fcNote.Controls["Panel"].Controls["票据张数"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["NCount"].ToString();
             }
             //票据号码
             if (fcNote.Controls["Panel"].Controls["票据号码"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["票据号码"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["NNumber"].ToString();
+                (fcNote.Controls["Panel"].Controls["票据号码"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["NNumber"].ToString();
             }
             //备注
             if (fcNote.Controls["Panel"].Controls["备注"] is ALNORA.Controls.MyTextBox)
             {
-                (fcNote.Controls["Panel"].Controls["备注"] as ALNORA.Controls.MyTextBox).Text = dt1.Rows[0]["Remark"].ToString();
+                (fcNote.Controls["Panel"].Controls["备注"] as ALNORA.Controls.MyTextBox).Text = dtNote.Rows[0]["Remark"].ToString();
             }
         }
 
