@@ -205,8 +205,8 @@ namespace ALNORA
         {   
             // This expects the selected ID to match a row that is still unused (StateID 0). With
             // no matching row, Rows[0] throws.
-            string noteManagerTable = "select * from NoteManageList where StateID=0 And ID=" + Convert.ToInt32(cmbNoteNo.SelectedValue);
-            DataTable noteManagerDataTable = sqlHelper.executeNonQuery(noteManagerTable);
+            string strNote = "select * from NoteManageList where StateID=0 And ID=" + Convert.ToInt32(cmbNoteNo.SelectedValue);
+            DataTable noteManagerDataTable = sqlHelper.executeNonQuery(strNote);
 
             tbPayPw.Text = noteManagerDataTable.Rows[0]["PayPw"].ToString();
             // A template saved with the note is preselected. An empty value keeps the current
@@ -282,10 +282,10 @@ namespace ALNORA
             }
             else
             {
-                Regex regTwo = new Regex(@"^[0-9]+(.[0-9]{0,1})?$");
+                Regex amountRegex = new Regex(@"^[0-9]+(.[0-9]{0,1})?$");
                 // A key is accepted when the current or resulting text fits the pattern, or when
                 // the caret sits at or before the dot. Everything else is refused.
-                if (regTwo.IsMatch(tbRMB.Text.Trim()) || regTwo.IsMatch(tbRMB.Text.Trim() + e.KeyChar.ToString()) || tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
+                if (amountRegex.IsMatch(tbRMB.Text.Trim()) || amountRegex.IsMatch(tbRMB.Text.Trim() + e.KeyChar.ToString()) || tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
                 {
                     // A second dot is refused.
                     if (Regex.Matches(tbRMB.Text.Trim() + e.KeyChar.ToString(), @"\.").Count == 2)
@@ -491,8 +491,8 @@ namespace ALNORA
             
              // Each template field below is filled only when a control of that name and type
              // exists under "Panel". A template may leave any of them out.
-             string noteDataTable = "select * from NoteManageList where ID="+noteId;
-             DataTable noteMDataTable = sqlHelper.executeNonQuery(noteDataTable);
+             string strNote = "select * from NoteManageList where ID="+noteId;
+             DataTable noteMDataTable = sqlHelper.executeNonQuery(strNote);
 
             // The limitation is set before the amount text, and both are set before the box's
             // hover and lost-focus handlers are invoked by hand.
