@@ -304,7 +304,7 @@ namespace ALNORA
                         {
                             // With a dot present, typing before it stops once the dot sits at
                             // index 9 or later.
-                            if (Convert.ToInt32(tbRMB.Text.Trim().IndexOf('.')) >= 9 && tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
+                            if (tbRMB.Text.Trim().IndexOf('.') >= 9 && tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
                             {
                                 e.Handled = true;
                                 return;

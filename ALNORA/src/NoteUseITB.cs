@@ -272,7 +272,7 @@ namespace ALNORA
                         {
                             // The integer part is capped at 9 digits. Once the text has 9 digits
                             // and no dot, only "." is let through.
-                            if (Convert.ToInt32(tbRMB.Text.Trim().IndexOf('.')) >= 9 && tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
+                            if (tbRMB.Text.Trim().IndexOf('.') >= 9 && tbRMB.SelectionStart <= tbRMB.Text.IndexOf('.'))
                             {
                                 e.Handled = true;
                                 return;
