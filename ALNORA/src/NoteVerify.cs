@@ -83,23 +83,23 @@ namespace ALNORA
             // With no bills at state 3, the fields keep whatever they last showed.
             if (this.cmbNoteNo.Items.Count != 0)
             {
-                string sql2 = @"select noteTypeName from NoteType,NoteManageList,NotePurse where " +
+                string sqlNoteType = @"select noteTypeName from NoteType,NoteManageList,NotePurse where " +
                             @"NoteManageList.purseID=NotePurse.purseId And NotePurse.noteTypeId=NoteType.ID And " +
                             "NoteManageList.ID=" + Convert.ToInt32(this.cmbNoteNo.SelectedValue);
                 // Rows[0] requires the bill's purse and note type rows to exist, or this throws.
-                this.groupBox1.Text = "核销--" + this.sqlHelper.executeNonQuery(sql2).Rows[0]["noteTypeName"].ToString();
+                this.groupBox1.Text = "核销--" + this.sqlHelper.executeNonQuery(sqlNoteType).Rows[0]["noteTypeName"].ToString();
                 // This local shadows the field, which is only used for the first selection.
                 int noteId = Convert.ToInt32(this.cmbNoteNo.SelectedValue);
-                string sql1 = @"select * from NoteManageList where ID=" + noteId;
-                DataTable dt1 = this.sqlHelper.executeNonQuery(sql1);
+                string sqlNote = @"select * from NoteManageList where ID=" + noteId;
+                DataTable dtNote = this.sqlHelper.executeNonQuery(sqlNote);
                 this.tbRMB.ReadOnly = true;
-                this.tbRMB.Text = dt1.Rows[0]["Money"].ToString();
+                this.tbRMB.Text = dtNote.Rows[0]["Money"].ToString();
                 this.tbWriteOffRMB.ReadOnly = true;
-                this.tbWriteOffRMB.Text = dt1.Rows[0]["WriteOffMoney"].ToString();
+                this.tbWriteOffRMB.Text = dtNote.Rows[0]["WriteOffMoney"].ToString();
                 this.tbWriteOffUser.ReadOnly = true;
-                this.tbWriteOffUser.Text = dt1.Rows[0]["WriteOffUser"].ToString();
+                this.tbWriteOffUser.Text = dtNote.Rows[0]["WriteOffUser"].ToString();
                 this.tbWriteOffRemark.ReadOnly = true;
-                this.tbWriteOffRemark.Text = dt1.Rows[0]["WriteOffRemark"].ToString();
+                this.tbWriteOffRemark.Text = dtNote.Rows[0]["WriteOffRemark"].ToString();
 
                 // The verifier list is rebound on every bill change, so a chosen verifier resets
                 // to the first user.
