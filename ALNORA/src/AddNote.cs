@@ -515,9 +515,9 @@ namespace ALNORA
             string noteNumberError = "以下票据编号为";
             for (int i = 0; i < this.dtNote.Rows.Count; i++)
             {
-                string select2 = @"select * from NoteManageList where NoteNumber='" + EscapeSql(dtNote.Rows[i]["NoteNumber"].ToString()) + "'";
-                DataTable dt2 = this.sqlHelper.executeNonQuery(select2);
-                if (dt2.Rows.Count > 0)
+                string sqlDuplicate = @"select * from NoteManageList where NoteNumber='" + EscapeSql(dtNote.Rows[i]["NoteNumber"].ToString()) + "'";
+                DataTable dtDuplicate = this.sqlHelper.executeNonQuery(sqlDuplicate);
+                if (dtDuplicate.Rows.Count > 0)
                 {
                     noteNumberError = noteNumberError + "【" + dtNote.Rows[i]["NoteNumber"].ToString() + "】";
                 }
