@@ -487,7 +487,7 @@ namespace ALNORA
 
                         while (newNumber.Length < endNumber.Text.Trim().Length)
                         {
-                            newNumber = "0" + newNumber.ToString();
+                            newNumber = "0" + newNumber;
                         }
 
                         dr["NoteNumber"] = this.startNumber.Text + newNumber;
@@ -605,7 +605,7 @@ namespace ALNORA
 
                         while (newNumber.Length < endNumber.Text.Trim().Length)
                         {
-                            newNumber = "0" + newNumber.ToString();
+                            newNumber = "0" + newNumber;
                         }
 
                         dr["NoteNumber"] = this.startNumber.Text + newNumber;
