@@ -112,9 +112,9 @@ namespace ALNORA
                 item.ImageIndex = 0;
 
                 
-                DataTable dt1 = sqlHelp.executeNonQuery("select * from NoteType where ID=" + Convert.ToInt32(dt.Rows[i]["noteTypeId"]));
+                DataTable dtNoteType = sqlHelp.executeNonQuery("select * from NoteType where ID=" + Convert.ToInt32(dt.Rows[i]["noteTypeId"]));
                 // Every folder needs a matching NoteType row, or Rows[0] throws.
-                item.SubItems.Add(dt1.Rows[0]["noteTypeName"].ToString());
+                item.SubItems.Add(dtNoteType.Rows[0]["noteTypeName"].ToString());
 
                 item.SubItems.Add("详细信息");
                 // Only the exact text "true" shows 是; any other value shows 否.
@@ -140,20 +140,20 @@ namespace ALNORA
                 }
 
                 //钱包里面的其他票据，绑定票据
-                string str = "select * from NoteManageList,NotePurse,NoteType where NoteManageList.purseId=" + Convert.ToInt32(item.Tag) + " And NoteManageList.purseID=NotePurse.purseId And NotePurse.noteTypeId=NoteType.ID";
-                DataTable dt2 = sqlHelp.executeNonQuery(str);
+                string sqlNotes = "select * from NoteManageList,NotePurse,NoteType where NoteManageList.purseId=" + Convert.ToInt32(item.Tag) + " And NoteManageList.purseID=NotePurse.purseId And NotePurse.noteTypeId=NoteType.ID";
+                DataTable dtNotes = sqlHelp.executeNonQuery(sqlNotes);
 
-                if (dt2.Rows.Count > 0)
+                if (dtNotes.Rows.Count > 0)
                 {
-                    for(int j=0;j<dt2.Rows.Count;j++)
+                    for(int j=0;j<dtNotes.Rows.Count;j++)
                     {
-                        TreeListViewItem item1 = new TreeListViewItem();
-                        item1.Text = dt2.Rows[j]["NoteNumber"].ToString();
-                        item1.Tag = dt2.Rows[j]["NoteManageList.ID"];
-                        item1.SubItems.Add(dt2.Rows[j]["noteTypeName"].ToString());
-                        item1.SubItems.Add("详细信息");
+                        TreeListViewItem noteItem = new TreeListViewItem();
+                        noteItem.Text = dtNotes.Rows[j]["NoteNumber"].ToString();
+                        noteItem.Tag = dtNotes.Rows[j]["NoteManageList.ID"];
+                        noteItem.SubItems.Add(dtNotes.Rows[j]["noteTypeName"].ToString());
+                        noteItem.SubItems.Add("详细信息");
                         // Every bill row must carry image bytes; a null value fails this cast.
-                        byte[] img = (byte[])dt2.Rows[j]["noteImg"];
+                        byte[] img = (byte[])dtNotes.Rows[j]["noteImg"];
                         // The stream stays open because an Image read with FromStream needs its
                         // source stream for as long as the image lives.
                         MemoryStream ms = new MemoryStream(img);
@@ -162,16 +162,16 @@ namespace ALNORA
                         // Index 0 is the folder icon, so each bill image is appended and the item
                         // points at the last slot; for example, after two bill images the second
                         // bill uses index 2.
-                        item1.ImageIndex = imageList.Images.Count - 1;
-                        item.Items.Add(item1);
+                        noteItem.ImageIndex = imageList.Images.Count - 1;
+                        item.Items.Add(noteItem);
                     }
                 }
                 //获取子文件夹
-                string str1 = "select * from NotePurse where parentId=" + Convert.ToInt32(item.Tag);
-                DataTable dt1t = sqlHelp.executeNonQuery(str1);
+                string sqlChildren = "select * from NotePurse where parentId=" + Convert.ToInt32(item.Tag);
+                DataTable dtChildren = sqlHelp.executeNonQuery(sqlChildren);
                 // Recursion runs only when children exist; BindPurse itself queries the same rows
                 // again.
-                if (dt1t.Rows.Count > 0)
+                if (dtChildren.Rows.Count > 0)
                 {
                     BindPurse(Convert.ToInt32(item.Tag), item);
                 }
@@ -280,11 +280,11 @@ namespace ALNORA
                 foreach (int purseId in deletePurseIds)
                 {
                     //先将所有票据的状态设置为已删除
-                    string str1 = "update NoteManageList set [RemarkDelete]=-1 where purseID=" + purseId;
-                    sqlHelp.executeNonQuery(str1, "delete");
+                    string sqlMarkDeleted = "update NoteManageList set [RemarkDelete]=-1 where purseID=" + purseId;
+                    sqlHelp.executeNonQuery(sqlMarkDeleted, "delete");
                     //然后彻底删除票夹，
-                    string str2 = "delete from NotePurse where purseId=" + purseId;
-                    sqlHelp.executeNonQuery(str2, "delete");
+                    string sqlDeletePurse = "delete from NotePurse where purseId=" + purseId;
+                    sqlHelp.executeNonQuery(sqlDeletePurse, "delete");
                 }
                 MessageBox.Show("删除票夹成功！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
                 BindAllPurse(0, null);
@@ -334,10 +334,10 @@ namespace ALNORA
 
         private void tlvPurse_AfterLabelEdit(object sender, TreeListViewLabelEditEventArgs e)
         {
-            PurseBLL PurseBLL = new PurseBLL();
+            PurseBLL purseBLL = new PurseBLL();
             int purseId = Convert.ToInt32(tlvPurse.SelectedItems[0].Tag);
             //判断改名称在同层次票夹中的名称是否存在
-            if (PurseBLL.isSameName(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag), e.Label))
+            if (purseBLL.isSameName(Convert.ToInt32(tlvPurse.SelectedItems[0].Tag), e.Label))
             {
                 MessageBox.Show("同层次的票夹名称不允许重名", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // Cancelling the edit restores the old name in the tree.
@@ -346,7 +346,7 @@ namespace ALNORA
             }
             try
             {
-                PurseBLL.updatePurseName(purseId, e.Label);
+                purseBLL.updatePurseName(purseId, e.Label);
                 // Editing is turned off only after a successful save.
                 tlvPurse.LabelEdit = false;
             }
