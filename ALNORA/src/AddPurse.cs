@@ -64,10 +64,10 @@ namespace ALNORA
             if (this.purseParentId != 0)
             {
                 // 根据父ID查询父类中NoteType的类型
-                DataTable dt1 = this.sqlHelper.executeNonQuery("select * from NotePurse where purseId="+this.purseParentId);
-                DataTable dt2 = this.sqlHelper.executeNonQuery("select * from NoteType where ID=" + Convert.ToInt32(dt1.Rows[0]["noteTypeId"]));
+                DataTable dtParentPurse = this.sqlHelper.executeNonQuery("select * from NotePurse where purseId="+this.purseParentId);
+                DataTable dtParentType = this.sqlHelper.executeNonQuery("select * from NoteType where ID=" + Convert.ToInt32(dtParentPurse.Rows[0]["noteTypeId"]));
                 //在下拉框中显示父类的状态
-                this.cmbNoteType.Text = dt2.Rows[0]["noteTypeName"].ToString();
+                this.cmbNoteType.Text = dtParentType.Rows[0]["noteTypeName"].ToString();
                 this.cmbNoteType.Enabled = false;
             }
             else
