@@ -93,10 +93,10 @@ namespace ALNORA
         }
 
         /// <summary>
-        /// Builds the tree recursively under parentTreeListViewItem, or at the root when that is
+        /// Builds the tree recursively under parentNode, or at the root when that is
         /// null. Tag holds purseId as a string. A cycle in parentId would recurse without end.
         /// </summary>
-        public void BindPurse(int parentId, TreeNode parentTreeListViewItem)
+        public void BindPurse(int parentId, TreeNode parentNode)
         {
             string select = "select * from NotePurse where parentId=" + parentId;
             DataTable dt = this.sqlHelp.executeNonQuery(select);
@@ -107,21 +107,21 @@ namespace ALNORA
 
                 item.Text = dt.Rows[i]["purseName"].ToString();
                 item.Tag = dt.Rows[i]["purseId"].ToString();
-                if (parentTreeListViewItem == null)
+                if (parentNode == null)
                 {
                     this.tvSelectPurse.Nodes.Add(item);
                 }
                 else
                 {
-                    parentTreeListViewItem.Nodes.Add(item);
+                    parentNode.Nodes.Add(item);
                 }
 
                 // This query only decides whether to recurse; BindPurse then runs the same query
                 // again.
-                string select2 = "select * from NotePurse where parentId=" + Convert.ToInt32(item.Tag);
-                DataTable dt2 = this.sqlHelp.executeNonQuery(select2);
+                string selectChildren = "select * from NotePurse where parentId=" + Convert.ToInt32(item.Tag);
+                DataTable dtChildren = this.sqlHelp.executeNonQuery(selectChildren);
 
-                if (dt2.Rows.Count > 0)
+                if (dtChildren.Rows.Count > 0)
                 {
                     BindPurse(Convert.ToInt32(item.Tag), item);
 
