@@ -78,19 +78,19 @@ namespace ALNORA.ControlPropery
                 DataTable dtColumns = sqlHelp.getAllColumns(tableName);
                 for (int i = 0; i < dtColumns.Rows.Count; i++)
                 {
-                    string columnName1 = dtColumns.Rows[i]["COLUMN_NAME"].ToString();
+                    string columnName = dtColumns.Rows[i]["COLUMN_NAME"].ToString();
                     // The "Id" column is never offered.
-                    if (columnName1 != "Id")
+                    if (columnName != "Id")
                     {
                         // A name containing '*' loses its last character. The part after the first
                         // '|' is then kept, so "A|B" gives "B". With no '|', IndexOf is -1 and the
                         // whole name stays.
-                        if (columnName1.Contains("*"))
+                        if (columnName.Contains("*"))
                         {
-                            columnName1 = columnName1.Remove(columnName1.Length - 1);
+                            columnName = columnName.Remove(columnName.Length - 1);
                         }
-                        columnName1 = columnName1.Substring(columnName1.IndexOf('|') + 1, columnName1.Length - columnName1.IndexOf('|') - 1);
-                        allString += columnName1 + "|";
+                        columnName = columnName.Substring(columnName.IndexOf('|') + 1, columnName.Length - columnName.IndexOf('|') - 1);
+                        allString += columnName + "|";
                     }
                 }
             }
