@@ -38,10 +38,10 @@ namespace ALNORA.ControlPropery
             {
                 // Assumes the box sits two levels below a FrmContent (box, then panel, then form).
                 // Any other nesting throws on the cast or null access.
-                string noteName = (money.Parent.Parent as FrmContent).categoryName;
+                string categoryName = (money.Parent.Parent as FrmContent).categoryName;
                 // For these four form categories the display name is always shown as empty,
                 // whatever DisplayName holds.
-                if (noteName == "支票" || noteName == "电汇凭证" || noteName == "进账单" || noteName == "贷记凭证")
+                if (categoryName == "支票" || categoryName == "电汇凭证" || categoryName == "进账单" || categoryName == "贷记凭证")
                 {
                     return "";
                 }
