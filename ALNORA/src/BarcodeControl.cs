@@ -69,21 +69,20 @@ namespace ALNORA
 
         void _MControl_KeyDown(object sender, KeyEventArgs e)
         {
-            // 37 to 40 are the Left, Up, Right and Down key codes; each press moves the control by
-            // one pixel.
-            if (e.KeyValue == 37)//左
+            // Each press of an arrow key moves the control by one pixel.
+            if (e.KeyValue == (int)Keys.Left)//左
             {
                 this._MControl.Location = new Point(this._MControl.Location.X - 1, this._MControl.Location.Y);
             }
-            else if (e.KeyValue == 38)//上
+            else if (e.KeyValue == (int)Keys.Up)//上
             {
                 this._MControl.Location = new Point(this._MControl.Location.X, this._MControl.Location.Y - 1);
             }
-            else if (e.KeyValue == 39)//右
+            else if (e.KeyValue == (int)Keys.Right)//右
             {
                 this._MControl.Location = new Point(this._MControl.Location.X + 1, this._MControl.Location.Y);
             }
-            else if (e.KeyValue == 40)//下
+            else if (e.KeyValue == (int)Keys.Down)//下
             {
                 this._MControl.Location = new Point(this._MControl.Location.X, this._MControl.Location.Y + 1);
             }
