@@ -42,13 +42,13 @@ namespace ALNORATools
         {
             printX = x;
             printY = y;
-            Control.ControlCollection controls = ((Form)frmContent).Controls;
+            Control.ControlCollection controls = frmContent.Controls;
             //获得坐标
             foreach (Control p in controls)
             {
                 if (p.GetType() == typeof(MyPanel))
                 {
-                    img = ((MyPanel)p).BackgroundImage;
+                    img = p.BackgroundImage;
                     modalSize = p.Size;
                     modalPoint = p.Location;
 
@@ -265,7 +265,7 @@ namespace ALNORATools
                         return;
                     }
                     categoryName = frmContent.categoryName;
-                    string strsql = "select * from ModelIndex where ModelName='" + ((Form)frmContent).Text.Replace("'", "''") + "'";
+                    string strsql = "select * from ModelIndex where ModelName='" + frmContent.Text.Replace("'", "''") + "'";
                     DataTable dt = sh.executeNonQuery(strsql);
                     if (dt.Rows.Count > 0)
                     {
@@ -276,7 +276,7 @@ namespace ALNORATools
                         sh.cmd.Parameters.Add("@ModelName", OleDbType.VarChar);
 
                         sh.cmd.Parameters["@ModelCategory"].Value = frmContent.categoryName;
-                        sh.cmd.Parameters["@ModelName"].Value = ((Form)frmContent).Text;
+                        sh.cmd.Parameters["@ModelName"].Value = frmContent.Text;
                         MemoryStream stream = new MemoryStream();
                         BinaryFormatter bformatter = new BinaryFormatter();
                         using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
@@ -307,7 +307,7 @@ namespace ALNORATools
                         sh.cmd.Parameters.Add("@Model", OleDbType.VarBinary);
 
                         sh.cmd.Parameters["@ModelCategory"].Value = frmContent.categoryName;
-                        sh.cmd.Parameters["@ModelName"].Value = ((Form)frmContent).Text;
+                        sh.cmd.Parameters["@ModelName"].Value = frmContent.Text;
                         MemoryStream stream = new MemoryStream();
                         BinaryFormatter bformatter = new BinaryFormatter();
                         using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
