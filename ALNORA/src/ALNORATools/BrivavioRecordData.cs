@@ -854,9 +854,7 @@ namespace ALNORATools
             // A template is built only from the types a saved template holds; any other type in
             // the stored blob makes Deserialize throw.
             bformatter.Binder = new SystemSettingBinder("ALNORATools", "ALNORA.ControlPropery", "ALNORA.DrawAllGraphics");
-            BrivavioRecordData data = (BrivavioRecordData)bformatter.Deserialize(stream);
-
-            return data;
+            return (BrivavioRecordData)bformatter.Deserialize(stream);
         }
 
         public BrivavioRecordData()
