@@ -235,19 +235,19 @@ namespace ALNORATools
                     MemoryStream stream = new MemoryStream();
                     BinaryFormatter bformatter = new BinaryFormatter();
                     using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
-                    byte[] arr = new byte[stream.Length];
+                    byte[] bytes = new byte[stream.Length];
                     stream.Position = 0;
-                    stream.Read(arr, 0, arr.Length);
+                    stream.Read(bytes, 0, bytes.Length);
                     stream.Close();
-                    sh.cmd.Parameters["@ModelImage"].Value = arr;
+                    sh.cmd.Parameters["@ModelImage"].Value = bytes;
                     stream = new MemoryStream();
                     bformatter = new BinaryFormatter();
                     bformatter.Serialize(stream, this);
-                    arr = new byte[stream.Length];
+                    bytes = new byte[stream.Length];
                     stream.Position = 0;
-                    stream.Read(arr, 0, arr.Length);
+                    stream.Read(bytes, 0, bytes.Length);
                     stream.Close();
-                    sh.cmd.Parameters["@Model"].Value = arr;
+                    sh.cmd.Parameters["@Model"].Value = bytes;
 
                     sh.executeNonQuery(sql, "insert");
                     //清除参数数组的值
@@ -280,19 +280,19 @@ namespace ALNORATools
                         MemoryStream stream = new MemoryStream();
                         BinaryFormatter bformatter = new BinaryFormatter();
                         using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
-                        byte[] arr = new byte[stream.Length];
+                        byte[] bytes = new byte[stream.Length];
                         stream.Position = 0;
-                        stream.Read(arr, 0, arr.Length);
+                        stream.Read(bytes, 0, bytes.Length);
                         stream.Close();
-                        sh.cmd.Parameters["@ModelImage"].Value = arr;
+                        sh.cmd.Parameters["@ModelImage"].Value = bytes;
                         stream = new MemoryStream();
                         bformatter = new BinaryFormatter();
                         bformatter.Serialize(stream, this);
-                        arr = new byte[stream.Length];
+                        bytes = new byte[stream.Length];
                         stream.Position = 0;
-                        stream.Read(arr, 0, arr.Length);
+                        stream.Read(bytes, 0, bytes.Length);
                         stream.Close();
-                        sh.cmd.Parameters["@Model"].Value = arr;
+                        sh.cmd.Parameters["@Model"].Value = bytes;
 
                         sh.executeNonQuery(sql, "update");
                         //清除参数数组的值
@@ -311,19 +311,19 @@ namespace ALNORATools
                         MemoryStream stream = new MemoryStream();
                         BinaryFormatter bformatter = new BinaryFormatter();
                         using (Bitmap thumbnail = new Bitmap(img, new Size(290, 160))) bformatter.Serialize(stream, thumbnail);
-                        byte[] arr = new byte[stream.Length];
+                        byte[] bytes = new byte[stream.Length];
                         stream.Position = 0;
-                        stream.Read(arr, 0, arr.Length);
+                        stream.Read(bytes, 0, bytes.Length);
                         stream.Close();
-                        sh.cmd.Parameters["@ModelImage"].Value = arr;
+                        sh.cmd.Parameters["@ModelImage"].Value = bytes;
                         stream = new MemoryStream();
                         bformatter = new BinaryFormatter();
                         bformatter.Serialize(stream, this);
-                        arr = new byte[stream.Length];
+                        bytes = new byte[stream.Length];
                         stream.Position = 0;
-                        stream.Read(arr, 0, arr.Length);
+                        stream.Read(bytes, 0, bytes.Length);
                         stream.Close();
-                        sh.cmd.Parameters["@Model"].Value = arr;
+                        sh.cmd.Parameters["@Model"].Value = bytes;
 
                         sh.executeNonQuery(sql, "insert");
                         //清除参数数组的值
