@@ -369,7 +369,7 @@ namespace ALNORATools
                         panel.Name = "Panel";
                         panel.Size = data.controlSizes[i];
                         panel.Location = data.controlPoints[i];
-                        panel.Click += new EventHandler(p_Click);
+                        panel.Click += new EventHandler(panel_Click);
                         panel.Visible = false;
                         frmContent.Controls.Add(panel);
                         frmContent.AutoScrollMinSize = frmContent.Size - frmContent.toolStripVisible.Size;
@@ -385,7 +385,7 @@ namespace ALNORATools
                         frmContent.Controls.Add(rulerControl);
                         rulerControl.Visible = false;
                         panel.BringToFront();
-                        panel.Paint += new PaintEventHandler(p_Paint);
+                        panel.Paint += new PaintEventHandler(panel_Paint);
 
                         frmContent.progressBar.Maximum = data.controlTypes.Count - 1;
                         frmContent.progressBar.Location = new Point((frmContent.Width - frmContent.progressBar.Width) / 2, (frmContent.Height - frmContent.progressBar.Height) / 2);
@@ -819,7 +819,7 @@ namespace ALNORATools
                 panel.Visible = true;
             return frmContent;//返回打开的窗口
         }//打开
-        void p_Click(object sender, EventArgs e)
+        void panel_Click(object sender, EventArgs e)
         {
             (sender as Panel).Focus();
         }
@@ -861,7 +861,7 @@ namespace ALNORATools
         {
         }
 
-        void p_Paint(object sender, PaintEventArgs e)
+        void panel_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
             //获得所有控件，画线，获得选中项
