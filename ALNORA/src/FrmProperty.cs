@@ -93,60 +93,60 @@ public class FrmProperty : FrmModel
 				{
 					continue;
 				}
-				foreach (Control control2 in (control as MyPanel).Controls)
+				foreach (Control child in (control as MyPanel).Controls)
 				{
-					if (!(control2.Name == cbxControlsName.Text))
+					if (!(child.Name == cbxControlsName.Text))
 					{
 						continue;
 					}
 					// Calling the click handler and then the MouseUp handler with null args
 					// selects the control as a user click would.
-					if (control2.GetType() == typeof(MyTextBox))
+					if (child.GetType() == typeof(MyTextBox))
 					{
-						(control2 as MyTextBox).MyTextBox_MouseHover(control2 as MyTextBox, null);
-						(control2 as MyTextBox).bc.Control_MouseUp(control2 as MyTextBox, null);
+						(child as MyTextBox).MyTextBox_MouseHover(child as MyTextBox, null);
+						(child as MyTextBox).bc.Control_MouseUp(child as MyTextBox, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyQRCode))
+					else if (child.GetType() == typeof(MyQRCode))
 					{
-						(control2 as MyQRCode).MyQRCode_Click(control2 as MyQRCode, null);
-						(control2 as MyQRCode).bc.Control_MouseUp(control2 as MyQRCode, null);
+						(child as MyQRCode).MyQRCode_Click(child as MyQRCode, null);
+						(child as MyQRCode).bc.Control_MouseUp(child as MyQRCode, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyPicture))
+					else if (child.GetType() == typeof(MyPicture))
 					{
-						(control2 as MyPicture).MyPicture_Click(control2 as MyPicture, null);
-						(control2 as MyPicture).bc.Control_MouseUp(control2 as MyPicture, null);
+						(child as MyPicture).MyPicture_Click(child as MyPicture, null);
+						(child as MyPicture).bc.Control_MouseUp(child as MyPicture, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyMonthCalendar))
+					else if (child.GetType() == typeof(MyMonthCalendar))
 					{
-						(control2 as MyMonthCalendar).panel_Click(control2 as MyMonthCalendar, null);
-						(control2 as MyMonthCalendar).bc.Control_MouseUp(control2 as MyMonthCalendar, null);
+						(child as MyMonthCalendar).panel_Click(child as MyMonthCalendar, null);
+						(child as MyMonthCalendar).bc.Control_MouseUp(child as MyMonthCalendar, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyMoney))
+					else if (child.GetType() == typeof(MyMoney))
 					{
-						(control2 as MyMoney).MyMoney_Click(control2 as MyMoney, null);
-						(control2 as MyMoney).bc.Control_MouseUp(control2 as MyMoney, null);
+						(child as MyMoney).MyMoney_Click(child as MyMoney, null);
+						(child as MyMoney).bc.Control_MouseUp(child as MyMoney, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyLabel))
+					else if (child.GetType() == typeof(MyLabel))
 					{
-						(control2 as MyLabel).MyLabel_Click(control2 as MyLabel, null);
-						(control2 as MyLabel).bc.Control_MouseUp(control2 as MyLabel, null);
+						(child as MyLabel).MyLabel_Click(child as MyLabel, null);
+						(child as MyLabel).bc.Control_MouseUp(child as MyLabel, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyCheckBox))
+					else if (child.GetType() == typeof(MyCheckBox))
 					{
-						(control2 as MyCheckBox).MyCheckBox_Click(control2 as MyCheckBox, null);
-						(control2 as MyCheckBox).bc.Control_MouseUp(control2 as MyCheckBox, null);
+						(child as MyCheckBox).MyCheckBox_Click(child as MyCheckBox, null);
+						(child as MyCheckBox).bc.Control_MouseUp(child as MyCheckBox, null);
 						break;
 					}
-					else if (control2.GetType() == typeof(MyBarcodeControl))
+					else if (child.GetType() == typeof(MyBarcodeControl))
 					{
-						(control2 as MyBarcodeControl).MyBarcodeControl_Click(control2 as MyBarcodeControl, null);
-						(control2 as MyBarcodeControl).bc.Control_MouseUp(control2 as MyBarcodeControl, null);
+						(child as MyBarcodeControl).MyBarcodeControl_Click(child as MyBarcodeControl, null);
+						(child as MyBarcodeControl).bc.Control_MouseUp(child as MyBarcodeControl, null);
 						break;
 					}
 				}
