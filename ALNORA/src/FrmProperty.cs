@@ -93,7 +93,7 @@ public class FrmProperty : FrmModel
 				{
 					continue;
 				}
-				foreach (Control child in (control as MyPanel).Controls)
+				foreach (Control child in control.Controls)
 				{
 					if (!(child.Name == cbxControlsName.Text))
 					{
@@ -103,50 +103,50 @@ public class FrmProperty : FrmModel
 					// selects the control as a user click would.
 					if (child.GetType() == typeof(MyTextBox))
 					{
-						(child as MyTextBox).MyTextBox_MouseHover(child as MyTextBox, null);
-						(child as MyTextBox).bc.Control_MouseUp(child as MyTextBox, null);
+						(child as MyTextBox).MyTextBox_MouseHover(child, null);
+						(child as MyTextBox).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyQRCode))
 					{
-						(child as MyQRCode).MyQRCode_Click(child as MyQRCode, null);
-						(child as MyQRCode).bc.Control_MouseUp(child as MyQRCode, null);
+						(child as MyQRCode).MyQRCode_Click(child, null);
+						(child as MyQRCode).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyPicture))
 					{
-						(child as MyPicture).MyPicture_Click(child as MyPicture, null);
-						(child as MyPicture).bc.Control_MouseUp(child as MyPicture, null);
+						(child as MyPicture).MyPicture_Click(child, null);
+						(child as MyPicture).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyMonthCalendar))
 					{
-						(child as MyMonthCalendar).panel_Click(child as MyMonthCalendar, null);
-						(child as MyMonthCalendar).bc.Control_MouseUp(child as MyMonthCalendar, null);
+						(child as MyMonthCalendar).panel_Click(child, null);
+						(child as MyMonthCalendar).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyMoney))
 					{
-						(child as MyMoney).MyMoney_Click(child as MyMoney, null);
-						(child as MyMoney).bc.Control_MouseUp(child as MyMoney, null);
+						(child as MyMoney).MyMoney_Click(child, null);
+						(child as MyMoney).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyLabel))
 					{
-						(child as MyLabel).MyLabel_Click(child as MyLabel, null);
-						(child as MyLabel).bc.Control_MouseUp(child as MyLabel, null);
+						(child as MyLabel).MyLabel_Click(child, null);
+						(child as MyLabel).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyCheckBox))
 					{
-						(child as MyCheckBox).MyCheckBox_Click(child as MyCheckBox, null);
-						(child as MyCheckBox).bc.Control_MouseUp(child as MyCheckBox, null);
+						(child as MyCheckBox).MyCheckBox_Click(child, null);
+						(child as MyCheckBox).bc.Control_MouseUp(child, null);
 						break;
 					}
 					else if (child.GetType() == typeof(MyBarcodeControl))
 					{
-						(child as MyBarcodeControl).MyBarcodeControl_Click(child as MyBarcodeControl, null);
-						(child as MyBarcodeControl).bc.Control_MouseUp(child as MyBarcodeControl, null);
+						(child as MyBarcodeControl).MyBarcodeControl_Click(child, null);
+						(child as MyBarcodeControl).bc.Control_MouseUp(child, null);
 						break;
 					}
 				}
