@@ -61,8 +61,8 @@ namespace ALNORA
 
 			// A duplicate is an exact match on NoteTypeName. Quotes are doubled so a name
 			// containing an apostrophe still matches its own stored row.
-			string sql_2 = "select * from NoteType where NoteTypeName='" + categoryName.Replace("'", "''") + "'";
-			DataTable dt_2 = this.sqlHelper.executeNonQuery(sql_2);
+			string sql = "select * from NoteType where NoteTypeName='" + categoryName.Replace("'", "''") + "'";
+			DataTable dt_2 = this.sqlHelper.executeNonQuery(sql);
 			if (dt_2.Rows.Count > 0)
 			{
 				MessageBox.Show("该类别已经存在，请将新建其他的类别","警告",MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -115,22 +115,22 @@ namespace ALNORA
 		{
 			string sql = "insert into NoteType(noteTypeName,isExpenditureType,isIncomeType,noteImg) Values(@noteTypeName,@isExpenditureType,@isIncomeType,@noteImg)";
 
-			System.Data.OleDb.OleDbParameter parameter1 = new System.Data.OleDb.OleDbParameter("@noteTypeName",
+			System.Data.OleDb.OleDbParameter nameParameter = new System.Data.OleDb.OleDbParameter("@noteTypeName",
 				System.Data.OleDb.OleDbType.VarChar, 100);
-			parameter1.Value = categoryName;
-			sqlHelper.cmd.Parameters.Add(parameter1);
+			nameParameter.Value = categoryName;
+			sqlHelper.cmd.Parameters.Add(nameParameter);
 
-			System.Data.OleDb.OleDbParameter parameter2 = new System.Data.OleDb.OleDbParameter("@isExpenditureType",
+			System.Data.OleDb.OleDbParameter expenditureParameter = new System.Data.OleDb.OleDbParameter("@isExpenditureType",
 				System.Data.OleDb.OleDbType.Boolean);
-			parameter2.Value = true;
-			sqlHelper.cmd.Parameters.Add(parameter2);
+			expenditureParameter.Value = true;
+			sqlHelper.cmd.Parameters.Add(expenditureParameter);
 
-			System.Data.OleDb.OleDbParameter parameter4 = new System.Data.OleDb.OleDbParameter("@isIncomeType",
+			System.Data.OleDb.OleDbParameter incomeParameter = new System.Data.OleDb.OleDbParameter("@isIncomeType",
 				System.Data.OleDb.OleDbType.Boolean);
-			parameter4.Value = true;
-			sqlHelper.cmd.Parameters.Add(parameter4);
+			incomeParameter.Value = true;
+			sqlHelper.cmd.Parameters.Add(incomeParameter);
 
-			System.Data.OleDb.OleDbParameter parameter3 = new System.Data.OleDb.OleDbParameter("@noteImg",
+			System.Data.OleDb.OleDbParameter imageParameter = new System.Data.OleDb.OleDbParameter("@noteImg",
 				System.Data.OleDb.OleDbType.Binary);
 			byte[] img;
 			using (MemoryStream ms = new MemoryStream())
@@ -144,8 +144,8 @@ namespace ALNORA
 				img = new byte[ms.Length];
 				ms.Read(img,0,img.Length);
 			}
-			parameter3.Value = img;
-			sqlHelper.cmd.Parameters.Add(parameter3);
+			imageParameter.Value = img;
+			sqlHelper.cmd.Parameters.Add(imageParameter);
 			sqlHelper.executeNonQuery(sql,"insert");
 		}
 
