@@ -62,8 +62,7 @@ namespace ALNORA
 			// A duplicate is an exact match on NoteTypeName. Quotes are doubled so a name
 			// containing an apostrophe still matches its own stored row.
 			string sql = "select * from NoteType where NoteTypeName='" + categoryName.Replace("'", "''") + "'";
-			DataTable dt_2 = this.sqlHelper.executeNonQuery(sql);
-			if (dt_2.Rows.Count > 0)
+			if (this.sqlHelper.executeNonQuery(sql).Rows.Count > 0)
 			{
 				MessageBox.Show("该类别已经存在，请将新建其他的类别","警告",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return; 
