@@ -52,7 +52,7 @@ namespace ALNORA
 				tbName.Focus();
 				return;
 			}
-			string sql2="insert into [Currency]([MoneyName],[MoneySymbol]) Values('"+tbName.Text.Trim().Replace("'","''")+"','"+tbSymbol.Text.Trim().Replace("'","''")+"')";
+			string insertSql="insert into [Currency]([MoneyName],[MoneySymbol]) Values('"+tbName.Text.Trim().Replace("'","''")+"','"+tbSymbol.Text.Trim().Replace("'","''")+"')";
 			try
 			{
 				if(cmbMoney!=null)
@@ -60,7 +60,7 @@ namespace ALNORA
 					// The binding is removed after the insert, so a failed insert leaves it, and
 					// before Items.Clear, which a data-bound combo box does not allow. Index 0
 					// exists after the reload because the row just inserted is in the table.
-					sqlHelper.executeNonQuery(sql2,"insert");
+					sqlHelper.executeNonQuery(insertSql,"insert");
 					cmbMoney.DataSource=null;
 					cmbMoney.Items.Clear();
 					cmbMoney.DataSource=sqlHelper.executeNonQuery("select * from [Currency]");
@@ -69,7 +69,7 @@ namespace ALNORA
 				}
 				else
 				{
-					sqlHelper.executeNonQuery(sql2,"insert");
+					sqlHelper.executeNonQuery(insertSql,"insert");
 				}
 				MessageBox.Show("添加币别成功！","提示",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 				Close();
