@@ -35,11 +35,11 @@ namespace ALNORA
 		Button btn=new Button();
 		SqlHelper sqlHelp=new SqlHelper();
 
-		public AddUpdate(string name,int i,ContactCompanys cc)
+		public AddUpdate(string name,int rowId,ContactCompanys cc)
 		{
 			ccs=cc;
 			tableName=name;
-			hangHao=i;
+			hangHao=rowId;
 			InitializeComponent();
 			if(hangHao==0)
 			{
@@ -64,7 +64,7 @@ namespace ALNORA
         {
             //用于计算宽度
             int max;//最长的数据库中的列的长度
-            int dqw = 20;//当前位置
+            int firstRowTop = 20;//当前位置
             int k = 0;//用于计数的值
             // Every column except Id must be named '<number>|<label>', with an optional trailing
             // '*', for example '2|单位名称*'. The number sets display and tab order, the text becomes
@@ -120,7 +120,7 @@ namespace ALNORA
                     lb.Left = 5;
                     // Rows are 25 px apart, starting 20 px down. Each label sits 4 px lower than
                     // its text box.
-                    lb.Top = 4 + dqw + k * 25;
+                    lb.Top = 4 + firstRowTop + k * 25;
                     TextBox tb = new TextBox();
                     // Each box is named with the full column name. AddInfo, UpdateInfo and check
                     // rely on this to map boxes back to columns.
@@ -139,7 +139,7 @@ namespace ALNORA
                     }
                     tb.Width = 200;
                     tb.Left = 5 + max + 20;
-                    tb.Top = dqw + k * 25;
+                    tb.Top = firstRowTop + k * 25;
                     panel1.Controls.Add(lb);
                     panel1.Controls.Add(tb);
                     k++;
@@ -149,14 +149,14 @@ namespace ALNORA
             btn.TabIndex = maxTabIndex + 1;
             btn.Click += btn_Click;
             btn.Left = (groupBox1.Width - btn.Width) / 2;
-            btn.Top = dqw + k * 25 + 20;
+            btn.Top = firstRowTop + k * 25 + 20;
             panel1.Controls.Add(btn);
 
             #endregion
             // Height grows 25 px per field plus 130, capped at 680. For 10 fields: 20 + 250 + 130
             // = 400. Past the cap, setting AutoScrollMinSize turns on scrolling so the lower
             // fields stay reachable.
-            if (dqw + k * 25 + 130 > 680)
+            if (firstRowTop + k * 25 + 130 > 680)
             {
                 Height = 680;
                 groupBox1.Height = 630;
@@ -164,8 +164,8 @@ namespace ALNORA
             }
             else
             {
-                Height = dqw + k * 25 + 130;
-                groupBox1.Height = dqw + k * 25 + 80;
+                Height = firstRowTop + k * 25 + 130;
+                groupBox1.Height = firstRowTop + k * 25 + 80;
             }
 
         }
@@ -319,28 +319,28 @@ namespace ALNORA
 			{
 				if(dt.Rows[i]["COLUMN_NAME"].ToString().Contains('*'))
 				{
-					string name1=dt.Rows[i]["COLUMN_NAME"].ToString();
-					string text=((TextBox)panel1.Controls[name1]).Text.Trim();
+					string columnName=dt.Rows[i]["COLUMN_NAME"].ToString();
+					string text=((TextBox)panel1.Controls[columnName]).Text.Trim();
 					if(text=="")
 					{
 						// Strips the '*' and the number prefix, so '2|单位名称*' becomes '单位名称'.
-						string namee=name1.Substring(0,name1.Length-1);
-						namee=namee.Substring(namee.IndexOf('|')+1,namee.Length-namee.IndexOf('|')-1);
-						((TextBox)panel1.Controls[name1]).Focus();
-						throw new Exception("【"+namee+"】不能为空！");
+						string caption=columnName.Substring(0,columnName.Length-1);
+						caption=caption.Substring(caption.IndexOf('|')+1,caption.Length-caption.IndexOf('|')-1);
+						((TextBox)panel1.Controls[columnName]).Focus();
+						throw new Exception("【"+caption+"】不能为空！");
 					}
 
-					DataTable dt2;
+					DataTable duplicates;
 					if(oprator=="insert")
 					{
-						dt2=sqlHelp.executeNonQuery("select * from [brivavio_"+tableName+"] where ["+name1+"]='"+text.Replace("'","''")+"'");
+						duplicates=sqlHelp.executeNonQuery("select * from [brivavio_"+tableName+"] where ["+columnName+"]='"+text.Replace("'","''")+"'");
 					}
 					else
 					{
-						dt2=sqlHelp.executeNonQuery("select * from [brivavio_"+tableName+"] where ["+name1+"]='"+text.Replace("'","''")+"' And [Id]<>"+hangHao);
+						duplicates=sqlHelp.executeNonQuery("select * from [brivavio_"+tableName+"] where ["+columnName+"]='"+text.Replace("'","''")+"' And [Id]<>"+hangHao);
 						
 					}
-					if(dt2.Rows.Count>0)
+					if(duplicates.Rows.Count>0)
 					{
 						throw new Exception("【"+text+"】在表中已存在，不允许重复添加或更新！");
 					}
