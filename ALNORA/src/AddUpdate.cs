@@ -79,8 +79,7 @@ namespace ALNORA
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                SizeF sizef = g.MeasureString(dt.Rows[i]["COLUMN_NAME"].ToString(), Font);
-                if (sizef.Width > maxLength)
+                if (g.MeasureString(dt.Rows[i]["COLUMN_NAME"].ToString(), Font).Width > maxLength)
                 {
                     maxLength = g.MeasureString(dt.Rows[i]["COLUMN_NAME"].ToString(), Font).Width;
                 }
@@ -134,8 +133,7 @@ namespace ALNORA
                     {
                         // In edit mode the row is read once per column. If no row has Id hangHao,
                         // Rows[0] throws.
-                        DataTable dtpd = sqlHelp.executeNonQuery("select * from brivavio_" + tableName + " where Id=" + hangHao);
-                        tb.Text = dtpd.Rows[0][tb.Name].ToString();
+                        tb.Text = sqlHelp.executeNonQuery("select * from brivavio_" + tableName + " where Id=" + hangHao).Rows[0][tb.Name].ToString();
                     }
                     tb.Width = 200;
                     tb.Left = 5 + max + 20;
