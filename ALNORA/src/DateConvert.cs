@@ -18,8 +18,8 @@ namespace ALNORA
             string nunUpper="";
             for (int i = 0; i < numStr.Length; i++)
             {
-                int rank = Convert.ToInt16(numStr[i].ToString());
-                switch (rank)
+                int digit = Convert.ToInt16(numStr[i].ToString());
+                switch (digit)
                 {
                     case 0:
                         nunUpper+="零";
