@@ -14,8 +14,8 @@ namespace QuameZo.Calculator
             int i = Index + 1;
             string value = "";
             StringBuilder sBuilder = new StringBuilder();
-            bool IsNotInBracket = true;//字符串两组符号
-            while (IsNotInBracket && i < Code.Length)
+            bool IsInString = true;//字符串两组符号
+            while (IsInString && i < Code.Length)
             {
                 value = Code.Substring(i, 1);
                 if (value.Equals(StringBracket))
@@ -29,7 +29,7 @@ namespace QuameZo.Calculator
                     }
                     else
                     {
-                        IsNotInBracket = false;
+                        IsInString = false;
                     }
                 }
                 else
