@@ -38,8 +38,7 @@ namespace QuameZo.Calculator
                     i++;
                 }
             }
-            TokenRecord token = ProduceToken(sBuilder.ToString(), Index);
-            TokenList.Add(token);
+            TokenList.Add(ProduceToken(sBuilder.ToString(), Index));
             // Index is left on the closing quote, not after it; without a closing quote it becomes
             // Code.Length.
             Index = i;//最后字符串结束符位置
