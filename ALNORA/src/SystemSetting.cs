@@ -41,9 +41,9 @@ namespace ALNORA
                     // Only types passing SystemSettingBinder may be built from the file; any other
                     // makes Deserialize throw.
                     formatter.Binder = new SystemSettingBinder();
-                    SystemSetting c = (SystemSetting)formatter.Deserialize(fs);
+                    SystemSetting setting = (SystemSetting)formatter.Deserialize(fs);
                     fs.Close();
-                    return c;
+                    return setting;
                 }
             }
             catch (Exception) { return new SystemSetting(); }
