@@ -1157,7 +1157,7 @@ namespace ALNORA
                                             // between the LostFocus and GotFocus handlers. What
                                             // gets stored is what the control shows after
                                             // LostFocus; GotFocus then runs on the control again.
-                                            mtbTemp.MyTextBox_MouseHover(mtbTemp, null);
+                                            mtbTemp.MyTextBox_Click(mtbTemp, null);
                                             mtbTemp.MyTextBox_LostFocus(mtbTemp, null);
                                             updateSql = updateSql + "[" + mtbTemp.Name + "]" + "='" + EscapeSql(mtbTemp.Text.Trim()) + "',";
                                             mtbTemp.MyTextBox_GotFocus(mtbTemp, null);
@@ -1781,7 +1781,7 @@ namespace ALNORA
                                         decimal temp;
                                         if (mtbTemp.Name == "大写金额" && decimal.TryParse(mtbTemp.Text, out temp))
                                         {
-                                            mtbTemp.MyTextBox_MouseHover(mtbTemp, null);
+                                            mtbTemp.MyTextBox_Click(mtbTemp, null);
                                             mtbTemp.MyTextBox_LostFocus(mtbTemp, null);                                                    
                                             strColumn = strColumn + "[" + mtbTemp.Name + "],";
                                             strContent = strContent + "'" + EscapeSql(mtbTemp.Text.Trim()) + "',";
@@ -2952,7 +2952,7 @@ namespace ALNORA
                         c.Hide();
                     }
                     #region 为保证取消编辑时保存原数据
-                    // Restored text goes through MouseHover, GotFocus and LostFocus in that order,
+                    // Restored text goes through Click, GotFocus and LostFocus in that order,
                     // so the control ends in the state LostFocus leaves.
                     if (!isClear)
                     {
@@ -2960,7 +2960,7 @@ namespace ALNORA
                         {
                             ((MyTextBox)c).Text = oldContent[((MyTextBox)c).Name];
                             ((MyTextBox)c).originalData = oldContent[((MyTextBox)c).Name];
-                            ((MyTextBox)c).MyTextBox_MouseHover(c, null);
+                            ((MyTextBox)c).MyTextBox_Click(c, null);
                             ((MyTextBox)c).MyTextBox_GotFocus(c, null);
                             ((MyTextBox)c).MyTextBox_LostFocus(c, null);
                         }

@@ -103,7 +103,7 @@ public class FrmProperty : FrmModel
 					// selects the control as a user click would.
 					if (child.GetType() == typeof(MyTextBox))
 					{
-						(child as MyTextBox).MyTextBox_MouseHover(child, null);
+						(child as MyTextBox).MyTextBox_Click(child, null);
 						(child as MyTextBox).bc.Control_MouseUp(child, null);
 						break;
 					}

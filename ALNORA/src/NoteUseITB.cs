@@ -446,7 +446,7 @@ namespace ALNORA
             {
                 (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).limitation = dtNote.Rows[0]["Limitation"].ToString();
                 (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).Text = dtNote.Rows[0]["Money"].ToString();
-                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_MouseHover(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
+                (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_Click(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
                 (fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox).MyTextBox_LostFocus(fcNote.Controls["Panel"].Controls["大写金额"] as MyTextBox, null);
             }
             //日期

@@ -78,7 +78,7 @@ namespace ALNORA.Controls
             Multiline = true;
             BorderStyle = BorderStyle.FixedSingle;
             tp = new tbProperty(this);
-            Click += MyTextBox_MouseHover;
+            Click += MyTextBox_Click;
             DoubleClick += MyTextBox_DoubleClick;
             LostFocus += MyTextBox_LostFocus;
             TextChanged += MyTextBox_TextChanged;
@@ -180,7 +180,7 @@ namespace ALNORA.Controls
         /// <summary>
         /// This handler is wired to Click, not to mouse hover.
         /// </summary>
-        public void MyTextBox_MouseHover(object sender, EventArgs e)
+        public void MyTextBox_Click(object sender, EventArgs e)
         {
             if (UserControlMove == true)
             {
