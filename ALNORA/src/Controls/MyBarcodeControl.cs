@@ -26,7 +26,7 @@ namespace ALNORA.Controls
         PropertyGrid pg;
 
         /// <summary>
-        /// This field and UserControlMove, pg, bc, isBindEvent, components and mmPerInch hide the
+        /// This field and UserControlMove, pg, bc, isBindEvent, components and millimetresPerInch hide the
         /// MyPicture fields of the same names. The methods here touch only these copies. The base
         /// constructor has already attached MyPicture_Click, which reads its own copies.
         /// </summary>
@@ -42,7 +42,7 @@ namespace ALNORA.Controls
 
         private System.ComponentModel.IContainer components;
 
-        private decimal mmPerInch = 25.4M;
+        private decimal millimetresPerInch = 25.4M;
 
         /// <summary>
         /// 图片条码控制器构造函数

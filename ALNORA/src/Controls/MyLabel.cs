@@ -11,7 +11,7 @@ namespace ALNORA.Controls
     /// Millimetres per inch. The lp* members convert pixels to millimetres as pixels * 25.4 /
     /// MConvertP.px (or py). For example, with px = 96, a width of 96 pixels reads as 25.4 mm.
     /// </summary>
-    private decimal mmPerInch = 25.4M;
+    private decimal millimetresPerInch = 25.4M;
     public string displayName = "";
     public bool UserControlMove;
     private PropertyGrid pg;
@@ -91,13 +91,13 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Width * mmPerInch / MConvertP.px;
+        return Width * millimetresPerInch / MConvertP.px;
       }
       set
       {
         // The cast truncates, so values do not round-trip. With px = 96, setting 10 mm gives 37
         // pixels, which reads back as about 9.79 mm.
-        Width = (int)(value * MConvertP.px / mmPerInch);
+        Width = (int)(value * MConvertP.px / millimetresPerInch);
       }
     }
 
@@ -105,11 +105,11 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Height * mmPerInch / MConvertP.py;
+        return Height * millimetresPerInch / MConvertP.py;
       }
       set
       {
-        Height = (int)(value * MConvertP.py / mmPerInch);
+        Height = (int)(value * MConvertP.py / millimetresPerInch);
       }
     }
 
@@ -117,7 +117,7 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Location.X * mmPerInch / MConvertP.px;
+        return Location.X * millimetresPerInch / MConvertP.px;
       }
     }
 
@@ -125,7 +125,7 @@ namespace ALNORA.Controls
     {
       get
       {
-        return Location.Y * mmPerInch / MConvertP.py;
+        return Location.Y * millimetresPerInch / MConvertP.py;
       }
     }
 
@@ -138,8 +138,8 @@ namespace ALNORA.Controls
       set
       {
         var location = value;
-        Location = new Point((int)(location.X * MConvertP.px / System.Convert.ToSingle(mmPerInch)),
-          (int)(location.Y * MConvertP.py / System.Convert.ToSingle(mmPerInch)));
+        Location = new Point((int)(location.X * MConvertP.px / System.Convert.ToSingle(millimetresPerInch)),
+          (int)(location.Y * MConvertP.py / System.Convert.ToSingle(millimetresPerInch)));
       }
     }
 

@@ -25,7 +25,7 @@ namespace ALNORA.Controls
         /// <summary>
         /// 货币控件
         /// </summary>
-        private const decimal mmPerInch = 25.4m;
+        private const decimal millimetresPerInch = 25.4m;
 
         private IContainer components;
         private SyntaxAnalyse myAnalyse = new SyntaxAnalyse();
@@ -1021,36 +1021,36 @@ namespace ALNORA.Controls
         {
             get
             {
-                return (this.Width * mmPerInch / MConvertP.px);
+                return (this.Width * millimetresPerInch / MConvertP.px);
             }
             set
             {
-                this.Width = (int)(value * MConvertP.px / mmPerInch);
+                this.Width = (int)(value * MConvertP.px / millimetresPerInch);
             }
         }
         public decimal moneyHeight
         {
             get
             {
-                return (this.Height * mmPerInch / MConvertP.py);
+                return (this.Height * millimetresPerInch / MConvertP.py);
             }
             set
             {
-                this.Height = (int)(value * MConvertP.py / mmPerInch);
+                this.Height = (int)(value * MConvertP.py / millimetresPerInch);
             }
         }
         private decimal moneyLocationX
         {
             get
             {
-                return (this.Location.X * mmPerInch / MConvertP.px);
+                return (this.Location.X * millimetresPerInch / MConvertP.px);
             }
         }
         private decimal moneyLocationY
         {
             get
             {
-                return (this.Location.Y * mmPerInch / MConvertP.py);
+                return (this.Location.Y * millimetresPerInch / MConvertP.py);
             }
         }
         public PointF moneyLocation
@@ -1064,7 +1064,7 @@ namespace ALNORA.Controls
                 PointF p = value;
                 // Uses float arithmetic and truncates each coordinate to whole pixels, so a
                 // location may read back slightly smaller than it was set.
-                this.Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(mmPerInch)), (int)(p.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
+                this.Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(millimetresPerInch)), (int)(p.Y * MConvertP.py / Convert.ToSingle(millimetresPerInch)));
             }
         }
         public Font tbFont

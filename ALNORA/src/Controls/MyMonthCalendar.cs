@@ -39,7 +39,7 @@ namespace ALNORA.Controls
         /// These are millimetres per inch, used by the mmc* properties to convert between pixels
         /// and millimetres.
         /// </summary>
-        decimal mmPerInch = 25.4m;
+        decimal millimetresPerInch = 25.4m;
 
         public TextBox tbYear = new TextBox();//年份
         public TextBox tbMonth = new TextBox();//月份
@@ -691,11 +691,11 @@ namespace ALNORA.Controls
         {
             get
             {
-                return this.Width * mmPerInch / MConvertP.px;
+                return this.Width * millimetresPerInch / MConvertP.px;
             }
             set
             {
-                this.Width = (int)(value * MConvertP.px / mmPerInch);
+                this.Width = (int)(value * MConvertP.px / millimetresPerInch);
             }
         }
         /// <summary>
@@ -705,25 +705,25 @@ namespace ALNORA.Controls
         {
             get
             {
-                return this.Height * mmPerInch / MConvertP.py;
+                return this.Height * millimetresPerInch / MConvertP.py;
             }
             set
             {
-                this.Height = (int)(value * MConvertP.py / mmPerInch);
+                this.Height = (int)(value * MConvertP.py / millimetresPerInch);
             }
         }
         private decimal mmcLocationX
         {
             get
             {
-                return this.Location.X * mmPerInch / MConvertP.px;
+                return this.Location.X * millimetresPerInch / MConvertP.px;
             }
         }
         private decimal mmcLocationY
         {
             get
             {
-                return this.Location.Y * mmPerInch / MConvertP.py;
+                return this.Location.Y * millimetresPerInch / MConvertP.py;
             }
         }
         /// <summary>
@@ -739,8 +739,8 @@ namespace ALNORA.Controls
             set
             {
                 PointF pf = value;
-                this.Location = new Point((int)(pf.X * MConvertP.px / Convert.ToSingle(mmPerInch))
-                    , (int)(pf.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
+                this.Location = new Point((int)(pf.X * MConvertP.px / Convert.ToSingle(millimetresPerInch))
+                    , (int)(pf.Y * MConvertP.py / Convert.ToSingle(millimetresPerInch)));
             }
         }
 

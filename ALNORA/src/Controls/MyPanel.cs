@@ -29,7 +29,7 @@ namespace ALNORA.Controls
 
         private System.ComponentModel.IContainer components;
 
-        private decimal mmPerInch = 25.4M;
+        private decimal millimetresPerInch = 25.4M;
         /// <summary>
         /// 背景框构造函数
         /// </summary>
@@ -123,13 +123,13 @@ namespace ALNORA.Controls
         {
             get
             {
-                return this.Width * mmPerInch / MConvertP.px;
+                return this.Width * millimetresPerInch / MConvertP.px;
             }
             set
             {
                 // For example, with MConvertP.px = 100, setting 50.8 gives (int)(50.8*100/25.4) =
                 // 200 pixels. The background is then redrawn at the new size.
-                this.Width = (int)(value * MConvertP.px / mmPerInch);
+                this.Width = (int)(value * MConvertP.px / millimetresPerInch);
                 this.BackgroundImage = new Bitmap(this.BackgroundImage, this.Width, this.Height);
             }
         }
@@ -141,11 +141,11 @@ namespace ALNORA.Controls
         {
             get
             {
-                return this.Height * mmPerInch / MConvertP.py;
+                return this.Height * millimetresPerInch / MConvertP.py;
             }
             set
             {
-                this.Height = (int)(value * MConvertP.py / mmPerInch);
+                this.Height = (int)(value * MConvertP.py / millimetresPerInch);
                 this.BackgroundImage = new Bitmap(this.BackgroundImage, this.Width, this.Height);
             }
         }      
@@ -159,14 +159,14 @@ namespace ALNORA.Controls
         {
             // Unlike the picture and check box, the panel's position is cut to whole millimetres.
             // With MConvertP.px = 100, X = 130 gives 33.02, which is reported as 33.
-            get { return (int)(this.Location.X * mmPerInch / MConvertP.px); }
+            get { return (int)(this.Location.X * millimetresPerInch / MConvertP.px); }
         }
         /// <summary>
         /// 获取文本框Y坐标值
         /// </summary>
         private decimal mpLocationY
         {
-            get { return (int)(this.Location.Y * mmPerInch / MConvertP.py); }
+            get { return (int)(this.Location.Y * millimetresPerInch / MConvertP.py); }
         }
         /// <summary>
         /// 该属性可以将文本框的坐标值（以毫米为单位）转成坐标值（以像素为单位）
@@ -184,7 +184,7 @@ namespace ALNORA.Controls
                 PointF plocation = value;
 
                 //获得picbox中的值
-                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(mmPerInch)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
+                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(millimetresPerInch)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(millimetresPerInch)));
             }
         } 
         #endregion
@@ -241,7 +241,7 @@ namespace ALNORA.Controls
         /// <summary>
         /// Constant here, while MyPanel uses an instance field with the same value.
         /// </summary>
-        private const decimal mmPerInch = 25.4M;
+        private const decimal millimetresPerInch = 25.4M;
         /// <summary>
         /// 复选框构造函数
         /// </summary>
@@ -345,16 +345,16 @@ namespace ALNORA.Controls
         public decimal mmcWidth
         {
             // Not rounded, unlike the panel's location.
-            get { return this.Width * mmPerInch / MConvertP.px; }
-            set { this.Width = (int)(value * MConvertP.px / mmPerInch); }
+            get { return this.Width * millimetresPerInch / MConvertP.px; }
+            set { this.Width = (int)(value * MConvertP.px / millimetresPerInch); }
         }
         /// <summary>
         /// 该属性可以将文本框的高度值设置成像素的大小，或者获得该复选框的像素值
         /// </summary>
         public decimal mmcHeight
         {
-            get { return this.Height * mmPerInch / MConvertP.py; }
-            set { this.Height = (int)(value * MConvertP.py / mmPerInch); }
+            get { return this.Height * millimetresPerInch / MConvertP.py; }
+            set { this.Height = (int)(value * MConvertP.py / millimetresPerInch); }
         }
 
         /// <summary>
@@ -362,14 +362,14 @@ namespace ALNORA.Controls
         /// </summary>
         private decimal mmcLocationX
         {
-            get { return (this.Location.X) * mmPerInch / MConvertP.px; }
+            get { return (this.Location.X) * millimetresPerInch / MConvertP.px; }
         }
         /// <summary>
         /// 获取文本框Y坐标值
         /// </summary>
         private decimal mmcLocationY
         {
-            get { return (this.Location.Y) * mmPerInch / MConvertP.py; }
+            get { return (this.Location.Y) * millimetresPerInch / MConvertP.py; }
         }
         /// <summary>
         /// 该属性可以将文本框的坐标值（以毫米为单位）转成坐标值（以像素为单位）
@@ -386,7 +386,7 @@ namespace ALNORA.Controls
                 PointF plocation = value;
 
                 //获得picbox中的值
-                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(mmPerInch)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
+                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(millimetresPerInch)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(millimetresPerInch)));
             }
         }
         #endregion

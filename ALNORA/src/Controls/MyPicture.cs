@@ -37,7 +37,7 @@ namespace ALNORA.Controls
         /// <summary>
         /// Divisor used by every millimetre/pixel conversion in this class.
         /// </summary>
-        private decimal mmPerInch = 25.4M;
+        private decimal millimetresPerInch = 25.4M;
 
         /// <summary>
         /// 图片框构造函数
@@ -133,16 +133,16 @@ namespace ALNORA.Controls
             // For example, with MConvertP.px = 100, a width of 200 gives 200*25.4/100 = 50.8.
             // Setting 50.8 gives (int)(50.8*100/25.4) = 200. The setter truncates, so a round trip
             // can lose up to one pixel.
-            get { return this.Width * mmPerInch / MConvertP.px; }
-            set { this.Width = (int)(value * MConvertP.px / mmPerInch); }
+            get { return this.Width * millimetresPerInch / MConvertP.px; }
+            set { this.Width = (int)(value * MConvertP.px / millimetresPerInch); }
         }
         /// <summary>
         /// 该属性可以将文本框的高度值（以毫米为单位）转成高度值（以像素为单位）
         /// </summary>
         public decimal picHeight
         {
-            get { return this.Height * mmPerInch / MConvertP.py; }
-            set { this.Height = (int)(value * MConvertP.py / mmPerInch); }
+            get { return this.Height * millimetresPerInch / MConvertP.py; }
+            set { this.Height = (int)(value * MConvertP.py / millimetresPerInch); }
         }
         #endregion
 
@@ -152,14 +152,14 @@ namespace ALNORA.Controls
         /// </summary>
         private decimal picLocationX
         {
-            get { return this.Location.X * mmPerInch / MConvertP.px; }
+            get { return this.Location.X * millimetresPerInch / MConvertP.px; }
         }
         /// <summary>
         /// 获取文本框Y坐标值
         /// </summary>
         private decimal picLocationY
         {
-            get { return this.Location.Y * mmPerInch / MConvertP.py; }
+            get { return this.Location.Y * millimetresPerInch / MConvertP.py; }
         }
         /// <summary>
         /// 该属性可以将文本框的坐标值（以毫米为单位）转成坐标值（以像素为单位）
@@ -177,7 +177,7 @@ namespace ALNORA.Controls
                 PointF plocation = value;
 
                 //获得picbox中的值
-                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(mmPerInch)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(mmPerInch)));
+                this.Location = new Point((int)(plocation.X * MConvertP.px / Convert.ToSingle(millimetresPerInch)), (int)(plocation.Y * MConvertP.py / Convert.ToSingle(millimetresPerInch)));
             }
         }
         #endregion

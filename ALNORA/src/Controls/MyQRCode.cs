@@ -22,7 +22,7 @@ namespace ALNORA.Controls
         private bool isBindEvent = false;
         private System.ComponentModel.IContainer components;
 
-        decimal mmPerInch = 25.4m;
+        decimal millimetresPerInch = 25.4m;
 
         public QRCodeEncoder qrCodeEncoder = new QRCodeEncoder();
         public string qrCodeInfo = "brivavio";

@@ -20,7 +20,7 @@ namespace ALNORA.Controls
         /// Millimetres per inch. The tb size and position properties divide by it to convert
         /// between pixels and millimetres.
         /// </summary>
-        private decimal mmPerInch = (decimal)25.4;//所设每英寸毫米数
+        private decimal millimetresPerInch = 25.4M;//所设每英寸毫米数
 
         /// <summary>
         /// 是否处于可移动状态
@@ -833,8 +833,8 @@ namespace ALNORA.Controls
         {
             // Converts millimetres to pixels, truncated. With px at 96, 50 mm gives (int)(50 × 96
             // / 25.4) = 188 pixels, which reads back as about 49.74 mm.
-            set { Width = (int)(value * MConvertP.px / mmPerInch); }
-            get { return Width * mmPerInch / MConvertP.px; }
+            set { Width = (int)(value * MConvertP.px / millimetresPerInch); }
+            get { return Width * millimetresPerInch / MConvertP.px; }
         }
 
         /// <summary>
@@ -842,8 +842,8 @@ namespace ALNORA.Controls
         /// </summary>
         public decimal tbHeight
         {
-            set { Height = (int)(value * MConvertP.py / mmPerInch); }
-            get { return Height * mmPerInch / MConvertP.py; }
+            set { Height = (int)(value * MConvertP.py / millimetresPerInch); }
+            get { return Height * millimetresPerInch / MConvertP.py; }
         }
 
         /// <summary>
@@ -851,7 +851,7 @@ namespace ALNORA.Controls
         /// </summary>
         private decimal tbLocationX
         {
-            get { return (Location.X) * mmPerInch / MConvertP.px; }
+            get { return (Location.X) * millimetresPerInch / MConvertP.px; }
         }
 
         /// <summary>
@@ -859,7 +859,7 @@ namespace ALNORA.Controls
         /// </summary>
         private decimal tbLocationY
         {
-            get { return (Location.Y) * mmPerInch / MConvertP.py; }
+            get { return (Location.Y) * millimetresPerInch / MConvertP.py; }
         }
 
         /// <summary>
@@ -869,7 +869,7 @@ namespace ALNORA.Controls
         {
             // Uses the same millimetre-to-pixel conversion as tbWidth, truncated to whole pixels
             // on each axis.
-            set { var p = value; Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(mmPerInch)), (int)(p.Y * MConvertP.py / Convert.ToSingle(mmPerInch))); }
+            set { var p = value; Location = new Point((int)(p.X * MConvertP.px / Convert.ToSingle(millimetresPerInch)), (int)(p.Y * MConvertP.py / Convert.ToSingle(millimetresPerInch))); }
             get { return new PointF(Convert.ToSingle(tbLocationX), Convert.ToSingle(tbLocationY)); }
         }
 
