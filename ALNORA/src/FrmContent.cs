@@ -2058,16 +2058,16 @@ namespace ALNORA
         /// 选中当前缩放比例
         /// </summary>
         /// <param name="i"></param>
-        public void zoomCheck(string i)
+        public void zoomCheck(string zoomLevel)
         {
             // The strings must match the ones passed by the menu handlers exactly; any other value
             // leaves every item unchecked.
-            this.tsmi实际大小.Checked = (i.ToString() == "1" ? true : false);
-            this.tsmiNine.Checked = (i == "0.9" ? true : false);
-            this.tsmiEight.Checked = (i == "0.8" ? true : false);
-            this.tsmiSeven.Checked = (i == "0.7" ? true : false);
-            this.tsmiSix.Checked = (i == "0.6" ? true : false);
-            this.tsmiFive.Checked = (i == "0.5" ? true : false);
+            this.tsmi实际大小.Checked = (zoomLevel.ToString() == "1" ? true : false);
+            this.tsmiNine.Checked = (zoomLevel == "0.9" ? true : false);
+            this.tsmiEight.Checked = (zoomLevel == "0.8" ? true : false);
+            this.tsmiSeven.Checked = (zoomLevel == "0.7" ? true : false);
+            this.tsmiSix.Checked = (zoomLevel == "0.6" ? true : false);
+            this.tsmiFive.Checked = (zoomLevel == "0.5" ? true : false);
         }
 
         /// <summary>
